@@ -83,3 +83,84 @@ CREATE TABLE 報價明細 (
   計算 INTEGER DEFAULT 0,      -- 0 = priced
   PRIMARY KEY (合約號, 項次)
 );
+-- warehouses, materials, specs, authorisation codes, requisitions (scenes 11 telretra, 12 chingo核准; materials/warehouses read by 30-33)
+-- 倉庫: 倉名讀取 lists 倉名; 倉儲資料 (PA22 = 倉名) answers [倉庫編號, 倉名]; telretra stores [1] on header and lines.
+CREATE TABLE 倉庫 (
+  倉庫編號 TEXT PRIMARY KEY,  -- e.g. W01
+  倉名 TEXT NOT NULL UNIQUE,
+  地點 TEXT DEFAULT ''
+);
+-- 授權碼: codes that let a requisition / warehouse document start without a contract (授權碼驗證 answers "有").
+CREATE TABLE 授權碼 (
+  授權碼 TEXT PRIMARY KEY,
+  已使用 INTEGER DEFAULT 0,   -- 1 = used (scene 33 授權使用); a used code is no longer valid
+  備註 TEXT DEFAULT ''
+);
+-- 物料群組: groups under the ten category words (管材 電線 電料 槽架 建材 五金 設備 工具 日用 其他).
+CREATE TABLE 物料群組 (
+  群組編號 TEXT PRIMARY KEY,  -- e.g. G01 (物料群組 [0] → PA12 of 物料清單)
+  類別 TEXT NOT NULL,        -- one of the ten category words (PA10)
+  群組名稱 TEXT NOT NULL,    -- 繁體中文
+  群組名稱英 TEXT DEFAULT '',
+  群組名稱印 TEXT DEFAULT '',
+  圖片 TEXT DEFAULT ''       -- base64 PNG/JPEG, "" = none
+);
+-- 物料: one material of a group. 物料清單 answers [物料編號, 物料代號, 品名, 單位, 物料代號, 圖片版本];
+-- 物料規格讀取 (PA14 = 物料代號) answers [圖片版本, 物料代號, 物料編號, 規格庫, 抬頭代號].
+CREATE TABLE 物料 (
+  物料代號 TEXT PRIMARY KEY,  -- key of the material (M001)
+  物料編號 TEXT NOT NULL,     -- catalogue number (PVC-A)
+  群組編號 TEXT NOT NULL,     -- 物料群組.群組編號
+  品名 TEXT NOT NULL,
+  品名英 TEXT DEFAULT '',
+  品名印 TEXT DEFAULT '',
+  單位 TEXT DEFAULT '',
+  規格庫 TEXT NOT NULL,       -- SQLB03..SQLB08 = 3..8 spec columns
+  抬頭代號 TEXT NOT NULL,     -- 物料規格抬頭.抬頭代號
+  圖片 TEXT DEFAULT '',       -- base64 picture, cached by the client as image/<物料代號>_<圖片版本>.jpg
+  圖片版本 TEXT DEFAULT '1'
+);
+-- 物料規格抬頭: spec column headers per language (繁體中文 / English / Indonesian); 簡體中文 reads 繁體中文.
+CREATE TABLE 物料規格抬頭 (
+  抬頭代號 TEXT NOT NULL,
+  語言 TEXT NOT NULL,
+  欄1 TEXT DEFAULT '', 欄2 TEXT DEFAULT '', 欄3 TEXT DEFAULT '', 欄4 TEXT DEFAULT '',
+  欄5 TEXT DEFAULT '', 欄6 TEXT DEFAULT '', 欄7 TEXT DEFAULT '', 欄8 TEXT DEFAULT '',
+  PRIMARY KEY (抬頭代號, 語言)
+);
+-- 物料規格: one orderable spec of a material; 料號 is the item number that requisition and warehouse lines keep.
+CREATE TABLE 物料規格 (
+  料號 TEXT PRIMARY KEY,      -- e.g. P0001 (物料規格 [15])
+  物料代號 TEXT NOT NULL,     -- 物料.物料代號
+  規格1 TEXT DEFAULT '', 規格2 TEXT DEFAULT '', 規格3 TEXT DEFAULT '', 規格4 TEXT DEFAULT '',
+  規格5 TEXT DEFAULT '', 規格6 TEXT DEFAULT '', 規格7 TEXT DEFAULT '', 規格8 TEXT DEFAULT '',
+  最大庫存量 REAL DEFAULT 0
+);
+-- 請購單: requisition header (scene 11 新增請購單 makes it, scene 12 approves it, Main's tray counts 審核人 = '').
+CREATE TABLE 請購單 (
+  請購單號 TEXT PRIMARY KEY,  -- CR-yyyyMMdd-NNN
+  申請人 TEXT NOT NULL,
+  申請日期 TEXT NOT NULL,     -- yyyy/MM/dd-HH:mm:ss
+  合約號 TEXT DEFAULT '',     -- 合約.合約號, or the authorisation code when made without contract
+  審核人 TEXT DEFAULT '',     -- '' = awaiting approval; approver name; '作廢-'+name = void
+  審核日期 TEXT DEFAULT '',
+  B方 TEXT DEFAULT '', A方 TEXT DEFAULT '', Dates TEXT DEFAULT '', Nos TEXT DEFAULT '',
+  需求日期 TEXT DEFAULT '',   -- yyyy/MM/dd
+  倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 chosen on submit (倉儲修改)
+  備註 TEXT DEFAULT '',
+  加急 INTEGER DEFAULT 0      -- 1 = urgent approval (加急核准)
+);
+-- 請購單明細: requisition lines (明細表新增 / 明細表修改; scene 12 請購單審核明細表).
+CREATE TABLE 請購單明細 (
+  請購單號 TEXT NOT NULL,
+  項次 TEXT NOT NULL,         -- "01", "02", ...
+  品名 TEXT DEFAULT '',
+  規格庫 TEXT DEFAULT '',
+  單價 TEXT DEFAULT '',
+  數量 NUMERIC DEFAULT 0,
+  備註 TEXT DEFAULT '',
+  倉庫 TEXT DEFAULT '',
+  物料編號 TEXT DEFAULT '',
+  物料代號 TEXT DEFAULT '',
+  料號 TEXT DEFAULT ''        -- 物料規格.料號
+);
