@@ -164,3 +164,84 @@ CREATE TABLE 請購單明細 (
   物料代號 TEXT DEFAULT '',
   料號 TEXT DEFAULT ''        -- 物料規格.料號
 );
+-- purchase orders, payments, suppliers, signatures (scenes 13 採購, 17 採購一級核准, 18 採購二級核准, 23 採購單付款確認, 24 採購付款狀態報表, 39 供應商資料修改)
+-- 供應商類別: supplier categories, per language (繁體中文 / English / Indonesian; 簡體中文 reads 繁體中文).
+CREATE TABLE 供應商類別 (
+  類別 TEXT PRIMARY KEY,
+  類別英 TEXT DEFAULT '',
+  類別印 TEXT DEFAULT ''
+);
+-- 供應商: the supplier master (供應商資料 answers [公司名稱, 地址, 電話, 傳真, 郵件]); bank/payee data changed by scene 39.
+CREATE TABLE 供應商 (
+  供應商編號 TEXT PRIMARY KEY,  -- e.g. S001
+  公司名稱 TEXT NOT NULL,
+  類別 TEXT DEFAULT '',         -- 供應商類別.類別
+  地址 TEXT DEFAULT '', 電話 TEXT DEFAULT '', 傳真 TEXT DEFAULT '', 郵件 TEXT DEFAULT '',
+  支付對象 TEXT DEFAULT '', 銀行名稱 TEXT DEFAULT '', 銀行支行 TEXT DEFAULT '', 銀行帳號 TEXT DEFAULT ''
+);
+-- 供應商資料修改: requested bank/payee changes. Main's tray (主頁供應商修改未核准) lists 狀態 = '待審' as
+-- [供應商編號, 公司名稱 (from 供應商)]; scene 39 approves (核准: copied into 供應商) or rejects (否決).
+CREATE TABLE 供應商資料修改 (
+  供應商編號 TEXT NOT NULL,     -- 供應商.供應商編號
+  支付對象 TEXT DEFAULT '', 銀行名稱 TEXT DEFAULT '', 銀行支行 TEXT DEFAULT '', 銀行帳號 TEXT DEFAULT '',
+  申請人 TEXT DEFAULT '',
+  申請日期 TEXT DEFAULT '',     -- yyyy/MM/dd
+  狀態 TEXT DEFAULT '待審',     -- 待審 / 核准 / 否決
+  審核日期 TEXT DEFAULT ''
+);
+-- 供應商商品: a supplier's last price of a material (written on level-one approval; read by 最近日期, 料號比對價格).
+CREATE TABLE 供應商商品 (
+  供應商編號 TEXT NOT NULL,
+  料號 TEXT NOT NULL,           -- 物料規格.料號
+  單價 REAL DEFAULT 0,
+  日期 TEXT DEFAULT '',         -- yyyyMMdd (from the PO number)
+  PRIMARY KEY (供應商編號, 料號)
+);
+-- 簽名檔: approvers' signatures for scenes 17/18 (簽名檔清單 [簽名人, 人員]; 人員 = Global.人員 preselects it).
+CREATE TABLE 簽名檔 (
+  簽名人 TEXT PRIMARY KEY,      -- name shown and stored on the PO (≥ 2 characters)
+  人員 TEXT DEFAULT '',         -- the login's display name
+  圖片 TEXT DEFAULT '',         -- base64 PNG
+  排序 INTEGER DEFAULT 0
+);
+-- 系統預設值: settings; 項目 '採購二級核准基數' = the PO total (whole number) above which level two is needed.
+CREATE TABLE 系統預設值 (
+  項目 TEXT PRIMARY KEY,
+  值 TEXT NOT NULL
+);
+-- 採購單控制表: purchase order header. PO number "PGS-PO20240510-001" (company PGS or HXI, yyyyMMdd at 6-13).
+-- 狀態: 一級未核准 (scene 17 and Main's 主頁採購單一未核准) → 二級未核准 (scene 18, 主頁採購單二未核准) or 已核准;
+-- 已核准 = shown in scenes 13, 23, 24; 作廢 = void. 出納: 0 unpaid / 1 paid (scene 23).
+CREATE TABLE 採購單控制表 (
+  採購單號 TEXT PRIMARY KEY,
+  供應商編號 TEXT NOT NULL,     -- 供應商.供應商編號
+  需求日期 TEXT DEFAULT '',     -- yyyy/MM/dd
+  使用地點 TEXT DEFAULT '',
+  申請人 TEXT DEFAULT '',
+  申請日期 TEXT DEFAULT '',     -- yyyy/MM/dd
+  合約號 TEXT DEFAULT '',       -- 合約.合約號 of the order, '' = none
+  折扣 TEXT DEFAULT '0',        -- fraction, e.g. '0.05'
+  PPN TEXT DEFAULT '0',         -- tax percent, e.g. '11'
+  狀態 TEXT DEFAULT '一級未核准',
+  一級核准人 TEXT DEFAULT '', 一級核准日期 TEXT DEFAULT '', 一級簽名 TEXT DEFAULT '', 一級核准碼 TEXT DEFAULT '',
+  手工單號 TEXT DEFAULT '',
+  二級核准人 TEXT DEFAULT '', 二級核准日期 TEXT DEFAULT '', 二級簽名 TEXT DEFAULT '', 二級核准碼 TEXT DEFAULT '',
+  核准日期 TEXT DEFAULT '',     -- date of the final approval
+  作廢人 TEXT DEFAULT '', 作廢日期 TEXT DEFAULT '',
+  出納 INTEGER DEFAULT 0,
+  出納日期 TEXT DEFAULT ''
+);
+-- 採購單明細表: purchase order lines; 品名/規格/picture come from 物料規格/物料 by 料號 (品名 here when not there).
+CREATE TABLE 採購單明細表 (
+  採購單號 TEXT NOT NULL,
+  項次 TEXT NOT NULL,           -- "01", "02", ...
+  料號 TEXT DEFAULT '',         -- 物料規格.料號
+  品名 TEXT DEFAULT '',
+  合約號 TEXT DEFAULT '',       -- contract the line is bought for, '' = none
+  請購單號 TEXT DEFAULT '',     -- 請購單.請購單號 it came from
+  數量 REAL DEFAULT 0,
+  單價 REAL DEFAULT 0,
+  金額 REAL DEFAULT 0,          -- 數量 × 單價
+  備註 TEXT DEFAULT '',
+  PRIMARY KEY (採購單號, 項次)
+);
