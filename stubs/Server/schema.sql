@@ -1,3 +1,218 @@
+-- people and login (login, Main)
+-- 人員: one row per person. 姓名 is the name every screen shows and sends (Global.人員, applicants, approvers,
+-- contacts, signers). 帳號/密碼 only for people who log in (NULL otherwise); QR卡號 = the text of the person's QR card.
+-- 級別: rank, smaller is higher (0 top; Main hides 供應商管理銀行修改審核 and its tray entry above 2).
+-- 部門: starts with its department digit (Main: Global.部門編號 = that digit; 3 = 管理部, the group view of cowchin).
+CREATE TABLE 人員 (
+  姓名 TEXT PRIMARY KEY,
+  帳號 TEXT UNIQUE,
+  密碼 TEXT,
+  QR卡號 TEXT UNIQUE,
+  級別 INTEGER NOT NULL DEFAULT 5,
+  部門 TEXT NOT NULL,             -- 部門.部門, e.g. '1業務部'
+  職稱 TEXT,
+  主管 TEXT,                      -- 人員.姓名 of the direct supervisor, or NULL
+  英文名 TEXT,
+  電話 TEXT,
+  在職 INTEGER NOT NULL DEFAULT 1
+);
+-- 部門: departments; 部門編號 is the leading digit of 部門.
+CREATE TABLE 部門 (
+  部門 TEXT PRIMARY KEY,
+  部門編號 INTEGER NOT NULL,
+  部門名稱 TEXT NOT NULL
+);
+-- 權限: a person's permission row. 讀取 answers [人員, P1..P128, 級別, 部門] (131 values); a flag is INTEGER 0/1
+-- (Main hides a button when the JSON number is 0). Indices Main reads: 1 資料庫, 5 業務, 6 採購, 7 財務, 8 工程,
+-- 9 倉儲, 16 考勤明細表, 18 主管指定沖銷+特支費審核, 22 人事, 33 請購單申請, 34 請購單核准, 37 採購單二級核准,
+-- 38 採購單查詢, 57 倉儲領料審核, 58 倉儲領料出庫, 64 特支費申請, 66 收款確認表, 68 財務單最高主管審核,
+-- 69 倉儲單據狀態看板, 73 採購單一級核准, 78 採購單付款確認, 79 採購單付款狀態報表, 80 考勤打卡, 85 盤盈盤損申請,
+-- 90 收款狀態報表, 100 門禁, 107 合約報價單審核, 108 工程_合約驗收控制表, 109 工程_合約結案控制表,
+-- 116 合約報價單查詢, 123 合約請款控制表, 125 合約驗收控制表, 128 合約結案控制表; the others are not read.
+CREATE TABLE 權限 (
+  人員 TEXT PRIMARY KEY,          -- 人員.姓名
+  P1 INTEGER NOT NULL DEFAULT 0,
+  P2 INTEGER NOT NULL DEFAULT 0,
+  P3 INTEGER NOT NULL DEFAULT 0,
+  P4 INTEGER NOT NULL DEFAULT 0,
+  P5 INTEGER NOT NULL DEFAULT 0,
+  P6 INTEGER NOT NULL DEFAULT 0,
+  P7 INTEGER NOT NULL DEFAULT 0,
+  P8 INTEGER NOT NULL DEFAULT 0,
+  P9 INTEGER NOT NULL DEFAULT 0,
+  P10 INTEGER NOT NULL DEFAULT 0,
+  P11 INTEGER NOT NULL DEFAULT 0,
+  P12 INTEGER NOT NULL DEFAULT 0,
+  P13 INTEGER NOT NULL DEFAULT 0,
+  P14 INTEGER NOT NULL DEFAULT 0,
+  P15 INTEGER NOT NULL DEFAULT 0,
+  P16 INTEGER NOT NULL DEFAULT 0,
+  P17 INTEGER NOT NULL DEFAULT 0,
+  P18 INTEGER NOT NULL DEFAULT 0,
+  P19 INTEGER NOT NULL DEFAULT 0,
+  P20 INTEGER NOT NULL DEFAULT 0,
+  P21 INTEGER NOT NULL DEFAULT 0,
+  P22 INTEGER NOT NULL DEFAULT 0,
+  P23 INTEGER NOT NULL DEFAULT 0,
+  P24 INTEGER NOT NULL DEFAULT 0,
+  P25 INTEGER NOT NULL DEFAULT 0,
+  P26 INTEGER NOT NULL DEFAULT 0,
+  P27 INTEGER NOT NULL DEFAULT 0,
+  P28 INTEGER NOT NULL DEFAULT 0,
+  P29 INTEGER NOT NULL DEFAULT 0,
+  P30 INTEGER NOT NULL DEFAULT 0,
+  P31 INTEGER NOT NULL DEFAULT 0,
+  P32 INTEGER NOT NULL DEFAULT 0,
+  P33 INTEGER NOT NULL DEFAULT 0,
+  P34 INTEGER NOT NULL DEFAULT 0,
+  P35 INTEGER NOT NULL DEFAULT 0,
+  P36 INTEGER NOT NULL DEFAULT 0,
+  P37 INTEGER NOT NULL DEFAULT 0,
+  P38 INTEGER NOT NULL DEFAULT 0,
+  P39 INTEGER NOT NULL DEFAULT 0,
+  P40 INTEGER NOT NULL DEFAULT 0,
+  P41 INTEGER NOT NULL DEFAULT 0,
+  P42 INTEGER NOT NULL DEFAULT 0,
+  P43 INTEGER NOT NULL DEFAULT 0,
+  P44 INTEGER NOT NULL DEFAULT 0,
+  P45 INTEGER NOT NULL DEFAULT 0,
+  P46 INTEGER NOT NULL DEFAULT 0,
+  P47 INTEGER NOT NULL DEFAULT 0,
+  P48 INTEGER NOT NULL DEFAULT 0,
+  P49 INTEGER NOT NULL DEFAULT 0,
+  P50 INTEGER NOT NULL DEFAULT 0,
+  P51 INTEGER NOT NULL DEFAULT 0,
+  P52 INTEGER NOT NULL DEFAULT 0,
+  P53 INTEGER NOT NULL DEFAULT 0,
+  P54 INTEGER NOT NULL DEFAULT 0,
+  P55 INTEGER NOT NULL DEFAULT 0,
+  P56 INTEGER NOT NULL DEFAULT 0,
+  P57 INTEGER NOT NULL DEFAULT 0,
+  P58 INTEGER NOT NULL DEFAULT 0,
+  P59 INTEGER NOT NULL DEFAULT 0,
+  P60 INTEGER NOT NULL DEFAULT 0,
+  P61 INTEGER NOT NULL DEFAULT 0,
+  P62 INTEGER NOT NULL DEFAULT 0,
+  P63 INTEGER NOT NULL DEFAULT 0,
+  P64 INTEGER NOT NULL DEFAULT 0,
+  P65 INTEGER NOT NULL DEFAULT 0,
+  P66 INTEGER NOT NULL DEFAULT 0,
+  P67 INTEGER NOT NULL DEFAULT 0,
+  P68 INTEGER NOT NULL DEFAULT 0,
+  P69 INTEGER NOT NULL DEFAULT 0,
+  P70 INTEGER NOT NULL DEFAULT 0,
+  P71 INTEGER NOT NULL DEFAULT 0,
+  P72 INTEGER NOT NULL DEFAULT 0,
+  P73 INTEGER NOT NULL DEFAULT 0,
+  P74 INTEGER NOT NULL DEFAULT 0,
+  P75 INTEGER NOT NULL DEFAULT 0,
+  P76 INTEGER NOT NULL DEFAULT 0,
+  P77 INTEGER NOT NULL DEFAULT 0,
+  P78 INTEGER NOT NULL DEFAULT 0,
+  P79 INTEGER NOT NULL DEFAULT 0,
+  P80 INTEGER NOT NULL DEFAULT 0,
+  P81 INTEGER NOT NULL DEFAULT 0,
+  P82 INTEGER NOT NULL DEFAULT 0,
+  P83 INTEGER NOT NULL DEFAULT 0,
+  P84 INTEGER NOT NULL DEFAULT 0,
+  P85 INTEGER NOT NULL DEFAULT 0,
+  P86 INTEGER NOT NULL DEFAULT 0,
+  P87 INTEGER NOT NULL DEFAULT 0,
+  P88 INTEGER NOT NULL DEFAULT 0,
+  P89 INTEGER NOT NULL DEFAULT 0,
+  P90 INTEGER NOT NULL DEFAULT 0,
+  P91 INTEGER NOT NULL DEFAULT 0,
+  P92 INTEGER NOT NULL DEFAULT 0,
+  P93 INTEGER NOT NULL DEFAULT 0,
+  P94 INTEGER NOT NULL DEFAULT 0,
+  P95 INTEGER NOT NULL DEFAULT 0,
+  P96 INTEGER NOT NULL DEFAULT 0,
+  P97 INTEGER NOT NULL DEFAULT 0,
+  P98 INTEGER NOT NULL DEFAULT 0,
+  P99 INTEGER NOT NULL DEFAULT 0,
+  P100 INTEGER NOT NULL DEFAULT 0,
+  P101 INTEGER NOT NULL DEFAULT 0,
+  P102 INTEGER NOT NULL DEFAULT 0,
+  P103 INTEGER NOT NULL DEFAULT 0,
+  P104 INTEGER NOT NULL DEFAULT 0,
+  P105 INTEGER NOT NULL DEFAULT 0,
+  P106 INTEGER NOT NULL DEFAULT 0,
+  P107 INTEGER NOT NULL DEFAULT 0,
+  P108 INTEGER NOT NULL DEFAULT 0,
+  P109 INTEGER NOT NULL DEFAULT 0,
+  P110 INTEGER NOT NULL DEFAULT 0,
+  P111 INTEGER NOT NULL DEFAULT 0,
+  P112 INTEGER NOT NULL DEFAULT 0,
+  P113 INTEGER NOT NULL DEFAULT 0,
+  P114 INTEGER NOT NULL DEFAULT 0,
+  P115 INTEGER NOT NULL DEFAULT 0,
+  P116 INTEGER NOT NULL DEFAULT 0,
+  P117 INTEGER NOT NULL DEFAULT 0,
+  P118 INTEGER NOT NULL DEFAULT 0,
+  P119 INTEGER NOT NULL DEFAULT 0,
+  P120 INTEGER NOT NULL DEFAULT 0,
+  P121 INTEGER NOT NULL DEFAULT 0,
+  P122 INTEGER NOT NULL DEFAULT 0,
+  P123 INTEGER NOT NULL DEFAULT 0,
+  P124 INTEGER NOT NULL DEFAULT 0,
+  P125 INTEGER NOT NULL DEFAULT 0,
+  P126 INTEGER NOT NULL DEFAULT 0,
+  P127 INTEGER NOT NULL DEFAULT 0,
+  P128 INTEGER NOT NULL DEFAULT 0
+);
+-- common to many screens (Commands/Common.cs): maintenance flag and version (更新, 版本號), help-page counter
+-- (說明顯示*), LINE/WhatsApp/Message notices (LINE_*; the sender is a stand-in that only stores the message).
+CREATE TABLE 系統設定 (
+  編號 INTEGER PRIMARY KEY CHECK (編號 = 1),
+  維護 INTEGER NOT NULL DEFAULT 0,   -- 1: 更新 answers "系統更新" (login blocked, every screen goes back to login)
+  版本號 TEXT NOT NULL DEFAULT ''    -- '' or equal to the app's 執行檔號 lets login go on; other → APK download
+);
+-- 說明顯示: help-page visits per person, page (e.g. 'APP-5-6'), year and month; 查詢 answers
+-- [人員, 頁面, 次數, 顯示次數, 年, 月]: [2] visits, [3] times shown (the help opens while visits < 3).
+CREATE TABLE 說明顯示 (
+  人員 TEXT NOT NULL,
+  頁面 TEXT NOT NULL,
+  次數 INTEGER NOT NULL DEFAULT 0,
+  顯示次數 INTEGER NOT NULL DEFAULT 0,
+  年 TEXT NOT NULL,
+  月 TEXT NOT NULL,
+  PRIMARY KEY (人員, 頁面, 年, 月)
+);
+-- 通知對象: who gets a notice (PA9 code, '*' = every code) and how; LINE_搜尋符合通知對象 answers
+-- [姓名, LINE權杖, 語言, 電話1, 電話2, 電話3, LINE, WhatsApp, Message] (flags INTEGER 0/1; '' = no phone).
+CREATE TABLE 通知對象 (
+  姓名 TEXT NOT NULL,
+  代號 TEXT NOT NULL DEFAULT '*',
+  LINE權杖 TEXT NOT NULL DEFAULT '',
+  語言 TEXT NOT NULL DEFAULT '繁體中文',
+  電話1 TEXT NOT NULL DEFAULT '',
+  電話2 TEXT NOT NULL DEFAULT '',
+  電話3 TEXT NOT NULL DEFAULT '',
+  LINE INTEGER NOT NULL DEFAULT 0,
+  WhatsApp INTEGER NOT NULL DEFAULT 0,
+  Message INTEGER NOT NULL DEFAULT 0,
+  PRIMARY KEY (姓名, 代號)
+);
+-- 通知內容: the text of a notice code; LINE_通知內容 answers [代號, 格式, A, B, C]; the screen builds
+-- A + X + B (+ Y + C) when 格式 is the pattern it expects ("A+X+B", "A+X+B+Y", "A+X+B+Y+C").
+CREATE TABLE 通知內容 (
+  代號 TEXT PRIMARY KEY,
+  格式 TEXT NOT NULL,
+  A TEXT NOT NULL DEFAULT '',
+  B TEXT NOT NULL DEFAULT '',
+  C TEXT NOT NULL DEFAULT ''
+);
+-- LINE發送紀錄: what LINE_發送內容 was asked to send (nothing is sent).
+CREATE TABLE LINE發送紀錄 (
+  編號 INTEGER PRIMARY KEY AUTOINCREMENT,
+  對象 TEXT,                      -- PA4: LINE token or phone number
+  內容 TEXT,                      -- PA5
+  代碼 TEXT,                      -- PA6: yyyyMMddHHmmss + random digits
+  語言 TEXT,                      -- PA7
+  管道 TEXT,                      -- PA8: Line / WhatsApp / Message
+  時間 TEXT NOT NULL DEFAULT (strftime('%Y/%m/%d %H:%M:%S', 'now', 'localtime'))
+);
+
 -- clients, contracts, quotations (scenes 5 welnetro, 14 welnetro1, 20 合約執行進度, 29 工程材料表; read by 11-13, 19-28, 30-33)
 -- 客戶: one row per client (甲方). 客戶名稱 is the name every "甲方"/"採購甲方讀取"/"合約甲方" list shows and sends back.
 CREATE TABLE 客戶 (
@@ -146,7 +361,7 @@ CREATE TABLE 請購單 (
   審核日期 TEXT DEFAULT '',
   B方 TEXT DEFAULT '', A方 TEXT DEFAULT '', Dates TEXT DEFAULT '', Nos TEXT DEFAULT '',
   需求日期 TEXT DEFAULT '',   -- yyyy/MM/dd
-  倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 chosen on submit (倉儲修改)
+  倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 set on submit (倉儲修改): awaiting approval = 倉庫 <> '' AND 審核人 = ''
   備註 TEXT DEFAULT '',
   加急 INTEGER DEFAULT 0      -- 1 = urgent approval (加急核准)
 );
@@ -244,4 +459,40 @@ CREATE TABLE 採購單明細表 (
   金額 REAL DEFAULT 0,          -- 數量 × 單價
   備註 TEXT DEFAULT '',
   PRIMARY KEY (採購單號, 項次)
+);
+-- billing, collection, finance (scenes 19 收款報表, 21 合約請款控制表, 22 收款確認表, 25/27 合約結案控制表; finance chain also scene 23)
+-- 請款單: one invoice instalment of a contract (期別 一..五 = 預付款/到貨款/施工款/驗收款/保留款 of 合約).
+-- 收款請款清單/請款清單 answer these columns in this order; scene 22 sets the two flags (INTEGER 0/1: the scripts compare with numbers).
+CREATE TABLE 請款單 (
+  合約號 TEXT NOT NULL,        -- 合約.合約號
+  請款單號 TEXT,
+  期別 TEXT NOT NULL,          -- 一 二 三 四 五
+  金額 REAL DEFAULT 0,          -- amount excl. tax
+  請款日期 TEXT,               -- yyyy/MM/dd
+  說明 TEXT DEFAULT '',
+  稅額 REAL DEFAULT 0,
+  收款核銷 INTEGER DEFAULT 0,   -- 1 = amount collected (請款單核銷)
+  稅額核銷 INTEGER DEFAULT 0,   -- 1 = tax collected (請款單核銷1)
+  PRIMARY KEY (合約號, 期別)
+);
+-- 財務收支控制表: finance income/expense voucher header (支付單號 OE-yyyyMMdd-NNN).
+CREATE TABLE 財務收支控制表 (
+  支付單號 TEXT PRIMARY KEY,
+  申請人 TEXT,
+  申請日期 TEXT,               -- yyyy/MM/dd
+  客戶 TEXT DEFAULT ''          -- client (income) or '' (expense)
+);
+-- 財務收支明細表: voucher lines. 明細 "<合約號>-<n>-款項收入|稅額收入" links a line to a collected instalment.
+CREATE TABLE 財務收支明細表 (
+  支付單號 TEXT NOT NULL,
+  項次 TEXT NOT NULL,          -- 01, 02, ...
+  日期 TEXT,
+  流水號 TEXT,                 -- B+yyMMdd+NN
+  會計科目 TEXT,               -- C-03-01-01 amount income, C-03-01-04 tax income, B-02-01-02 payment
+  收入 REAL DEFAULT 0,
+  支出 REAL DEFAULT 0,
+  明細 TEXT,
+  申請人 TEXT,
+  備註 TEXT DEFAULT '',        -- 合約號 for collections
+  PRIMARY KEY (支付單號, 項次)
 );
