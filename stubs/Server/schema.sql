@@ -361,7 +361,7 @@ CREATE TABLE 請購單 (
   審核日期 TEXT DEFAULT '',
   B方 TEXT DEFAULT '', A方 TEXT DEFAULT '', Dates TEXT DEFAULT '', Nos TEXT DEFAULT '',
   需求日期 TEXT DEFAULT '',   -- yyyy/MM/dd
-  倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 set on submit (倉儲修改): awaiting approval = 倉庫 <> '' AND 審核人 = ''
+  倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 set on submit (倉儲修改)
   備註 TEXT DEFAULT '',
   加急 INTEGER DEFAULT 0      -- 1 = urgent approval (加急核准)
 );
