@@ -70,6 +70,7 @@ public class qr : MonoBehaviour
             Main.Global.PI= result.ToString();
 
             測試.text = "readQR="+Main.Global.PI;
+            Main.Global.鏡頭啟動 = false;
             
             
             StartCoroutine(QR登入());
@@ -127,7 +128,7 @@ public class qr : MonoBehaviour
         var rt1 = request1.downloadHandler.text.ToString();
         Main.Global.PB = rt1;
         測試.text += rt1 + " ";
-        change_Secen(1);
+        change_Secen(3);
     }
 
     IEnumerator open_Camera(int fps)

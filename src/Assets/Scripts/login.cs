@@ -160,6 +160,7 @@ public class login : MonoBehaviour
         {
             int department = PlayerPrefs.GetInt("展示帳號部門編號");
             部門編號.value = department;
+            Main.Global.部門編號 = department == 1 ? 3 : 0;
         }
         if (PlayerPrefs.HasKey("展示帳號字串"))                             //是否存檔
         {
@@ -467,7 +468,7 @@ public class login : MonoBehaviour
         if ((Main.Global.鏡頭啟動 = myCam != null))
         {
             var Result = barcodeReader.Decode(myCam.GetPixels32(), myCam.width, myCam.height);
-            if (Result != null)
+            if (Result != null && !讀取面板.activeSelf)
             {
                 讀取面板.SetActive(true);
                 Main.Global.PI = Result.ToString();
@@ -495,6 +496,8 @@ public class login : MonoBehaviour
             if (a == "登入失敗")
             {
                 登入.text = a;
+                讀取面板.SetActive(false);
+                qr_click();
             }
             else
             {
@@ -601,7 +604,7 @@ public class login : MonoBehaviour
                 {
                     下載完成.text = Main.Global.系統語言字典["H0109CH"];
                 }
-                else if (Main.Global.系統語言 == "简体中文")
+                else if (Main.Global.系統語言 == "簡體中文")
                 {
                     下載完成.text = Main.Global.系統語言字典["H0109CS"];
                 }
