@@ -356,7 +356,7 @@ public class 採購單付款確認 : MonoBehaviour
                     double 總價 = double.Parse((string)json[temp][5]);
                     double 折扣 = double.Parse((string)json[temp][2]);
                     double 稅 = double.Parse((string)json[temp][3]);
-                    double 金額1 = (折扣 / 100.0) * 折扣;
+                    double 金額1 = (折扣 / 100.0) * 總價;
                     double 金額2 = ((總價 - 金額1) / 100.0) * 稅;
                     double 支出 = 總價 - 金額1 + 金額2;
                     string temp1 = 支出.ToString();
@@ -376,7 +376,7 @@ public class 採購單付款確認 : MonoBehaviour
                 double discount = double.Parse((string)json[i][2]);
                 double tax = double.Parse((string)json[i][3]);
                 texts[5].text = price.ToString("N0");       //總價
-                double amount1 = (discount / 100.0) * discount;
+                double amount1 = (discount / 100.0) * price;
                 double amount2 = ((price - amount1) / 100.0) * tax;
                 texts[6].text = amount1.ToString("N0");     //折扣金額計算
                 texts[7].text = amount2.ToString("N0");     //稅金計算
@@ -436,7 +436,7 @@ public class 採購單付款確認 : MonoBehaviour
                     double 總價 = double.Parse((string)json[temp][5]);
                     double 折扣 = double.Parse((string)json[temp][2]);
                     double 稅 = double.Parse((string)json[temp][3]);
-                    double 金額1 = (折扣 / 100.0) * 折扣;
+                    double 金額1 = (折扣 / 100.0) * 總價;
                     double 金額2 = ((總價 - 金額1) / 100.0) * 稅;
                     double 支出 = 總價 - 金額1 + 金額2;
                     string temp1 = 支出.ToString();
@@ -456,7 +456,7 @@ public class 採購單付款確認 : MonoBehaviour
                 double discount = double.Parse((string)json[i][2]);
                 double tax = double.Parse((string)json[i][3]);
                 texts1[5].text = price.ToString("N0");
-                double amount1 = (discount / 100.0) * discount;
+                double amount1 = (discount / 100.0) * price;
                 double amount2 = ((price - amount1) / 100.0) * tax;
                 texts1[6].text = amount1.ToString("N0");
                 texts1[7].text = amount2.ToString("N0");
@@ -696,6 +696,7 @@ public class 採購單付款確認 : MonoBehaviour
                 DeletetextCopy();
             }
             yield return StartCoroutine(採購未付款清單());
+            yield return StartCoroutine(請款轉財務驗證(a2, 支出));
         }
     }
     private IEnumerator 請款轉財務驗證(string 明細,string 支出)
@@ -898,6 +899,7 @@ public class 採購單付款確認 : MonoBehaviour
         {
             Debug.LogError(request.error);
         }
+        DeletetextCopy();
         yield return StartCoroutine(採購未付款清單());
     }
     private IEnumerator 刪除財務收支控制表(string 支付單號)
@@ -931,6 +933,7 @@ public class 採購單付款確認 : MonoBehaviour
         }
         else
         {
+            DeletetextCopy();
             yield return StartCoroutine(採購未付款清單());
         }
     }
