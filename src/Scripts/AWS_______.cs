@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using SimpleJSON;
 using UnityEngine.UI;
 using UnityEngine.Networking;
-using Main;
 using System.Linq;
 using UnityEngine.SceneManagement;
 using UnityEngine.Events;
@@ -939,6 +938,7 @@ public class 合約結案控制表 : MonoBehaviour
     }
     public void 跳轉()
     {
+        Main.Global.連動客戶 = "";
         change_Secen(22);
     }
     public void change_Secen(int _screenNum)

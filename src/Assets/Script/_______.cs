@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using SimpleJSON;
 using System;
-using Main;
+using static Main;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;
@@ -451,6 +451,7 @@ public class 合約驗收控制表 : MonoBehaviour
             buttons[0].onClick.AddListener(() =>
             {
                 合約編號s.text = json[index][0].ToString().Trim('"');
+                合約號 = json[index][0].ToString().Trim('"');
                 立約日期s.text = json[index][4].ToString().Trim('"');
                 double d1 = double.Parse((string)json[index][3]);
                 合約工期s.text = d1.ToString("N0");
