@@ -1,4 +1,4 @@
-using Main;
+using static Main;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;

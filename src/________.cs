@@ -9,7 +9,7 @@ using UnityEngine.Networking;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using XCharts.Runtime;
-using Main;
+using static Main;
 using SimpleJSON;
 
 public class 採購付款狀態報表 : MonoBehaviour

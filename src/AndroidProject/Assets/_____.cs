@@ -9,7 +9,7 @@ using UnityEngine.Events;
 using UnityEngine.Networking;
 using SimpleJSON;
 using TMPro;
-using Main;
+using static Main;
 using UnityEngine.SocialPlatforms.Impl;
 using XCharts.Runtime;
 using UnityEngine.Animations;

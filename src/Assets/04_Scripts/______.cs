@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using UnityEngine.Networking;
 using SimpleJSON;
 using UnityEngine.Profiling;
-using Main;
+using static Main;
 using System;
 using System.Globalization;
 

@@ -10,7 +10,7 @@ using UnityEngine.Networking;
 using UnityEngine.Android;
 using System;
 using SimpleJSON;
-using Main;
+using static Main;
 using ZXing;
 using UnityEngine.SocialPlatforms;
 public class 採購 : MonoBehaviour

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Main;
+using static Main;
 using TMPro;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;

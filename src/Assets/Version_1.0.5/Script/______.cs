@@ -6,11 +6,12 @@ using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
 using UnityEngine.Networking;
-using Main;
+using static Main;
 using UnityEngine.SceneManagement;
 
 public class 主管指定沖銷 : MonoBehaviour
 {
+    enum Screenlist { Login = 1, MainMenu = 3 }
     [SerializeField] private TextMeshProUGUI 彈跳面板字;
     [SerializeField] private GameObject 彈出面板;
     [SerializeField] private GameObject 選擇甲方面板;

@@ -1,5 +1,5 @@
 using System;
-using Main;
+using static Main;
 using SimpleJSON;
 using System.Collections;
 using System.Collections.Generic;

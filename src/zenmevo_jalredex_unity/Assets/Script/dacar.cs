@@ -5,7 +5,7 @@ using UnityEngine.Networking;
 using TMPro;
 using ZXing;
 using UnityEngine.UI;
-using Main;
+using static Main;
 using SimpleJSON;
 using System;
 using JetBrains.Annotations;

@@ -7,7 +7,6 @@ using TMPro;
 using UnityEngine.Networking;
 using System.Globalization;
 using SimpleJSON;
-using Main;
 using UnityEngine.SceneManagement;
  
 public class 部門聯絡函申請 : MonoBehaviour
