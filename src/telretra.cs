@@ -1763,6 +1763,10 @@ public class telretra : MonoBehaviour
                 {
                     texts3[z].text = (string)json[i][z + 2];
                 }
+                if (z == 5)
+                {
+                    texts3[z].text = (string)json[i][4];
+                }
             }
             var q = json[i][13].ToString().Trim('"');
             var w = json[i][14].ToString().Trim('"');
@@ -1908,7 +1912,7 @@ public class telretra : MonoBehaviour
         }
         else
         {
-            彈出s.text = "No" + a1 + " Pilih Tanggal";
+            彈出s.text = "No" + a1 + " berhasil dihapus";
         }
         int a3 = int.Parse(a1);
         if (a > a3)

@@ -751,15 +751,15 @@ public class chingo核准 : MonoBehaviour
         }
         else if (Main.Global.系統語言 == "簡體中文")
         {
-            彈跳面板字.text = "Purchase Order Approved";
+            彈跳面板字.text = "请购单核准成功";
         }
         else if (Main.Global.系統語言 == "English")
         {
-            彈跳面板字.text = "Pembelian Disetujui";
+            彈跳面板字.text = "Purchase Order Approved";
         }
         else
         {
-            彈跳面板字.text = "请购单核准成功";
+            彈跳面板字.text = "Pembelian Disetujui";
         }
         StartCoroutine(請購單核准());
     }
@@ -774,15 +774,15 @@ public class chingo核准 : MonoBehaviour
         }
         else if (Main.Global.系統語言 == "簡體中文")
         {
-            彈跳面板字.text = "Urgent Purchase Order Approved";
+            彈跳面板字.text = "请购单加急核准成功";
         }
         else if (Main.Global.系統語言 == "English")
         {
-            彈跳面板字.text = "Pesanan Pembelian Mendesak Disetujui";
+            彈跳面板字.text = "Urgent Purchase Order Approved";
         }
         else
         {
-            彈跳面板字.text = "请购单加急核准成功";
+            彈跳面板字.text = "Pesanan Pembelian Mendesak Disetujui";
         }
         StartCoroutine(請購單核准());
     }
@@ -796,15 +796,15 @@ public class chingo核准 : MonoBehaviour
         }
         else if (Main.Global.系統語言 == "簡體中文")
         {
-            彈跳面板字.text = "Purchase Order Approved";
+            彈跳面板字.text = "请购单作废成功";
         }
         else if (Main.Global.系統語言 == "English")
         {
-            彈跳面板字.text = "Pembatalan Rekues Pembelian Berhasil";
+            彈跳面板字.text = "Purchase Order Voided";
         }
         else
         {
-            彈跳面板字.text = "请购单作废成功";
+            彈跳面板字.text = "Pembatalan Rekues Pembelian Berhasil";
         }
         StartCoroutine(請購單作廢());
     }
