@@ -262,10 +262,11 @@ public class welnetro : MonoBehaviour
                     break;
                 }
             }
+            Main.Global.跳轉 = false;
             if (nd < 1)
             {
                 左.SetActive(false);
-                右.SetActive(true);
+                右.SetActive(合約清單.Count > 1);
             }
             else if (nd > 合約清單.Count - 2)
             {

@@ -1048,7 +1048,7 @@ public class welnetro1 : MonoBehaviour
 
             tmpTextComponents[1].text = result;
 
-            tmpTextComponents[0].text = 報價內容[i][3].ToString().Trim('"');
+            tmpTextComponents[2].text = 報價內容[i][3].ToString().Trim('"');
 
             SetTextValue(tmpTextComponents[3], (string)報價內容[i][4], true);
             SetTextValue(tmpTextComponents[4], (string)報價內容[i][5], true);
@@ -1074,6 +1074,8 @@ public class welnetro1 : MonoBehaviour
             yield break;
         }
         JSONNode json = JSON.Parse(request.downloadHandler.text);
+
+        if (copy0 != null) { DeleteCopies(copy0); }
 
         int 記錄 = 0;
 
