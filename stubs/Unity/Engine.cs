@@ -275,7 +275,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Player.Log(message?.ToString());
+        public static void Log(object message) => Console.Error.WriteLine(message?.ToString());
         public static void LogError(object message) => Player.Log("Error: " + message);
     }
 

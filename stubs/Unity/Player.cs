@@ -28,6 +28,15 @@ namespace UnityPlayer
         };
 
         internal const int ChildrenMade = 24;
+
+        // what the missing scene files set and no script does: a dropdown's options, and the label showing its choice
+        static readonly Dictionary<string, string[]> sceneOptions = new Dictionary<string, string[]>
+        {
+            ["login.部門編號"] = new[] { "0", "3" },
+            ["login.系統語言_cb"] = new[] { "繁體中文", "簡體中文", "English", "Indonesia" },
+        };
+        static readonly Dictionary<string, string> sceneCaptions = new Dictionary<string, string> { ["login.系統語言_cb"] = "語言" };
+
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<GameObject> rows = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -79,15 +88,20 @@ namespace UnityPlayer
         }
 
         // the scripts' statics start as a new process has them
+        static List<(FieldInfo field, object value)> firstStatics;
         static void ResetStatics()
         {
-            foreach (var t in typeof(Player).Assembly.GetTypes().Where(t => t.Namespace == null && !t.IsEnum && !t.IsGenericTypeDefinition
-                && (typeof(MonoBehaviour).IsAssignableFrom(t) || typeof(MonoBehaviour).IsAssignableFrom(t.DeclaringType)) && t != typeof(UniWebView)))
+            if (firstStatics == null)
             {
-                foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                    f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                t.TypeInitializer?.Invoke(null, null);
+                firstStatics = new List<(FieldInfo, object)>();
+                foreach (var t in typeof(Player).Assembly.GetTypes().Where(t => t.Namespace == null && !t.IsGenericTypeDefinition
+                    && (typeof(MonoBehaviour).IsAssignableFrom(t) || typeof(MonoBehaviour).IsAssignableFrom(t.DeclaringType)) && t != typeof(UniWebView)))
+                    foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                        firstStatics.Add((f, f.GetValue(null)));
             }
+            // an empty collection is made anew, anything else is set back
+            foreach (var (f, v) in firstStatics)
+                f.SetValue(null, v is System.Collections.ICollection c && c.Count == 0 && !(v is Array) ? Activator.CreateInstance(v.GetType()) : v);
         }
 
         public static void LoadScene(int index) => sceneToLoad = index;
@@ -114,6 +128,14 @@ namespace UnityPlayer
                     : typeof(Component).IsAssignableFrom(ft) ? go.Add(ft)
                     : Activator.CreateInstance(ft, ft == typeof(Texture2D) ? new object[] { 2, 2 } : null);
                 f.SetValue(script, value);
+            }
+            foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!sceneOptions.TryGetValue(name + "." + f.Name, out var texts)) continue;
+                var d = ((UnityEngine.Object)f.GetValue(script) as GameObject ?? ((Component)f.GetValue(script)).gameObject).GetComponent<TMP_Dropdown>();
+                d.AddOptions(texts.Select(t => new TMP_Dropdown.OptionData(t)).ToList());
+                if (sceneCaptions.TryGetValue(name + "." + f.Name, out var label)) d.caption = (TMP_Text)type.GetField(label, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(script);
+                d.value = 0;
             }
             started = false;
             Call(script, "Awake");
@@ -333,6 +355,7 @@ namespace UnityPlayer
         // an exception as Unity's console shows it: its message and the script line it came from
         static string Brief(Exception e)
         {
+            if (Environment.GetEnvironmentVariable("DBG") == "1") return e.ToString();
             var at = new System.Diagnostics.StackTrace(e, true).GetFrames().FirstOrDefault(f => f.GetFileName()?.Contains("/src/") == true);
             return e.GetType().Name + ": " + e.Message + (at == null ? "" : $" at {at.GetMethod()?.DeclaringType?.Name}.{at.GetMethod()?.Name} ({Path.GetFileName(at.GetFileName())}:{at.GetFileLineNumber()})");
         }

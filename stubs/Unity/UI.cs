@@ -164,8 +164,11 @@ namespace TMPro
         }
 
         List<OptionData> list = new List<OptionData>();
+        int chosen;
+        internal TMP_Text caption;
         public List<OptionData> options => list;
-        public int value { get; set; }
+        // the caption label shows the chosen option
+        public int value { get => chosen; set { chosen = value; if (caption != null && value >= 0 && value < list.Count) caption.text = list[value].text; } }
         public void AddOptions(List<OptionData> options) => list.AddRange(options);
         public void ClearOptions() { list.Clear(); value = 0; }
         internal override Component Copy() { var d = (TMP_Dropdown)base.Copy(); d.list = new List<OptionData>(list); return d; }
