@@ -496,3 +496,103 @@ CREATE TABLE 財務收支明細表 (
   備註 TEXT DEFAULT '',        -- 合約號 for collections
   PRIMARY KEY (支付單號, 項次)
 );
+
+-- special expenses, finance forms, door access (scenes 15 特支費申請, 34 特支費審核, 16 主管指定沖銷, 38 財務單最高主管審核, 36 門禁紀錄表)
+-- 會計科目: chart of accounts; 財務單最高主管快科 answers [科目代號, name in the asked language].
+CREATE TABLE 會計科目 (
+  科目代號 TEXT PRIMARY KEY,   -- e.g. B-02-04-29
+  科目名稱 TEXT NOT NULL,      -- 繁體中文 (also 簡體中文)
+  科目名稱英 TEXT DEFAULT '',
+  科目名稱印 TEXT DEFAULT ''
+);
+-- 特支費品項: purposes of a special expense (特支費品項 answers [name in PA5's language, 品項代號]).
+CREATE TABLE 特支費品項 (
+  品項代號 TEXT PRIMARY KEY,   -- e.g. SP01
+  名稱 TEXT NOT NULL,
+  名稱英 TEXT DEFAULT '',
+  名稱印 TEXT DEFAULT '',
+  排序 INTEGER DEFAULT 0
+);
+-- 特支費控制表: special-expense application header, made as soon as scene 15 opens (流水號 PC-yyyyMMdd-NNN).
+-- 審核人: '' = awaiting approval (scene 34's list); the approver's name; '作廢-'+name = void.
+CREATE TABLE 特支費控制表 (
+  流水號 TEXT PRIMARY KEY,
+  申請人 TEXT NOT NULL,        -- 人員.姓名
+  申請時間 TEXT NOT NULL,      -- yyyy/MM/dd-HH:mm:ss
+  指定會科 TEXT DEFAULT '',    -- 會計科目.科目代號 (B-02-04-29)
+  審核人 TEXT DEFAULT '',
+  審核時間 TEXT DEFAULT ''
+);
+-- 特支費明細表: its lines. Lines of approved applications are the items scene 16 assigns to a quota holder
+-- (指定人) and writes off (公帳 = 'True'); written-off amounts count as paid out (已出納) of that holder's quota.
+CREATE TABLE 特支費明細表 (
+  流水號 TEXT NOT NULL,        -- 特支費控制表.流水號
+  項次 TEXT NOT NULL,          -- "01", "02", ...
+  用途 TEXT NOT NULL,          -- 特支費品項.品項代號
+  客戶 TEXT DEFAULT '',        -- 客戶.客戶名稱
+  金額 REAL DEFAULT 0,
+  備註 TEXT DEFAULT '',
+  指定人 TEXT DEFAULT '',      -- quota holder (特支費額度.持有人), '' = none yet
+  公帳 TEXT DEFAULT '',        -- 'True' = written off
+  PRIMARY KEY (流水號, 項次)
+);
+-- 特支費額度: special-expense quotas (彙總表). One row per quota; 持有人 is the manager it belongs to.
+-- 彙總表 answers [額度名稱, 年度, 起, 迄, 額度, 部門, 指定會科, 備註, 0, 持有人]; 已出納 [額度名稱, written-off sum].
+CREATE TABLE 特支費額度 (
+  額度名稱 TEXT PRIMARY KEY,
+  年度 TEXT DEFAULT '',
+  起 TEXT DEFAULT '',          -- yyyy/MM/dd
+  迄 TEXT DEFAULT '',
+  額度 INTEGER NOT NULL DEFAULT 0,   -- whole amount
+  部門 TEXT DEFAULT '',
+  指定會科 TEXT DEFAULT '',
+  備註 TEXT DEFAULT '',
+  持有人 TEXT NOT NULL         -- 人員.姓名
+);
+-- 財務單: finance (payment) forms awaiting the top manager (scene 38; Main's tray 主頁支付單未核准 lists
+-- 財務單號, 支付日期, 申請人 of the rows with 狀態 = '待核'). 財務單號 'PAY-業務部-20240105-01': characters 4-6 are
+-- the unit. 公司 is what the filter toggles ask (MIVETRO / VALMELOR). 狀態: 待核 / 核准 / 作廢 (最高主管 = who decided).
+CREATE TABLE 財務單 (
+  支付單號 TEXT PRIMARY KEY,   -- OE-yyyyMMdd-NNN, the key of approve/void
+  財務單號 TEXT NOT NULL,
+  支付日期 TEXT,               -- yyyy/MM/dd
+  申請人 TEXT,                 -- 人員.姓名
+  公司 TEXT DEFAULT '',
+  會計科目 TEXT DEFAULT '',    -- 會計科目.科目代號
+  金額 REAL,                   -- NULL shows 0
+  申請內容 TEXT DEFAULT '',
+  幣別 TEXT DEFAULT 'TWD',
+  支付對象 TEXT DEFAULT '',
+  核准人 TEXT DEFAULT '',      -- department approver
+  核准時間 TEXT DEFAULT '',
+  付款方式 TEXT DEFAULT '',
+  銀行帳號 TEXT DEFAULT '',
+  銀行名稱 TEXT DEFAULT '',
+  銀行支行 TEXT DEFAULT '',
+  備註 TEXT DEFAULT '',
+  檢查 TEXT DEFAULT '',        -- checked by
+  確認 TEXT DEFAULT '',        -- confirmed by
+  申請時間 TEXT,               -- yyyy/MM/dd-HH:mm:ss
+  狀態 TEXT DEFAULT '待核',
+  最高主管 TEXT DEFAULT '',
+  最高主管時間 TEXT DEFAULT ''
+);
+-- 門禁位置: doors (door controllers); names per language. 門禁卡: registered cards. 門禁紀錄: the controllers'
+-- events (devices write them; here seed rows); a card not in 門禁卡 is an unregistered card.
+CREATE TABLE 門禁位置 (
+  門禁編號 TEXT PRIMARY KEY,   -- e.g. D01
+  名稱 TEXT NOT NULL,          -- 繁體中文/簡體中文
+  名稱英 TEXT DEFAULT '',
+  名稱印 TEXT DEFAULT ''
+);
+CREATE TABLE 門禁卡 (
+  卡號 TEXT PRIMARY KEY,
+  姓名 TEXT NOT NULL           -- 人員.姓名
+);
+CREATE TABLE 門禁紀錄 (
+  編號 INTEGER PRIMARY KEY AUTOINCREMENT,
+  門禁編號 TEXT NOT NULL,      -- 門禁位置.門禁編號
+  卡號 TEXT NOT NULL,
+  時間 TEXT NOT NULL,          -- yyyy/MM/dd HH:mm:ss
+  結果 TEXT NOT NULL           -- 成功 / 失敗
+);
