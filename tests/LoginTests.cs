@@ -1,0 +1,218 @@
+// Logging in (scenes 0-3, qr): password, QR card, saved account, demo account, maintenance, version, server switch.
+using System.IO.Compression;
+using UnityPlayer;
+using Xunit;
+
+public class LoginTests
+{
+    static string LogIn(App app, string account, string password)
+    {
+        app.Do("type 帳號 " + account);
+        app.Do("type 密碼 " + password);
+        app.Do("press login_click");
+        return app.Do("wait 2.2") + app.Show();
+    }
+
+    [Fact]
+    public void RightPasswordOpensTheMenuWithThePermissionsAndSavesTheAccount()
+    {
+        using var app = new App();
+        var shown = LogIn(app, "user1", "1234");
+        Assert.Contains("== scene 3 Main", shown);
+        Assert.Equal("王大明", Main.Global.人員);
+        Assert.Equal("1", Main.Global.級別);
+        Assert.Equal(1, Main.Global.部門編號);
+        Assert.Contains("採購_cb", shown);          // a category the flags allow is shown
+        Assert.Contains("user1", File.ReadAllText(Path.Combine(app.Data, "PlayerPrefs.txt")));
+    }
+
+    [Fact]
+    public void WrongPasswordSaysSoAndStays()
+    {
+        using var app = new App();
+        var shown = LogIn(app, "user1", "9999");
+        Assert.Contains("== scene 1 login", shown);
+        Assert.Contains("錯誤: \"密碼錯誤\"", shown);
+    }
+
+    [Fact]
+    public void UnknownAccountSaysSo()
+    {
+        using var app = new App();
+        Assert.Contains("錯誤: \"帳號錯誤\"", LogIn(app, "nobody", "1234"));
+    }
+
+    [Fact]
+    public void QrCardLogsIn()
+    {
+        using var app = new App(camera: QrPng("CARD001"));
+        app.Do("press qr_click");
+        var shown = app.Do("wait 2.2") + app.Show();
+        Assert.Contains("== scene 3 Main", shown);
+        Assert.Equal("王大明", Main.Global.人員);
+        Assert.False(File.Exists(Path.Combine(app.Data, "PlayerPrefs.txt")) && File.ReadAllText(Path.Combine(app.Data, "PlayerPrefs.txt")).Contains("user1"));
+    }
+
+    [Fact]
+    public void UnknownQrCardSaysLoginFailedAndStopsTheCamera()
+    {
+        using var app = new App(camera: QrPng("CARD999"));
+        app.Do("press qr_click");
+        var shown = app.Do("wait 1") + app.Show();
+        Assert.Contains("登入: \"登入失敗\"", shown);
+        Assert.False(Main.Global.鏡頭啟動);
+        Assert.DoesNotContain("讀取面板", shown.Split('\n').First(l => l.StartsWith("shown:")));
+    }
+
+    [Fact]
+    public void SavedAccountGoesStraightToTheMenuNextTimeAndDeleteAccountForgetsIt()
+    {
+        using var app = new App();
+        LogIn(app, "user1", "1234");
+        Assert.Contains("== scene 3 Main", Player.Start("0") + app.Do("wait 2.2") + app.Show());   // next start
+        Assert.True(Main.Global.快速登入);
+
+        var login = app.Do("press click") + app.Show();                     // Main's log out: fields filled, 快進 shown
+        Assert.Contains("帳號: input \"user1\"", login);
+        Assert.Contains("快進", login);
+        Assert.Contains("錯誤: \"刪除帳號密碼存取\"", app.Do("press DeleteAccount") + app.Show());
+        Assert.Contains("== scene 1 login", Player.Start("0") + app.Do("wait 1") + app.Show());
+    }
+
+    [Fact]
+    public void MaintenanceBlocksLogin()
+    {
+        using var app = new App();
+        app.Sql("UPDATE 系統設定 SET 維護 = 1");
+        Player.Start("0");
+        Assert.Null(Main.Global.版本號比對);
+        Assert.Contains("登入: \"版本不符合 無法登入\"", LogIn(app, "user1", "1234"));
+    }
+
+    [Fact]
+    public void AnotherVersionDownloadsTheAppAndBlocksLogin()
+    {
+        using var app = new App();
+        app.Sql("UPDATE 系統設定 SET 版本號 = '2.0.0'");
+        var shown = Player.Start("0") + app.Do("wait 1.5") + app.Show();
+        Assert.Contains("資料庫號: \"2.0.0\"", shown);
+        Assert.True(File.Exists(Path.Combine(app.Data, "client-app.apk")));
+        Assert.Contains("登入: \"版本不符合 無法登入\"", LogIn(app, "user1", "1234"));
+    }
+
+    [Fact]
+    public void DemoAccountOpensTheMenuWithTheChosenModules()
+    {
+        using var app = new App();
+        for (int i = 0; i < 6; i++) app.Do("press OnButtonPress");
+        Assert.Contains("驗證", app.Show());
+        app.Do("type 驗證碼 YOUR_UNLOCK_CODE");
+        app.Do("press 輸入驗證碼");
+        app.Do("pick 展示帳號 on");
+        app.Do("press 展示帳號開關");
+        app.Do("pick 採購 on");
+        app.Do("press exit_click");
+        var shown = app.Do("press 展示帳號登入") + app.Show();
+        Assert.Contains("== scene 3 Main", shown);
+        Assert.Equal("陳示範", Main.Global.人員);
+        Assert.True(Main.Global.show2);
+        Assert.False(Main.Global.show1);
+    }
+
+    [Fact]
+    public void WrongDemoCodeClosesThePanel()
+    {
+        using var app = new App();
+        for (int i = 0; i < 6; i++) app.Do("press OnButtonPress");
+        app.Do("type 驗證碼 1234");
+        var shown = app.Do("press 輸入驗證碼") + app.Show();
+        Assert.DoesNotContain("打字", shown.Split('\n').First(l => l.StartsWith("shown:")));
+    }
+
+    [Fact]
+    public void ServerSwitchGoesToTheOtherServersTabPhpAndLoginStillWorks()
+    {
+        using var app = new App();
+        Assert.Equal("id", Main.Global.預設伺服器路徑);      // the first probed address (LAN) answered
+        app.Do("press switch_click");
+        Assert.Equal("tw", Main.Global.預設伺服器路徑);
+        Assert.EndsWith("event-star/tab.php?", Main.Global.阿帕契路徑);
+        Assert.Contains("== scene 3 Main", LogIn(app, "user1", "1234"));
+    }
+
+    [Fact(Skip = "the player's pick does not reach the dropdown on the GameObject field 系統語言_cb yet")]
+    public void LanguageChoiceRelabelsAndIsKeptForTheNextStart()
+    {
+        using var app = new App();
+        app.Do("pick 系統語言_cb English");
+        var shown = app.Do("press 切換系統語言") + app.Show();
+        Assert.Equal("English", Main.Global.系統語言);
+        Assert.Contains("系統語言_tb: \"System Language\"", shown);
+        Player.Start("0");
+        Assert.Equal("English", Main.Global.系統語言);
+    }
+
+    [Fact]
+    public async Task ServerAnswersAnUnknownCommandWithAnErrorAndAnyPhpPathAlike()
+    {
+        using var app = new App();
+        using var http = new HttpClient { BaseAddress = new Uri(Environment.GetEnvironmentVariable("ERP_SERVER")) };
+        Assert.Equal(500, (int)(await http.GetAsync("/x/login.php?comm=沒有這個")).StatusCode);
+        Assert.Equal("1234", await http.GetStringAsync("/y/z/tab.php?comm=登入1&帳號=user1"));
+    }
+
+    [Fact]
+    public async Task HelpCounterCountsVisitsPerPersonPageAndMonth()
+    {
+        using var app = new App();
+        using var http = new HttpClient { BaseAddress = new Uri(Environment.GetEnvironmentVariable("ERP_SERVER")) };
+        const string key = "&PB1=王大明&PB2=APP-5-6&PB5=2026&PB6=01";
+        Assert.Equal("[]", await http.GetStringAsync("/a/tab.php?comm=說明顯示查詢" + key));
+        await http.GetStringAsync("/a/tab.php?comm=說明顯示新增&PB3=1&PB4=1" + key);
+        await http.GetStringAsync("/a/tab.php?comm=說明顯示修改&PB3=4&PB4=3" + key);
+        Assert.Equal("[\"王大明\",\"APP-5-6\",4,3,\"2026\",\"01\"]", await http.GetStringAsync("/a/tab.php?comm=說明顯示查詢" + key));
+    }
+
+    // a PNG of a QR code holding text (8-bit grey, no filter)
+    static string QrPng(string text)
+    {
+        var writer = new ZXing.BarcodeWriterPixelData
+        {
+            Format = ZXing.BarcodeFormat.QR_CODE,
+            Options = new ZXing.Common.EncodingOptions { Width = 300, Height = 300, Margin = 4 },
+        };
+        var px = writer.Write(text);
+        var raw = new MemoryStream();
+        for (int y = 0; y < px.Height; y++)
+        {
+            raw.WriteByte(0);
+            for (int x = 0; x < px.Width; x++) raw.WriteByte(px.Pixels[(y * px.Width + x) * 4]);
+        }
+        var z = new MemoryStream();
+        using (var zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
+        var png = new MemoryStream();
+        png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+        Chunk(png, "IHDR", [.. BigEndian(px.Width), .. BigEndian(px.Height), 8, 0, 0, 0, 0]);
+        Chunk(png, "IDAT", z.ToArray());
+        Chunk(png, "IEND", []);
+        var path = Path.Combine(Path.GetTempPath(), $"qr-{text}-{Guid.NewGuid():N}.png");
+        File.WriteAllBytes(path, png.ToArray());
+        return path;
+    }
+
+    static byte[] BigEndian(int v) => [(byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v];
+
+    static void Chunk(Stream s, string type, byte[] data)
+    {
+        byte[] body = [.. System.Text.Encoding.ASCII.GetBytes(type), .. data];
+        uint crc = 0xFFFFFFFF;
+        foreach (var b in body)
+        {
+            crc ^= b;
+            for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+        }
+        s.Write(BigEndian(data.Length));
+        s.Write(body);
+        s.Write(BigEndian((int)~crc));
+    }
+}
