@@ -32,4 +32,8 @@ static partial class Commands
     [Comm("主頁採購單二未核准")] static string 主頁採購單二未核准(Req q) =>
         q.Objects("SELECT h.採購單號, s.公司名稱 AS 供應商, h.申請日期 FROM 採購單控制表 h " +
                   "LEFT JOIN 供應商 s ON s.供應商編號 = h.供應商編號 WHERE h.狀態 = '二級未核准' ORDER BY h.採購單號");
+
+    // Scene 38: [財務單號, 支付日期, 申請人] of the finance forms awaiting the top manager (as 財務單最高主管審核清單).
+    [Comm("主頁支付單未核准")] static string 主頁支付單未核准(Req q) =>
+        q.Objects("SELECT 財務單號, 支付日期, 申請人 FROM 財務單 WHERE 狀態 = '待核' ORDER BY 支付日期, 財務單號");
 }
