@@ -596,3 +596,34 @@ CREATE TABLE 門禁紀錄 (
   時間 TEXT NOT NULL,          -- yyyy/MM/dd HH:mm:ss
   結果 TEXT NOT NULL           -- 成功 / 失敗
 );
+-- warehouse documents (scenes 33 盤營盤損申請, 30 倉儲領料審核, 31 倉儲領料出庫, 32 倉儲單據狀態看板)
+-- 倉儲明細執行單號: one row per warehouse document (執行單號 WH-yyyyMMdd-NNN); truck and driver set by 倉儲明細表審核2.
+CREATE TABLE 倉儲明細執行單號 (
+  執行單號 TEXT PRIMARY KEY,
+  車牌號碼 TEXT DEFAULT '',   -- 倉儲車號.車牌號碼
+  司機 TEXT DEFAULT ''        -- 倉儲司機.司機
+);
+-- 倉儲明細表: warehouse detail lines, one item of a document. 審核人 '' = not approved, approver name = approved,
+-- '作廢-'+name = voided (scene 32's filters); 出庫人/出庫日期 set when scene 31 carries the document out.
+CREATE TABLE 倉儲明細表 (
+  編號 TEXT PRIMARY KEY,      -- line id "WH" + 9 digits, table-wide (scene 33: last + 1)
+  執行單號 TEXT NOT NULL,     -- 倉儲明細執行單號.執行單號
+  倉庫編號 TEXT DEFAULT '',   -- 倉庫.倉庫編號 (倉儲資料 [0])
+  倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 (倉儲資料 [1])
+  料號 TEXT NOT NULL,         -- 物料規格.料號
+  入庫數量 REAL DEFAULT 0,
+  出庫數量 REAL DEFAULT 0,
+  狀態 TEXT NOT NULL,         -- movement: 領料出庫 轉移出庫 轉移入庫 指定入庫 退料入庫 盤盈入庫 盤損出庫
+  申請人 TEXT DEFAULT '',
+  申請日期 TEXT DEFAULT '',   -- yyyy/MM/dd
+  審核人 TEXT DEFAULT '',
+  審核日期 TEXT DEFAULT '',
+  出庫人 TEXT DEFAULT '',
+  出庫日期 TEXT DEFAULT '',
+  備註 TEXT DEFAULT '',
+  合約號 TEXT DEFAULT '',     -- 合約.合約號, or the authorisation code when made without contract
+  B方 TEXT DEFAULT '', A方 TEXT DEFAULT '', Dates TEXT DEFAULT '', Nos TEXT DEFAULT ''
+);
+-- drivers and plates to choose on scenes 30/31
+CREATE TABLE 倉儲司機 (司機 TEXT PRIMARY KEY);
+CREATE TABLE 倉儲車號 (車牌號碼 TEXT PRIMARY KEY);
