@@ -11,6 +11,7 @@ CREATE TABLE 人員 (
   級別 INTEGER NOT NULL DEFAULT 5,
   部門 TEXT NOT NULL,             -- 部門.部門, e.g. '1業務部'
   職稱 TEXT,
+  職稱英 TEXT, 處別 TEXT, 課別 TEXT, 組別 TEXT, -- English title; organisation units (處別/課別/組別 tables, scene 4)
   主管 TEXT,                      -- 人員.姓名 of the direct supervisor, or NULL
   英文名 TEXT,
   電話 TEXT,
@@ -627,3 +628,58 @@ CREATE TABLE 倉儲明細表 (
 -- drivers and plates to choose on scenes 30/31
 CREATE TABLE 倉儲司機 (司機 TEXT PRIMARY KEY);
 CREATE TABLE 倉儲車號 (車牌號碼 TEXT PRIMARY KEY);
+
+-- organisation, attendance, leave, liaison letters (scenes 4 person, 6-9 dacar/cowchinqr, 10 cowchin, 35 部門聯絡函申請)
+-- 處別/課別/組別: divisions, sections and groups; a person belongs to one of each through 人員.處別/課別/組別
+-- (departments are 部門). 組別 is also the group list of scene 10's group view (群組清單, 考勤查找表1 PA).
+CREATE TABLE 處別 (處別 TEXT PRIMARY KEY, 排序 INTEGER NOT NULL DEFAULT 0);
+CREATE TABLE 課別 (課別 TEXT PRIMARY KEY, 排序 INTEGER NOT NULL DEFAULT 0);
+CREATE TABLE 組別 (組別 TEXT PRIMARY KEY, 排序 INTEGER NOT NULL DEFAULT 0);
+-- 打卡紀錄: one person's punches of one day (scenes 6/7 write them, scene 10 reports them). ID = 人員.QR卡號 (the
+-- card text, also the employee code of scene 10); 第一..第六 = "HH:mm:ss" or '' (filled from the left).
+-- 加班 = 1 lets the day count over 8 hours; 備註 is the remark shown in scene 10.
+CREATE TABLE 打卡紀錄 (
+  ID TEXT NOT NULL,
+  日期 TEXT NOT NULL,             -- yyyy/MM/dd
+  第一 TEXT NOT NULL DEFAULT '', 第二 TEXT NOT NULL DEFAULT '', 第三 TEXT NOT NULL DEFAULT '',
+  第四 TEXT NOT NULL DEFAULT '', 第五 TEXT NOT NULL DEFAULT '', 第六 TEXT NOT NULL DEFAULT '',
+  加班 INTEGER NOT NULL DEFAULT 0,
+  備註 TEXT NOT NULL DEFAULT '',
+  PRIMARY KEY (ID, 日期)
+);
+-- 假日: company holidays (scene 10 marks the day pink and counts no hours without overtime).
+CREATE TABLE 假日 (日期 TEXT PRIMARY KEY, 名稱 TEXT NOT NULL DEFAULT '');
+-- 請假資料: leave filed with a liaison letter (scene 35 請假資料寫入); scene 10 shows 假別 on every day from 開始日期
+-- to 結束日期: '1' 年假 '2' 事假 '3' 病假 '4' 產假 '5' 其他 (a letter names no kind: '5').
+CREATE TABLE 請假資料 (
+  聯絡函單號 TEXT NOT NULL,       -- 部門聯絡函.聯絡函單號
+  姓名 TEXT NOT NULL,             -- 人員.姓名
+  開始日期 TEXT NOT NULL,         -- yyyy/MM/dd
+  結束日期 TEXT NOT NULL,
+  天數 TEXT NOT NULL DEFAULT '1',
+  代理人 TEXT NOT NULL DEFAULT '',
+  假別 TEXT NOT NULL DEFAULT '5'
+);
+-- 車輛: company cars (車輛下拉 answers [車輛代號, ' '||車型, ' '||車牌]; the first 4 characters are sent back).
+CREATE TABLE 車輛 (車輛代號 TEXT PRIMARY KEY CHECK (length(車輛代號) = 4), 車型 TEXT NOT NULL, 車牌 TEXT NOT NULL);
+-- 部門聯絡函: a liaison letter, LI-yyyyMMdd-NNN. 審核人 '' = awaiting the department supervisor, a name (or
+-- 'Lulus secara otomatis') = approved, '作廢…' = voided by the department; 申請核准 '' or '作廢…' (voided higher up).
+CREATE TABLE 部門聯絡函 (
+  聯絡函單號 TEXT PRIMARY KEY,
+  申請部門 TEXT NOT NULL DEFAULT '', 申請人 TEXT NOT NULL DEFAULT '', 申請日期 TEXT NOT NULL DEFAULT '',
+  聯絡部門 TEXT NOT NULL DEFAULT '', 聯絡人 TEXT NOT NULL DEFAULT '',
+  主題 TEXT NOT NULL DEFAULT '', 聯絡事項 TEXT NOT NULL DEFAULT '', 擬辦 TEXT NOT NULL DEFAULT '', 建議 TEXT NOT NULL DEFAULT '',
+  審核人 TEXT NOT NULL DEFAULT '', 審核日期 TEXT NOT NULL DEFAULT '',
+  申請核准 TEXT NOT NULL DEFAULT '', 核准日期 TEXT NOT NULL DEFAULT ''
+);
+-- 車輛外出明細 (IA00000000…) / 人員外出明細 (IB00000000…): car use and people out (外出 or 請假) of a letter;
+-- times yyyyMMddHHmmss; 審核 = 1 once the letter was approved by its writer as supervisor.
+CREATE TABLE 車輛外出明細 (
+  編號 TEXT PRIMARY KEY, 車輛代號 TEXT NOT NULL, 開始 TEXT NOT NULL, 結束 TEXT NOT NULL,
+  地點 TEXT NOT NULL DEFAULT '', 聯絡函單號 TEXT NOT NULL, 審核 INTEGER NOT NULL DEFAULT 0
+);
+CREATE TABLE 人員外出明細 (
+  編號 TEXT PRIMARY KEY, 帳號 TEXT NOT NULL, 開始 TEXT NOT NULL, 結束 TEXT NOT NULL,
+  類別 TEXT NOT NULL,             -- 外出 / 請假
+  聯絡函單號 TEXT NOT NULL, 地點 TEXT NOT NULL DEFAULT '', 審核 INTEGER NOT NULL DEFAULT 0
+);

@@ -263,3 +263,45 @@ INSERT INTO 倉儲明細表 (編號, 執行單號, 倉庫編號, 倉庫, 料號,
  ('WH000000008','WH-20240512-001','W01','中壢總倉','P0006',0,5,'轉移出庫','陳大文','2024/05/12','','','','','調往台北倉','HX-TPC 20230615-002','HX','TPC','20230615','002'),
  ('WH000000009','WH-20240512-001','W02','台北倉','P0006',5,0,'轉移入庫','陳大文','2024/05/12','','','','','','HX-TPC 20230615-002','HX','TPC','20230615','002'),
  ('WH000000010','WH-20240506-001','W01','中壢總倉','P0002',3,0,'退料入庫','王大明','2024/05/06','作廢-李主管','2024/05/07','','','數量不符','HX-TPC 20230301-001','HX','TPC','20230301','001');
+
+-- organisation, attendance, leave, liaison letters (scenes 4 person, 6-9 dacar/cowchinqr, 10 cowchin, 35 部門聯絡函申請)
+INSERT INTO 處別 VALUES ('營運處', 1), ('管理處', 2);
+INSERT INTO 課別 VALUES ('業務一課', 1), ('採購課', 2), ('行政課', 3);
+INSERT INTO 組別 VALUES ('業務A組', 1), ('採購組', 2), ('行政組', 3);
+-- English titles, units and QR cards (the card text is the employee code of scenes 6-10)
+UPDATE 人員 SET 職稱英 = 'Manager', 處別 = '營運處', 課別 = '業務一課', 組別 = '業務A組' WHERE 姓名 = '王大明';
+UPDATE 人員 SET 職稱英 = 'Section Chief', 處別 = '營運處', 課別 = '業務一課', 組別 = '業務A組' WHERE 姓名 = '李主管';
+UPDATE 人員 SET 職稱英 = 'General Manager', QR卡號 = 'CARD003' WHERE 姓名 = '陳志明';
+UPDATE 人員 SET 職稱英 = 'Specialist', 處別 = '管理處', 課別 = '行政課', 組別 = '行政組', QR卡號 = 'CARD004' WHERE 姓名 = '陳大文';
+UPDATE 人員 SET 職稱英 = 'Specialist', 處別 = '營運處', 課別 = '採購課', 組別 = '採購組', QR卡號 = 'CARD005' WHERE 姓名 = '王小明';
+-- user3/1234 is 陳大文 of 3管理部: scene 10 opens in its group view for department 3
+UPDATE 人員 SET 帳號 = 'user3', 密碼 = '1234' WHERE 姓名 = '陳大文';
+CREATE TEMP TABLE 權限3 AS SELECT * FROM 權限 WHERE 人員 = '王大明';
+UPDATE 權限3 SET 人員 = '陳大文';
+INSERT INTO 權限 SELECT * FROM 權限3;
+DROP TABLE 權限3;
+-- punches of the last three days (relative to today), a holiday, cars
+INSERT INTO 打卡紀錄 (ID, 日期, 第一, 第二, 第三, 第四, 加班, 備註) VALUES
+ ('CARD001', strftime('%Y/%m/%d', 'now', 'localtime', '-1 day'), '08:55:10', '12:02:00', '13:01:30', '18:05:00', 0, ''),
+ ('CARD001', strftime('%Y/%m/%d', 'now', 'localtime', '-2 days'), '08:50:00', '12:00:30', '12:58:00', '20:10:00', 1, '趕工加班'),
+ ('CARD002', strftime('%Y/%m/%d', 'now', 'localtime', '-1 day'), '09:00:00', '18:00:00', '', '', 0, ''),
+ ('CARD005', strftime('%Y/%m/%d', 'now', 'localtime', '-1 day'), '08:45:00', '17:30:00', '', '', 0, '');
+INSERT INTO 假日 VALUES (strftime('%Y', 'now', 'localtime') || '/01/01', '元旦');
+INSERT INTO 車輛 VALUES ('C001', '豐田 Hiace', 'ABC-1234'), ('C002', '三菱 Delica', 'XYZ-5678');
+-- letters three days ago: one awaiting approval, one approved (a leave of 李主管), one voided by the department,
+-- one voided higher up
+INSERT INTO 部門聯絡函 (聯絡函單號, 申請部門, 申請人, 申請日期, 聯絡部門, 聯絡人, 主題, 聯絡事項, 擬辦, 建議, 審核人, 審核日期, 申請核准) VALUES
+ ('LI-' || strftime('%Y%m%d', 'now', 'localtime', '-3 days') || '-001', '1業務部', '王大明', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'),
+  '2採購部', '王小明', '請協助報價', '請於本週內提供三家廠商報價。', '', '', '', '', ''),
+ ('LI-' || strftime('%Y%m%d', 'now', 'localtime', '-3 days') || '-002', '1業務部', '李主管', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'),
+  '3管理部', '陳大文', '請假申請', '申請事由 : 家中有事' || char(10) || '開始 : ' || strftime('%Y/%m/%d', 'now', 'localtime', '-2 days') || char(10) || '結束 : ' || strftime('%Y/%m/%d', 'now', 'localtime', '-2 days') || char(10) || '職務代理人 : 王大明',
+  '', '同意', '王大明', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'), ''),
+ ('LI-' || strftime('%Y%m%d', 'now', 'localtime', '-3 days') || '-003', '1業務部', '王大明', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'),
+  '4工程部', '李主管', '工地會勘', '請派員會勘變電所工地。', '', '', '作廢-王大明', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'), ''),
+ ('LI-' || strftime('%Y%m%d', 'now', 'localtime', '-3 days') || '-004', '2採購部', '王小明', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'),
+  '6財務部', '陳志明', '付款申請', '請於月底前付款給供應商。', '', '', '李主管', strftime('%Y/%m/%d', 'now', 'localtime', '-3 days'), '作廢-陳志明');
+INSERT INTO 請假資料 (聯絡函單號, 姓名, 開始日期, 結束日期, 天數, 代理人, 假別) VALUES
+ ('LI-' || strftime('%Y%m%d', 'now', 'localtime', '-3 days') || '-002', '李主管', strftime('%Y/%m/%d', 'now', 'localtime', '-2 days'),
+  strftime('%Y/%m/%d', 'now', 'localtime', '-2 days'), '1', '王大明', '2');
+INSERT INTO 人員外出明細 VALUES ('IB00000000', 'user2', strftime('%Y%m%d', 'now', 'localtime', '-2 days') || '080000',
+  strftime('%Y%m%d', 'now', 'localtime', '-2 days') || '170000', '請假', 'LI-' || strftime('%Y%m%d', 'now', 'localtime', '-3 days') || '-002', '', 1);

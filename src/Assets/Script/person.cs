@@ -435,9 +435,6 @@ public class person : MonoBehaviour
             
         }
         ceneter1.GetComponent<RectTransform>().sizeDelta = new Vector2(ceneter1.GetComponent<RectTransform>().sizeDelta.x, sum);
-        string xa = "處別人員";
-        string xb = "處別";
-        StartCoroutine(drow處別(xa, xb));
     }
     private IEnumerator drow處別(string str, string str1)
     {
