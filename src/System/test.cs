@@ -174,9 +174,9 @@ public class test : MonoBehaviour
         {
             canvasScaler.matchWidthOrHeight = 0.0f; // 按高度匹配
         }
+        Main.Global.阿帕契路徑 = "http://203.0.113.10:8080/wp-content/themes/event-star/tab.php?";
         StartCoroutine(判斷更新());
         StartCoroutine(AnimateText());
-        Main.Global.阿帕契路徑 = "http://203.0.113.10:8080/wp-content/themes/event-star/tab.php?";
         //---
         初始化系統語言();
         Main.Global.預設伺服器路徑 = "tw";
@@ -768,9 +768,7 @@ public class test : MonoBehaviour
         }
         //---
         JSONNode json = JSON.Parse(request.downloadHandler.text);
-        JSONArray fieldNames = json["fieldNames"].AsArray;
-        JSONArray rows = json["rows"].AsArray;
-        int columnsCount = fieldNames.Count;
+        JSONArray rows = json.AsArray;
         int rowsCount = rows.Count;
         if (rowsCount > 0)
         {
@@ -779,7 +777,7 @@ public class test : MonoBehaviour
             合約清單.Clear();
             for (int i = 0; i < rowsCount; i++)
             {
-                string cleanItem = (string)json["rows"][i][0];
+                string cleanItem = (string)json[i][0];
                 cleanItem = cleanItem.Trim('"');
                 合約清單.Add(cleanItem);
             }
