@@ -1315,7 +1315,7 @@ public class 盤營盤損申請 : MonoBehaviour
         if (料號s.text.ToString() != "")
         {
             int qq = int.Parse(可盤損s.text.ToString());
-            int qq1 = int.Parse(可盤損數s.text.ToString());
+            int qq1 = int.Parse(可盤損數s.text.ToString(), System.Globalization.NumberStyles.Number);
             if (qq > qq1)
             {
                 畫面彈出.SetActive(true);
@@ -1347,10 +1347,9 @@ public class 盤營盤損申請 : MonoBehaviour
     public void 加1()
     {
         int qq = int.Parse(可盤損s.text.ToString());
-        int qq1 = int.Parse(可盤損數s.text.ToString());
-        if (qq > qq1)
+        int qq1 = int.Parse(可盤損數s.text.ToString(), System.Globalization.NumberStyles.Number);
+        if (qq >= qq1)
         {
-            qq--;
             畫面彈出.SetActive(true);
             if (Main.Global.系統語言 == "繁體中文")
             {
@@ -2339,8 +2338,8 @@ public class 盤營盤損申請 : MonoBehaviour
 
             品名.text = Main.Global.系統語言字典[ss + "18CH"];
             規格.text = Main.Global.系統語言字典[ss + "19CH"];
-            入庫.text = Main.Global.系統語言字典[ss + "20CH"];
-            出庫.text = Main.Global.系統語言字典[ss + "20CH"];
+            入庫.text = Main.Global.系統語言字典[ss + "46CH"];
+            出庫.text = Main.Global.系統語言字典[ss + "45CH"];
             單位.text = Main.Global.系統語言字典[ss + "21CH"];
             圖片.text = Main.Global.系統語言字典[ss + "22CH"];
             備註.text = Main.Global.系統語言字典[ss + "16CH"];
@@ -2390,8 +2389,8 @@ public class 盤營盤損申請 : MonoBehaviour
 
             品名.text = Main.Global.系統語言字典[ss + "18CS"];
             規格.text = Main.Global.系統語言字典[ss + "19CS"];
-            入庫.text = Main.Global.系統語言字典[ss + "20CS"];
-            出庫.text = Main.Global.系統語言字典[ss + "20CS"];
+            入庫.text = Main.Global.系統語言字典[ss + "46CS"];
+            出庫.text = Main.Global.系統語言字典[ss + "45CS"];
             單位.text = Main.Global.系統語言字典[ss + "21CS"];
             圖片.text = Main.Global.系統語言字典[ss + "22CS"];
             備註.text = Main.Global.系統語言字典[ss + "16CS"];
@@ -2441,8 +2440,8 @@ public class 盤營盤損申請 : MonoBehaviour
 
             品名.text = Main.Global.系統語言字典[ss + "18EN"];
             規格.text = Main.Global.系統語言字典[ss + "19EN"];
-            入庫.text = Main.Global.系統語言字典[ss + "20EN"];
-            出庫.text = Main.Global.系統語言字典[ss + "20EN"];
+            入庫.text = Main.Global.系統語言字典[ss + "46EN"];
+            出庫.text = Main.Global.系統語言字典[ss + "45EN"];
             單位.text = Main.Global.系統語言字典[ss + "21EN"];
             圖片.text = Main.Global.系統語言字典[ss + "22EN"];
             備註.text = Main.Global.系統語言字典[ss + "16EN"];
@@ -2492,8 +2491,8 @@ public class 盤營盤損申請 : MonoBehaviour
 
             品名.text = Main.Global.系統語言字典[ss + "18ID"];
             規格.text = Main.Global.系統語言字典[ss + "19ID"];
-            入庫.text = Main.Global.系統語言字典[ss + "20ID"];
-            出庫.text = Main.Global.系統語言字典[ss + "20ID"];
+            入庫.text = Main.Global.系統語言字典[ss + "46ID"];
+            出庫.text = Main.Global.系統語言字典[ss + "45ID"];
             單位.text = Main.Global.系統語言字典[ss + "21ID"];
             圖片.text = Main.Global.系統語言字典[ss + "22ID"];
             備註.text = Main.Global.系統語言字典[ss + "16ID"];
