@@ -140,7 +140,7 @@ public class LoginTests
         Assert.Contains("== scene 3 Main", LogIn(app, "user1", "1234"));
     }
 
-    [Fact(Skip = "the player's pick does not reach the dropdown on the GameObject field 系統語言_cb yet")]
+    [Fact]
     public void LanguageChoiceRelabelsAndIsKeptForTheNextStart()
     {
         using var app = new App();

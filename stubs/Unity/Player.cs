@@ -257,7 +257,8 @@ namespace UnityPlayer
         {
             var rc = name.Split(':');
             var f = rc.Length == 2 ? null : script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f?.GetValue(script) is TMP_Dropdown d)
+            var v = f?.GetValue(script);
+            if ((v as TMP_Dropdown ?? (v as GameObject)?.components.OfType<TMP_Dropdown>().FirstOrDefault()) is TMP_Dropdown d)
             {
                 int i = d.options.FindIndex(o => o.text == value);
                 d.value = i >= 0 ? i : int.Parse(value);
