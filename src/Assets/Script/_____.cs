@@ -636,7 +636,7 @@ public class 特支費申請 : MonoBehaviour
             }else if(Main.Global.系統語言 == "English"){
                 彈跳面板字.text = "No" + a1 + " deleted successfully.";
             }else{
-                彈跳面板字.text = "No" + a1 + " Pilih Tanggal";
+                彈跳面板字.text = "No" + a1 + " berhasil dihapus.";
             }
             int a2 = Int32.Parse(a1);
             if (a > a2)
@@ -893,7 +893,7 @@ public class 特支費申請 : MonoBehaviour
 
     IEnumerator 退出()
     {
-        for(int i=0; i<jsonData.Count; i++)
+        for(int i=0; jsonData != null && i<jsonData.Count; i++)
         {
             string a2 = jsonData[i][1].ToString().Trim('"');
             string a3 = jsonData[i][5].ToString().Trim('"');
@@ -1079,11 +1079,11 @@ public class 特支費申請 : MonoBehaviour
         if(Main.Global.系統語言 == "繁體中文"){
             彈跳面板字.text = "儲存成功";
         }else if(Main.Global.系統語言 == "簡體中文"){
-            彈跳面板字.text = "儲存成功";
+            彈跳面板字.text = "保存成功";
         }else if(Main.Global.系統語言 == "English"){
-            彈跳面板字.text = "儲存成功";
+            彈跳面板字.text = "Save successful";
         }else{
-            彈跳面板字.text = "儲存成功";
+            彈跳面板字.text = "Simpan berhasil";
         }
         StartCoroutine(退出());
     }
@@ -1098,7 +1098,7 @@ public class 特支費申請 : MonoBehaviour
         }else if(Main.Global.系統語言 == "English"){
             彈跳面板字.text = "deleted successfully";
         }else{
-            彈跳面板字.text = " Pilih Tanggal";
+            彈跳面板字.text = "Berhasil dihapus";
         }
         StartCoroutine(特支費刪除());
     }
