@@ -2768,7 +2768,7 @@ public class cowchin : MonoBehaviour
                     string data_a = json0[i][12].ToString();
                     data_a = data_a.Trim('"');
 
-                    if (Main.Global.系統語言 == "繁體中文")
+                    if (Main.Global.系統語言 == "繁體中文" || Main.Global.系統語言 == "簡體中文")
                     {
                         if (data_a == "")
                         {
@@ -3824,7 +3824,7 @@ public class cowchin : MonoBehaviour
                 DeletetextCopies3();
             }
 
-            if (Main.Global.部門編號 == 3)
+            if (點擊ID == "")
             {
                 StartCoroutine(考勤明細表(Main.Global.ID, date));
             }
@@ -4343,7 +4343,7 @@ public class cowchin : MonoBehaviour
                     DeletetextCopies3();
                 }
 
-                if (Main.Global.部門編號 == 3)
+                if (點擊ID == "")
                 {
                     StartCoroutine(考勤明細表(Main.Global.ID, date));
                 }
@@ -4572,7 +4572,7 @@ public class cowchin : MonoBehaviour
                 DeletetextCopies();
             }
 
-            if (Main.Global.部門編號 == 3)
+            if (點擊ID == "")
             {
                 StartCoroutine(考勤明細表(Main.Global.ID, date));
             }
@@ -4628,7 +4628,7 @@ public class cowchin : MonoBehaviour
                 DeletetextCopies();
             }
 
-            if (Main.Global.部門編號 == 3)
+            if (點擊ID == "")
             {
                 StartCoroutine(考勤明細表(Main.Global.ID, date));
             }
@@ -4683,7 +4683,7 @@ public class cowchin : MonoBehaviour
                 DeletetextCopies();
             }
 
-            if (Main.Global.部門編號 == 3)
+            if (點擊ID == "")
             {
                 StartCoroutine(考勤明細表(Main.Global.ID, date));
             }
@@ -4738,7 +4738,7 @@ public class cowchin : MonoBehaviour
                 DeletetextCopies();
             }
 
-            if (Main.Global.部門編號 == 3)
+            if (點擊ID == "")
             {
                 StartCoroutine(考勤明細表(Main.Global.ID, date));
             }
@@ -5207,7 +5207,7 @@ public class cowchin : MonoBehaviour
         else
         {
             標題.text = Main.Global.系統語言字典[code + "05ID"];
-            標題.text = Main.Global.系統語言字典[code + "32ID"];
+            標題1.text = Main.Global.系統語言字典[code + "32ID"];
             中.text = Main.Global.系統語言字典[code + "01ID"];
             英.text = Main.Global.系統語言字典[code + "02ID"];
             印.text = Main.Global.系統語言字典[code + "03ID"];

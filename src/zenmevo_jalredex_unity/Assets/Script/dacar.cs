@@ -388,7 +388,7 @@ public class dacar : MonoBehaviour
                 _time = _time.Trim('"');
                 時段[i] = _time;
             }
-            if (N_JSON[0].ToString() != "")
+            if (時段[0] != "")
             {
                 上午上班_時間.text = 時段[0];
                 下班卡 = true;
