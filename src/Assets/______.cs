@@ -908,6 +908,7 @@ public class 採購二級核准 : MonoBehaviour
         {
             畫面一.SetActive(true);
             畫面二.SetActive(false);
+            DeletetextCopy1();
             if (Main.Global.登入位置)
             {
                 yield return StartCoroutine(LINE_搜尋符合通知對象("CC204", "王小明"));
@@ -1126,6 +1127,7 @@ public class 採購二級核准 : MonoBehaviour
         {
             畫面一.SetActive(true);
             畫面二.SetActive(false);
+            DeletetextCopy1();
             yield return StartCoroutine(採購二級核准清單());
         }
         yield break;

@@ -986,6 +986,7 @@ public class 採購一級核准 : MonoBehaviour
         }
         畫面一.SetActive(true);
         畫面二.SetActive(false);
+        DeletetextCopy1();
         手動單號.text = "";
         for (int i = 0; i < jsond.Count; i++)
         {
@@ -1022,6 +1023,7 @@ public class 採購一級核准 : MonoBehaviour
         }
         畫面一.SetActive(true);
         畫面二.SetActive(false);
+        DeletetextCopy1();
         手動單號.text = "";
         for (int i = 0; i < jsond.Count; i++)
         {
@@ -1236,6 +1238,7 @@ public class 採購一級核准 : MonoBehaviour
         }
         畫面一.SetActive(true);
         畫面二.SetActive(false);
+        DeletetextCopy1();
         yield return StartCoroutine(採購一級核准清單());
     }
     public void 網頁(RectTransform panelRectTransform, float scale, float xbar, float ybar)

@@ -15,7 +15,7 @@ static partial class Commands
 
     // PO lines: [0] 採購單號 [1] 項次 [2] 合約號 [3] 品名 (by PA2) [4] 規格1 [5] 備註 [6] 數量 [7] 單位 [8] 單價 [9] 金額
     // [10] 請購單號 [11] 供應商編號 [12] 料號 [13] 需求日期, then 規格2..8 at `spec`, then a 0 (comparison price, scene
-    // 17/18/23/24 only) and the picture cache name parts 物料代號, 圖片版本 as the last two columns.
+    // 17/18/23/24 only; the weighted average until 加權平均/最近日期 replace it) and the picture cache name parts 物料代號, 圖片版本 as the last two columns.
     static string 採購單明細SQL(bool wide, string where) =>
         @"SELECT d.採購單號, d.項次, d.合約號,
           COALESCE(CASE @PA2 WHEN 'English' THEN NULLIF(m.品名英, '') WHEN 'Indonesian' THEN NULLIF(m.品名印, '') END,
@@ -24,14 +24,14 @@ static partial class Commands
           h.需求日期, " + (wide ? "" : "'', '', '', ") + @"
           COALESCE(p.規格2, ''), COALESCE(p.規格3, ''), COALESCE(p.規格4, ''), COALESCE(p.規格5, ''),
           COALESCE(p.規格6, ''), COALESCE(p.規格7, ''), COALESCE(p.規格8, ''),
-          " + (wide ? "'', '', '', 0, '', '', " : "'', ") + @"COALESCE(m.物料代號, ''), COALESCE(m.圖片版本, '')
+          " + (wide ? "'', '', '', COALESCE(" + 加權平均SQL("d.料號") + ", 0), '', '', " : "'', ") + @"COALESCE(m.物料代號, ''), COALESCE(m.圖片版本, '')
         FROM 採購單明細表 d JOIN 採購單控制表 h ON h.採購單號 = d.採購單號
         LEFT JOIN 物料規格 p ON p.料號 = d.料號 LEFT JOIN 物料 m ON m.物料代號 = p.物料代號
         WHERE " + where + " ORDER BY d.採購單號, d.項次";
 
     // Weighted average unit price of a part over every purchase order that is not void.
-    const string 加權平均SQL = @"(SELECT ROUND(SUM(d.金額) / SUM(d.數量), 2) FROM 採購單明細表 d
-        JOIN 採購單控制表 h ON h.採購單號 = d.採購單號 WHERE d.料號 = @PA3 AND h.狀態 <> '作廢' AND d.數量 > 0)";
+    static string 加權平均SQL(string part) => @"(SELECT ROUND(SUM(a.金額) / SUM(a.數量), 2) FROM 採購單明細表 a
+        JOIN 採購單控制表 b ON b.採購單號 = a.採購單號 WHERE a.料號 = " + part + " AND b.狀態 <> '作廢' AND a.數量 > 0)";
 
     [Comm("系統預設值")] static string 系統預設值(Req q) =>
         q.Text("SELECT 值 FROM 系統預設值 WHERE 項目 = '採購二級核准基數'");
@@ -50,12 +50,12 @@ static partial class Commands
 
     // Always a row with a number in [1]: the scripts parse it without a check.
     [Comm("加權平均")] static string 加權平均(Req q) =>
-        q.Row("SELECT @PA3, COALESCE(" + 加權平均SQL + ", 0)");
+        q.Row("SELECT @PA3, COALESCE(" + 加權平均SQL("@PA3") + ", 0)");
 
     // The price of the latest purchase (the supplier price list, written at level-one approval).
     [Comm("最近日期")] static string 最近日期(Req q) =>
         q.Row("SELECT @PA3, COALESCE((SELECT 單價 FROM 供應商商品 WHERE 料號 = @PA3 ORDER BY 日期 DESC LIMIT 1), "
-              + 加權平均SQL + ", 0)");
+              + 加權平均SQL("@PA3") + ", 0)");
 
     // Every supplier's last price of the part: [0] supplier name (x label), [1] code, [2] date, [3] price.
     [Comm("料號比對價格")] static string 料號比對價格(Req q) =>
