@@ -1588,6 +1588,7 @@ public class telretra : MonoBehaviour
                 yield break;
             }
             byte[] imageBytes = Convert.FromBase64String(json[2]);
+            Directory.CreateDirectory(folderPath);
             string[] files = Directory.GetFiles(folderPath, q + "*");
 
             // 如果有符合前缀的文件，则将其删除
