@@ -844,7 +844,7 @@ public class 倉儲領料審核 : MonoBehaviour
         {
             yield break;
         }
-
+        StartCoroutine(倉儲領料申請單據());
 
 
     }
@@ -904,19 +904,19 @@ public class 倉儲領料審核 : MonoBehaviour
         {
             if (Main.Global.系統語言 == "繁體中文")
             {
-                彈出面板s.text = "單據 [" + (領料單號s.text).ToString() + "] 核准完成。";
+                彈出面板s.text = "單據 [" + (領料單號s.text).ToString() + "] 已作廢。";
             }
             else if (Main.Global.系統語言 == "簡體中文")
             {
-                彈出面板s.text = "单据 [" + (領料單號s.text).ToString() + "] 核准完成。";
+                彈出面板s.text = "单据 [" + (領料單號s.text).ToString() + "] 已作废。";
             }
             else if (Main.Global.系統語言 == "English")
             {
-                彈出面板s.text = "Documents [" + (領料單號s.text).ToString() + "] Approved completion.";
+                彈出面板s.text = "Documents [" + (領料單號s.text).ToString() + "] has been voided.";
             }
             else
             {
-                彈出面板s.text = "Dokumen [" + (領料單號s.text).ToString() + "] Penyelesaian yang disetujui.";
+                彈出面板s.text = "Dokumen [" + (領料單號s.text).ToString() + "] telah dibatalkan.";
             }
 
             彈出面板.SetActive(true);
@@ -941,7 +941,6 @@ public class 倉儲領料審核 : MonoBehaviour
             }
 
 
-            StartCoroutine(倉儲領料申請單據());
 
 
             畫面1.SetActive(true);
