@@ -1842,7 +1842,7 @@ public class 部門聯絡函申請 : MonoBehaviour
             if (DateTime.TryParseExact(row2, 方法, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime leaveEnd))
             {
                 TimeSpan 時間度 = leaveEnd - leaveStart;
-                int days = (int)時間度.TotalDays;
+                int days = (int)時間度.TotalDays + 1;
                 if (days > 0)
                 {
                     天數.text = days.ToString();
