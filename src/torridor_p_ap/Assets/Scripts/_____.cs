@@ -341,17 +341,17 @@ public class 特支費審核 : MonoBehaviour
             yield break;
         }
 
-        畫面一.SetActive(true);
-        畫面二.SetActive(false);
-        申請人s.text = "";
-        流水號s.text = "";
-        總金額s.text = "";
-
         if (Global.登入位置 && re == true)
         {
             yield return StartCoroutine(LINE_搜尋符合通知對象("CC205", "陳大文"));
             yield return StartCoroutine(LINE_搜尋符合通知對象("CC205", "PUTRI"));
         }
+
+        畫面一.SetActive(true);
+        畫面二.SetActive(false);
+        申請人s.text = "";
+        流水號s.text = "";
+        總金額s.text = "";
         yield return StartCoroutine(特支費未審清單());
     }
 
