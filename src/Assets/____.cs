@@ -2546,7 +2546,7 @@ public class 收款報表 : MonoBehaviour
         }
         else
         {
-            webView.Load("https://help.example/2023/06/20/app-20/ ", false, null); //英文
+            webView.Load("https://help.example/2023/06/20/app-20/", false, null); //英文
         }
         //=========放上去開啟即顯示
         StartCoroutine(說明顯示查詢());

@@ -10,8 +10,8 @@ static partial class Commands
     {
         var cells = new string[31];
         for (int i = 0; i < cells.Length; i++) cells[i] = "NULL";
-        cells[0] = "c.合約號"; cells[1] = "c.工程名稱"; cells[2] = "c.工程名稱英";
-        cells[3] = "c.含稅總價"; cells[4] = "COALESCE(c.合約工期, 0)";
+        cells[0] = "c.合約號"; cells[1] = "COALESCE(c.工程名稱, '')"; cells[2] = "COALESCE(c.工程名稱英, '')";
+        cells[3] = "COALESCE(c.含稅總價, 0)"; cells[4] = "COALESCE(c.合約工期, 0)";
         string[] 期 = { "一", "二", "三", "四", "五" };
         for (int k = 0; k < 5; k++)
         {
@@ -19,7 +19,7 @@ static partial class Commands
             cells[10 + k] = $"(SELECT SUM(金額) FROM 請款單 r WHERE r.合約號 = c.合約號 AND r.期別 = '{期[k]}' AND COALESCE(r.收款核銷, 0) <> 1)";
         }
         cells[20] = "c.驗收完成"; cells[21] = "CASE WHEN c.驗收完成 IS NOT NULL THEN COALESCE(c.保固月數, 0) END";
-        cells[25] = "c.結案備註"; cells[26] = "c.甲方"; cells[27] = "c.含稅總價"; cells[28] = "COALESCE(c.追加減, 0)";
+        cells[25] = "c.結案備註"; cells[26] = "c.甲方"; cells[27] = "COALESCE(c.含稅總價, 0)"; cells[28] = "COALESCE(c.追加減, 0)";
         cells[30] = "(SELECT SUM(CASE WHEN 收款核銷 = 1 THEN 金額 ELSE 0 END + CASE WHEN 稅額核銷 = 1 THEN 稅額 ELSE 0 END)"
             + " FROM 請款單 r WHERE r.合約號 = c.合約號)";
         return q.Rows("SELECT " + string.Join(", ", cells) + " FROM 合約 c WHERE c.甲方 = @PA AND "

@@ -9,8 +9,8 @@ static partial class Commands
     {
         var cells = new string[17];
         for (int i = 0; i < cells.Length; i++) cells[i] = "NULL";
-        cells[0] = "c.合約號"; cells[1] = "c.工程名稱"; cells[2] = "c.工程名稱英";
-        cells[3] = "c.含稅總價"; cells[4] = "COALESCE(c.追加減, 0)";
+        cells[0] = "c.合約號"; cells[1] = "COALESCE(c.工程名稱, '')"; cells[2] = "COALESCE(c.工程名稱英, '')";
+        cells[3] = "COALESCE(c.含稅總價, 0)"; cells[4] = "COALESCE(c.追加減, 0)";
         cells[6] = "(SELECT COALESCE(SUM(金額 + 稅額), 0) FROM 請款單 r WHERE r.合約號 = c.合約號)";
         string[] 期 = { "一", "二", "三", "四", "五" };
         for (int k = 0; k < 5; k++)

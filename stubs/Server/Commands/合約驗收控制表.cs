@@ -11,7 +11,7 @@ static partial class Commands
     /// [5] 驗收開始 [6] 0 (the client's day count) [7] 驗收完成 [8] 驗收結果 [9] 保固月數 [10] 驗收備註
     /// [11] 工地驗收備註 [12] 工程主管 [13] null [14] 簽回 (1 or null); null = not set.</summary>
     static string 合約驗收清單列(Req q, string filter) => q.Rows(
-        "SELECT 合約號, 工程名稱, 工程名稱英, COALESCE(合約工期, 0), 立約日期, 驗收開始, 0, 驗收完成, 驗收結果, 保固月數, " +
+        "SELECT 合約號, COALESCE(工程名稱, ''), COALESCE(工程名稱英, ''), COALESCE(合約工期, 0), 立約日期, 驗收開始, 0, 驗收完成, 驗收結果, 保固月數, " +
         "驗收備註, 工地驗收備註, 工程主管, NULL, CASE WHEN 簽回 = 1 THEN 1 END FROM 合約 WHERE 甲方 = @PA AND 立約日期 IS NOT NULL AND "
         + 有效合約 + filter + " ORDER BY 合約號");
 

@@ -11,7 +11,7 @@ static partial class Commands
     // 14 values: [0] 合約號 [1] 含稅總價 [2] 未稅總價 [3]-[12] filled by the client [13] 甲方.
     [Comm("合約彙總")]
     static string 合約彙總(Req q) => q.Rows(
-        "SELECT 合約號, 含稅總價, 未稅總價" + string.Concat(Enumerable.Repeat(", 0", 10)) +
+        "SELECT 合約號, COALESCE(含稅總價, 0), COALESCE(未稅總價, 0)" + string.Concat(Enumerable.Repeat(", 0", 10)) +
         ", 甲方 FROM 合約 WHERE " + 有效合約 + " ORDER BY 合約號");
 
     // 16 values: [0] client (with contracts); [1]-[15] filled by the client.

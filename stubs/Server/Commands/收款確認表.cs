@@ -18,7 +18,7 @@ static partial class Commands
     // [4]-[7] not read; [8]-[28] are filled by the client from 收款請款清單.
     [Comm("未結案合約清單")]
     static string 未結案合約清單(Req q) => q.Rows(
-        "SELECT 合約號, 工程名稱, 工程名稱英, 含稅總價 + COALESCE(追加減,0), 甲方, 立約日期, 未稅總價, 追加減" +
+        "SELECT 合約號, COALESCE(工程名稱, ''), COALESCE(工程名稱英, ''), COALESCE(含稅總價, 0) + COALESCE(追加減, 0), 甲方, 立約日期, 未稅總價, 追加減" +
         string.Concat(Enumerable.Repeat(", 0", 21)) +
         " FROM 合約 WHERE 甲方 = @PA AND COALESCE(結案,0) = 0 AND " + 有效合約 + " ORDER BY 合約號");
 
