@@ -22,10 +22,10 @@ static partial class Commands
     [Comm("倉儲明細執行單號新增")] static string 倉儲明細執行單號新增(Req q) =>
         q.Exec("INSERT OR IGNORE INTO 倉儲明細執行單號 (執行單號) VALUES (@PA)");
 
-    // Spec PA19 (料號): [料號, 最大庫存量, total in, total out] over approved lines (null when there are none).
+    // Spec PA19 (料號): [料號, 最大庫存量, total in, total out] over the lines carried out (null when there are none).
     [Comm("物料狀況查詢")] static string 物料狀況查詢(Req q) =>
-        q.Row($"SELECT s.料號, COALESCE(s.最大庫存量, 0), (SELECT SUM(入庫數量) FROM 倉儲明細表 WHERE 料號 = s.料號 AND {WhApproved}), " +
-              $"(SELECT SUM(出庫數量) FROM 倉儲明細表 WHERE 料號 = s.料號 AND {WhApproved}) FROM 物料規格 s WHERE s.料號 = @PA19");
+        q.Row("SELECT s.料號, COALESCE(s.最大庫存量, 0), (SELECT SUM(入庫數量) FROM 倉儲明細表 WHERE 料號 = s.料號 AND 出庫日期 <> ''), " +
+              "(SELECT SUM(出庫數量) FROM 倉儲明細表 WHERE 料號 = s.料號 AND 出庫日期 <> '') FROM 物料規格 s WHERE s.料號 = @PA19");
 
     // "n" when 料號 PA1 is not on document PA yet.
     [Comm("倉儲明細表確認單據是否申請")] static string 倉儲明細表確認單據是否申請(Req q) =>

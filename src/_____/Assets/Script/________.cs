@@ -409,7 +409,7 @@ public class 倉儲單據狀態看板 : MonoBehaviour
         {
             單據未審核.isOn = false;
             單據已作廢.isOn = true;
-            string pa = " AND (倉儲明細表.審核人 LIKE N'')";
+            string pa = " AND (倉儲明細表.審核人 LIKE N'作廢%')";
             StartCoroutine(倉儲單據狀態看板清單(pa));
         }
     }
