@@ -51,21 +51,21 @@ public class 合約結案控制表Tests
     }
 
     [Fact]
-    public void FiltersSplitOpenAndClosedContracts()
+    public void FiltersSplitOpenAndContractsClosedOnScene22()
     {
-        using var app = Open("業務_合約結案控制表", "t3");      // 請款已結束: none closed yet
-        Assert.DoesNotContain("HX-TPC", app.Show());
-        app.Sql("UPDATE 合約 SET 結案 = 1 WHERE 合約號 = 'HX-TPC 20230301-001'");
+        using var app = App.LoggedIn();
+        收款確認表Tests.CloseContract1(app);
+        app.Do("press 業務_合約結案控制表");
+        app.Do("pick t3 on");                               // 請款已結束
+        app.Do("click 1");
+        var shown = app.Show();
+        Assert.Contains("row 3: \"HX-TPC 20230301-001\"", shown);
+        Assert.DoesNotContain("HX-TPC 20230615-002", shown);
         app.Do("pick t2 on");
         app.Do("press t2_click");                           // 請款未結束
-        var shown = app.Show();
-        Assert.Contains("HX-TPC 20230615-002", shown);
-        Assert.DoesNotContain("HX-TPC 20230301-001", shown);
-        app.Do("pick t3 on");
-        app.Do("press t3_click");
         shown = app.Show();
-        Assert.Contains("HX-TPC 20230301-001", shown);
-        Assert.DoesNotContain("HX-TPC 20230615-002", shown);
+        Assert.Contains("row 3: \"HX-TPC 20230615-002\"", shown);
+        Assert.DoesNotContain("HX-TPC 20230301-001", shown);
     }
 
     [Fact]

@@ -15,12 +15,22 @@ public class 收款確認表Tests
     }
 
     // a tap on the popup's 是, whose listener the script adds at run time (the console has no command for it)
-    static void Yes(App app)
+    internal static void Yes(App app)
     {
         var script = typeof(UnityPlayer.Player).GetField("script", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         var button = (UnityEngine.UI.Button)script.GetType().GetField("是", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
         typeof(UnityEngine.Events.UnityEvent).GetMethod("Invoke", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button.onClick, null);
         app.Do("wait 0.1");
+    }
+
+    // on the menu: confirms contract 1's last amount and tax instalments (五) on scene 22, which closes it
+    internal static void CloseContract1(App app)
+    {
+        app.Do("press 收款確認表");
+        app.Do("click 1");
+        app.Do("click 3 4"); Yes(app);
+        app.Do("click 5 4"); Yes(app);
+        app.Do("press exit_click");
     }
 
     static string Voucher(App app, string detail) => (string)app.Sql(
