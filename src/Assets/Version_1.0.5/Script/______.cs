@@ -314,6 +314,7 @@ public class 主管指定沖銷 : MonoBehaviour
         if (request2.result == UnityWebRequest.Result.ConnectionError)
             yield break;
         json2 = JSON.Parse(request2.downloadHandler.text);
+        表1.Clear();
         int value2 = 3;
         for (int i = 0; i < json2.Count; i++)
         {
@@ -353,15 +354,15 @@ public class 主管指定沖銷 : MonoBehaviour
                     }
                     else if (Global.系統語言 == "簡體中文")
                     {
-                        彈跳面板字.text = "Not Specified";
+                        彈跳面板字.text = "未指定";
                     }
                     else if (Global.系統語言 == "English")
                     {
-                        彈跳面板字.text = "Tidak Ditentukan";
+                        彈跳面板字.text = "Not Specified";
                     }
                     else
                     {
-                        彈跳面板字.text = "未指定";
+                        彈跳面板字.text = "Tidak Ditentukan";
                     }
 
                 }
@@ -374,16 +375,16 @@ public class 主管指定沖銷 : MonoBehaviour
                     }
                     else if (Global.系統語言 == "簡體中文")
                     {
-                        彈跳面板字.text = "Save Successful";
+                        彈跳面板字.text = "保存成功";
 
                     }
                     else if (Global.系統語言 == "English")
                     {
-                        彈跳面板字.text = "Berhasil Disimpan";
+                        彈跳面板字.text = "Save Successful";
                     }
                     else
                     {
-                        彈跳面板字.text = "保存成功";
+                        彈跳面板字.text = "Berhasil Disimpan";
                     }
                     string qwer1 = json2[index][0].ToString().Trim('"');
                     string qwer2 = json2[index][1].ToString().Trim('"');
