@@ -1583,6 +1583,7 @@ public class 盤營盤損申請 : MonoBehaviour
             rowImage.texture = 沒圖.texture;
             string a1 = a[2];
             byte[] bytes = Convert.FromBase64String(a1);
+            Directory.CreateDirectory(directoryPath);
             string[] files = Directory.GetFiles(directoryPath, qq + "*");
             if (files.Length != 0)
             {
