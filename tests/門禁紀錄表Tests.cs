@@ -1,0 +1,36 @@
+// Scene 36 門禁紀錄表: the door controllers' events by door or by person.
+using Xunit;
+
+public class 門禁紀錄表Tests
+{
+    [Fact]
+    public void ADoorsLogShowsHoldersAndAnUnregisteredCard()
+    {
+        using var app = App.LoggedIn();
+        app.Do("press 門禁");
+        var shown = app.Show();
+        Assert.Contains("左1: \"位置\"", shown);
+        Assert.Contains("row 1: \"公司大門\"  buttons 0", shown);
+        Assert.Contains("row 3: \"機房\"  buttons 0", shown);
+        app.Do("click 1");
+        shown = app.Show();
+        Assert.Contains("row 4: \"沒有授權的卡片\"  \"2024/01/08 09:05:02\"  \"失敗\"", shown);
+        Assert.Contains("row 6: \"王大明\"  \"2024/01/08 08:52:10\"  \"成功\"", shown);
+    }
+
+    [Fact]
+    public void InEnglishDoorsAndResultsAreTranslated()
+    {
+        using var app = App.LoggedIn();
+        app.Do("press 門禁");
+        app.Do("click 1");
+        app.Do("press setting_英");
+        var shown = app.Show();
+        Assert.Contains("row 1: \"Main Gate\"", shown);
+        Assert.DoesNotContain("2024/01/08", shown);           // the log is cleared with the language
+        app.Do("click 1");
+        shown = app.Show();
+        Assert.Contains("row 4: \"The card is not registered\"  \"2024/01/08 09:05:02\"  \"Fail\"", shown);
+        Assert.Contains("row 5: \"李主管\"  \"2024/01/08 08:57:43\"  \"Turn\"", shown);
+    }
+}
