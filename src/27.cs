@@ -374,6 +374,7 @@ public class 財務單最高主管審核 : MonoBehaviour
                     StartCoroutine(財務單最高主管快科(json[i][5].ToString().Trim('"')));
                 }
             }
+            Main.Global.跳轉 = false;
         }
 
 
@@ -414,6 +415,7 @@ public class 財務單最高主管審核 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
             yield break;
+        StartCoroutine(財務單最高主管審核清單());
 
         Debug.Log(request.downloadHandler.text);
 
@@ -436,6 +438,7 @@ public class 財務單最高主管審核 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
             yield break;
+        StartCoroutine(財務單最高主管審核清單());
 
         if (Main.Global.登入位置)
         {
@@ -531,7 +534,6 @@ public class 財務單最高主管審核 : MonoBehaviour
         檢查s.text = "";
         確認s.text = "";
         核准人s.text = "";
-        StartCoroutine(財務單最高主管審核清單());
 
         頁面一.SetActive(true);
         頁面二.SetActive(false);
@@ -565,8 +567,6 @@ public class 財務單最高主管審核 : MonoBehaviour
         檢查s.text = "";
         確認s.text = "";
         核准人s.text = "";
-
-        StartCoroutine(財務單最高主管審核清單());
 
         頁面一.SetActive(true);
         頁面二.SetActive(false);
