@@ -748,6 +748,8 @@ public class Main : MonoBehaviour
             buttonPressCount1 = 0;          
             網頁面板.SetActive(true);
 
+            if (webView == null)
+                網頁(panelRectTransform, scale, xbar, ybar);
             webView.Show();
         }
     }

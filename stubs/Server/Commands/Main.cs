@@ -1,4 +1,4 @@
-// Commands of the main menu (Main.cs): the person's permission row and the to-do tray lists.
+// Commands of the main menu (Main.cs): the person's permission row, the to-do tray lists and the picture download.
 namespace Server;
 
 static partial class Commands
@@ -36,4 +36,9 @@ static partial class Commands
     // Scene 38: [財務單號, 支付日期, 申請人] of the finance forms awaiting the top manager (as 財務單最高主管審核清單).
     [Comm("主頁支付單未核准")] static string 主頁支付單未核准(Req q) =>
         q.Objects("SELECT 財務單號, 支付日期, 申請人 FROM 財務單 WHERE 狀態 = '待核' ORDER BY 支付日期, 財務單號");
+
+    // 圖下載: every material picture, [物料代號, 圖片版本, base64] (saved by the client as image/<[0]>_<[1]>.jpg,
+    // the name the material screens look for).
+    [Comm("圖片下載")] static string 圖片下載(Req q) =>
+        q.Rows("SELECT 物料代號, 圖片版本, 圖片 FROM 物料 WHERE COALESCE(圖片, '') <> '' ORDER BY 物料代號");
 }
