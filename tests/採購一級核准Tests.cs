@@ -60,6 +60,21 @@ public class 採購一級核准Tests
     }
 
     [Fact]
+    public void LineOfAPartWithoutMasterOrPriceListStillDraws()
+    {
+        using var app = App.LoggedIn();
+        app.Sql("INSERT INTO 採購單明細表 (採購單號, 項次, 料號, 品名, 數量, 單價, 金額) VALUES ('" + PO1 + "', '03', 'X999', '臨時料', 5, 100, 500)");
+        app.Do("press 採購一級核准");
+        app.Do("pick toggleB on");                            // 最近日期: X999 has no supplier price
+        app.Do("click " + Row(app, "240510_HX-TPC 20230301-001"));
+        app.Do("wait 0.5");
+        var shown = app.Show();
+        Assert.Contains("\"03\"  \"臨時料\"  \"5\"  \"100\"  \"500\"  \"100\"  \"0 % →\"", shown);
+        Assert.Contains("總金額s: \"35,750\"", shown);
+        Assert.DoesNotMatch("shown: .*讀取面板", shown);         // the loading panel is off
+    }
+
+    [Fact]
     public void ApprovalUpToTheThresholdIsFinalAndUpdatesTheSupplierPrices()
     {
         using var app = Open("240510_HX-TPC 20230301-001");
