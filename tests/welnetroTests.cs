@@ -42,6 +42,7 @@ public class welnetroTests
         Assert.Contains("預估利潤_錢: \"74,544\"", s);
         Assert.Contains("右", Shown(s));
         Assert.DoesNotContain("左", Shown(s));
+        Assert.Contains("web view: https://help.example/guide/app-51/ (shown)", s);    // first visit of the month
 
         app.Do("press 右按鈕");
         s = app.Show();
@@ -51,6 +52,29 @@ public class welnetroTests
         Assert.DoesNotContain("右", Shown(s));
         app.Do("press 左按鈕");
         Assert.Contains($"合約編號s: \"{C2}\"", app.Show());
+    }
+
+    [Fact]
+    public void DetailPageAndPanelsSwitchAndDetailsPageBySix()
+    {
+        using var app = Open();
+        app.Do("press 右按鈕");                               // 7 detail lines
+        app.Do("press 下一頁_click");
+        var v = Shown(app.Show());
+        Assert.Contains("面板_明細", v);
+        Assert.DoesNotContain("面板_建立", v);
+        app.Do("press 下一頁s");
+        var s = app.Show();
+        Assert.DoesNotContain("偵煙探測器", s);
+        Assert.Contains("\"*\"  \"小計\"  \"408,000\"", s);
+        app.Do("press 總價_click");                           // the summary table, hidden by the arrow
+        Assert.Contains("報價", Shown(app.Show()));
+        app.Do("press 總價_click");
+        Assert.DoesNotContain("報價", Shown(app.Show()));
+        app.Do("press 上一頁_click");
+        v = Shown(app.Show());
+        Assert.Contains("面板_建立", v);
+        Assert.DoesNotContain("面板_明細", v);
     }
 
     [Fact]
