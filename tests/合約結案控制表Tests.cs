@@ -31,7 +31,7 @@ public class 合約結案控制表Tests
         using var app = Open("工程_合約結案控制表");
         var shown = app.Show();
         Assert.Contains("== scene 27 合約結案控制表", shown);
-        Assert.Contains("\"2024/07/10\"  \"0\"  buttons 0", shown);
+        Assert.Contains("\"12\"  \"2024/07/10\"  \"0\"", shown);
         Assert.DoesNotContain("38,500", shown);
     }
 
