@@ -89,7 +89,8 @@ public class 特支費審核Tests
         Assert.Contains("\"01\"  \"台灣電力公司\"  \"Entertainment\"", shown);
         app.Do("press 上一頁");
         shown = app.Show();
-        Assert.Contains("shown: 畫面一", shown);
+        Assert.Matches("shown: (.*, )?畫面一, ", shown);
+        Assert.DoesNotContain("畫面二", shown);
         Assert.DoesNotContain("申請人s:", shown);
     }
 }
