@@ -146,7 +146,7 @@ public class 盤營盤損申請Tests
     public void LinesAreListedWithSpecLabelsAndDeleted()
     {
         using var app = WithLine();
-        Assert.Contains("row 6: \"PVC水管\"  \"管徑=1/2\\、長度=4m、厚度=1.5mm\"  \"0\"  \"2\"  \"支\"  buttons 0,1,2", app.Show());
+        Assert.Contains("row 6: \"PVC水管\"  \"管徑=1/2\\、長度=4m、厚度=1.5mm\"  \"0\"  \"2\"  \"支\"  picture 2x2  buttons 0,1,2", app.Show());
         app.Sql($"UPDATE 倉儲明細表 SET 備註 = '盤點短少' WHERE 執行單號 = '{No}'");
         app.Do("click 6 1");                                   // 修改: the row's remark as held
         Assert.Contains("彈出s: \"備註修改成功\"", app.Show());

@@ -34,6 +34,9 @@ namespace UnityPlayer
         {
             ["login.部門編號"] = new[] { "0", "3" },
             ["login.系統語言_cb"] = new[] { "繁體中文", "簡體中文", "English", "Indonesia" },
+            ["cowchin.月"] = Enumerable.Range(1, 12).Select(m => m.ToString("00")).ToArray(),
+            ["cowchin.月1"] = Enumerable.Range(1, 12).Select(m => m.ToString("00")).ToArray(),
+            ["cowchin.級別1"] = new[] { "", "0", "1", "2", "3", "4", "5" },
         };
         static readonly Dictionary<string, string> sceneCaptions = new Dictionary<string, string> { ["login.系統語言_cb"] = "語言" };
 
@@ -127,6 +130,8 @@ namespace UnityPlayer
                     : typeof(Transform).IsAssignableFrom(ft) ? go.transform
                     : typeof(Component).IsAssignableFrom(ft) ? go.Add(ft)
                     : Activator.CreateInstance(ft, ft == typeof(Texture2D) ? new object[] { 2, 2 } : null);
+                ((UnityEngine.Object)value).name = f.Name;
+                if (value is Sprite sprite) sprite.texture.name = f.Name;
                 f.SetValue(script, value);
             }
             foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -196,8 +201,9 @@ namespace UnityPlayer
             if (sceneToLoad is int i) { sceneToLoad = null; Load(scenes[i], i); }
         }
 
+        // a request on its way, or a coroutine that goes on without waiting for time to pass
         static bool WaitsOnServer() => pendingRequests > 0 || sceneToLoad != null || !started
-            || coroutines.Any(c => !c.done && c.routine.Current is UnityWebRequestAsyncOperation);
+            || coroutines.Any(c => !c.done && (c.routine.Current is UnityWebRequestAsyncOperation || (!(c.routine.Current is WaitForSeconds) && Ready(c))));
 
         static void RunUntilIdle()
         {
@@ -237,8 +243,10 @@ namespace UnityPlayer
 
         static void Press(string method, string arg)
         {
-            var m = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1))
-                ?? throw new MissingMethodException(script.GetType().Name, method);
+            var m = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+            // a button the script wires itself
+            if (m == null && arg == null) { Element<UnityEngine.UI.Button>(method).onClick.Invoke(); return; }
+            if (m == null) throw new MissingMethodException(script.GetType().Name, method);
             var args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
             if (m.Invoke(script, args) is IEnumerator e) script.StartCoroutine(e);
         }
@@ -305,6 +313,8 @@ namespace UnityPlayer
                     case TMP_Dropdown d when d.options.Count > 0:
                         parts.Add($"dropdown [{d.value}] of " + string.Join(" | ", d.options.Select(x => x.text))); break;
                     case XCharts.Runtime.BarChart b: parts.Add(b.Describe()); break;
+                    case RawImage r when r.texture is Texture2D t && (t.name != "" || t.data != null): parts.Add("picture " + (t.name != "" ? t.name : t.width + "x" + t.height)); break;
+                    case RawImage r when r.texture is WebCamTexture: parts.Add("camera"); break;
                 }
             if (deep)
             {
