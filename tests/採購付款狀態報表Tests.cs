@@ -6,7 +6,6 @@ public class 採購付款狀態報表Tests
     // The scene's row prefabs hold one (categories, companies) or two (contracts) bar Images of width 0, which
     // 計算1/計算2 find by that width (________.cs:563, 817, 1102, 1160); the player makes every Image child 0 wide, so 計算2
     // overflows locateImage[2] (________.cs:819). Unskip when the player has those scene facts.
-    const string Blocked = "player: zero-width bar images of scene 24's row prefabs";
 
     // rows: 1-2 chart-view client buttons, 3-4 table-view ones, 5-7 categories, 8-10 contracts, 11-13 companies
     static App Open()
@@ -16,7 +15,7 @@ public class 採購付款狀態報表Tests
         return app;
     }
 
-    [Fact(Skip = Blocked)]
+    [Fact]
     public void ReportSumsByCategoryContractAndCompanyWithChart()
     {
         using var app = Open();
@@ -32,7 +31,7 @@ public class 採購付款狀態報表Tests
         Assert.Contains("bar: chart '' x=[HX-FE 20230420-001, HX-TPC 20230301-001, HX-TPC 20230615-002] 材料成本=[0, 1, 0]", shown);
     }
 
-    [Fact(Skip = Blocked)]
+    [Fact]
     public void CategoryListsItsCompaniesAndBackListsAll()
     {
         using var app = Open();
@@ -45,7 +44,7 @@ public class 採購付款狀態報表Tests
         Assert.Contains("row 13: \"永信管材公司\"  \"0\"  \"0.00%\"", app.Show());
     }
 
-    [Fact(Skip = Blocked)]
+    [Fact]
     public void ClientShowsItsContractsInTableAndChart()
     {
         using var app = Open();
@@ -65,7 +64,7 @@ public class 採購付款狀態報表Tests
         Assert.Matches("shown: 表格, ", app.Show());
     }
 
-    [Fact(Skip = Blocked)]
+    [Fact]
     public void ContractShowsItsPurchaseLines()
     {
         using var app = Open();
@@ -80,7 +79,7 @@ public class 採購付款狀態報表Tests
         Assert.DoesNotContain("row 14:", app.Show());
     }
 
-    [Fact(Skip = Blocked)]
+    [Fact]
     public void PaymentOnScene23MovesTheAmountToPaid()
     {
         using var app = App.LoggedIn();

@@ -92,6 +92,8 @@ namespace UnityEngine
             {
                 var child = new GameObject(typeof(T).Name + i);
                 child.tr.SetParent(tr, false);
+                // the rows' pictures: up to two status bars that start with no width, then the backgrounds
+                if (typeof(T) == typeof(UnityEngine.UI.Image) && i >= 2) ((RectTransform)child.tr).sizeDelta = new Vector2(100, 100);
                 found.Add((T)(object)child.Add(typeof(T)));
             }
             return found;
