@@ -3,10 +3,6 @@ using Xunit;
 
 public class 採購付款狀態報表Tests
 {
-    // The scene's row prefabs hold one (categories, companies) or two (contracts) bar Images of width 0, which
-    // 計算1/計算2 find by that width (________.cs:563, 817, 1102, 1160); the player makes every Image child 0 wide, so 計算2
-    // overflows locateImage[2] (________.cs:819). Unskip when the player has those scene facts.
-
     // rows: 1-2 chart-view client buttons, 3-4 table-view ones, 5-7 categories, 8-10 contracts, 11-13 companies
     static App Open()
     {
