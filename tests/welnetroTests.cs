@@ -1,5 +1,4 @@
 // Scene 5 welnetro: quotations awaiting review, coefficients, release and void; and `test`, its older copy.
-using System.Reflection;
 using Xunit;
 
 public class welnetroTests
@@ -11,15 +10,6 @@ public class welnetroTests
         var app = App.LoggedIn();
         app.Do("press 業務_合約報價單審核");
         return app;
-    }
-
-    // a tap on a scene button whose listener the script adds at run time (the popup's 是): the console has no command for it
-    static void Tap(App app, string field)
-    {
-        var script = typeof(UnityPlayer.Player).GetField("script", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        var button = (UnityEngine.UI.Button)script.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
-        typeof(UnityEngine.Events.UnityEvent).GetMethod("Invoke", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button.onClick, null);
-        app.Do("wait 0.1");
     }
 
     static string[] Shown(string show) =>
@@ -105,7 +95,7 @@ public class welnetroTests
         Assert.Equal("125", app.Sql("SELECT 係數值 FROM 合約報價係數 WHERE 係數編號 = 5"));
         app.Do("press 審核_click");
         Assert.Contains("彈跳文字: \"是否放行\"", app.Show());
-        Tap(app, "是");
+        app.Do("press 是");
         var s = app.Show();
         Assert.Contains("彈跳文字: \"放行成功\"", s);
         Assert.Contains($"合約編號s: \"{C3}\"", s);
@@ -125,7 +115,7 @@ public class welnetroTests
         Assert.DoesNotContain("彈跳面板", Shown(app.Show()));
         Assert.Equal("待審", Status(app, C2));
         app.Do("press 作廢_click");
-        Tap(app, "是");
+        app.Do("press 是");
         Assert.Contains("彈跳文字: \"作廢成功\"", app.Show());
         Assert.Equal("作廢", Status(app, C2));
 
@@ -145,7 +135,7 @@ public class welnetroTests
         Assert.Contains($"合約編號s: \"{C3}\"", s);
         Assert.Contains("左", Shown(s));
         app.Do("press 審核_click");
-        Tap(app, "是");
+        app.Do("press 是");
         s = app.Show();
         Assert.Contains($"合約編號s: \"{C2}\"", s);            // the one left, not the released one's index
         Assert.DoesNotContain("右", Shown(s));

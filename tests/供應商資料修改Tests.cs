@@ -1,5 +1,4 @@
 // Scene 39 供應商資料修改: pending supplier bank/payee changes, approved into the supplier or rejected.
-using System.Reflection;
 using Xunit;
 
 public class 供應商資料修改Tests
@@ -9,15 +8,6 @@ public class 供應商資料修改Tests
         var app = App.LoggedIn();
         app.Do("press 供應商修改");
         return app;
-    }
-
-    // a tap on the popup's 是, whose listener the script adds at run time (the console has no command for it)
-    static void Yes(App app)
-    {
-        var script = typeof(UnityPlayer.Player).GetField("script", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        var button = (UnityEngine.UI.Button)script.GetType().GetField("是", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
-        typeof(UnityEngine.Events.UnityEvent).GetMethod("Invoke", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button.onClick, null);
-        app.Do("wait 0.1");
     }
 
     static object Supplier(App app, string code) =>
@@ -38,7 +28,7 @@ public class 供應商資料修改Tests
         Assert.Contains("新銀行帳號s: \"201-10-999888\"", shown);
         app.Do("press 審核_click");
         Assert.Contains("彈跳文字: \"是否核準\"", app.Show());
-        Yes(app);
+        app.Do("press 是");
         shown = app.Show();
         Assert.Contains("彈跳文字: \"審核完成\"", shown);
         Assert.Contains("row 1: \"S003\"", shown);
@@ -58,7 +48,7 @@ public class 供應商資料修改Tests
         app.Do("click 2");
         Assert.Contains("新支付對象s: \"順發五金有限公司\"", app.Show());
         app.Do("press 作廢_click");
-        Yes(app);
+        app.Do("press 是");
         var shown = app.Show();
         Assert.Contains("彈跳文字: \"否決成功\"", shown);
         Assert.DoesNotContain("S003", shown);
