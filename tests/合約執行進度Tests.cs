@@ -1,7 +1,4 @@
 // Scene 20 合約執行進度: each contract of a client with its stage lights, warranty expiry and supervisor.
-using System.Reflection;
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class 合約執行進度Tests
@@ -15,17 +12,12 @@ public class 合約執行進度Tests
         return app;
     }
 
-    // the eight lights of a shown row (R/Y/G/B): `show` prints no pictures, so they are read from the row's RawImages
-    static string Lights(int row)
+    // the eight lights of a shown row (R/Y/G/B), from the pictures `show` prints for it
+    static string Lights(App app, int row)
     {
-        var flags = BindingFlags.NonPublic | BindingFlags.Static;
-        var script = typeof(UnityPlayer.Player).GetField("script", flags).GetValue(null);
-        var rows = (List<GameObject>)typeof(UnityPlayer.Player).GetMethod("Visible", flags).Invoke(null, null);
-        var colour = new[] { ("紅燈", 'R'), ("黃燈", 'Y'), ("綠燈", 'G'), ("藍燈", 'B') }
-            .ToDictionary(c => (Texture)((Sprite)script.GetType().GetField(c.Item1).GetValue(script)).texture, c => c.Item2);
-        var texture = typeof(RawImage).GetProperty("texture");
-        return string.Concat(rows[row - 1].GetComponentsInChildren<RawImage>().Take(8)
-            .Select(r => texture.GetValue(r) is Texture t && colour.TryGetValue(t, out var c) ? c : '-'));
+        var line = app.Show().Split('\n').First(l => l.StartsWith($"row {row}: "));
+        var colour = new Dictionary<string, char> { ["紅燈"] = 'R', ["黃燈"] = 'Y', ["綠燈"] = 'G', ["藍燈"] = 'B' };
+        return string.Concat(line.Split("picture ").Skip(1).Take(8).Select(p => colour[p.Split(' ')[0]]));
     }
 
     [Fact]
@@ -35,8 +27,8 @@ public class 合約執行進度Tests
         var s = app.Show();
         Assert.Contains("row 3: \"HX-TPC 20230301-001\"  \"變電所配電工程\"  \"2024/07/10\"  \"李主管\"", s);
         Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"未驗收\"  \"李主管\"", s);
-        Assert.Equal("GGGGGGYY", Lights(3));    // signed; stages 1-4 invoiced and collected, 5 invoiced not collected
-        Assert.Equal("GYGYRRRR", Lights(4));    // not signed back; stage 2 not collected, 3 not invoiced; not accepted
+        Assert.Equal("GGGGGGYY", Lights(app, 3));    // signed; stages 1-4 invoiced and collected, 5 invoiced not collected
+        Assert.Equal("GYGYRRRR", Lights(app, 4));    // not signed back; stage 2 not collected, 3 not invoiced; not accepted
     }
 
     [Fact]
@@ -56,7 +48,7 @@ public class 合約執行進度Tests
         app.Do("press 合約進度查詢");
         app.Do("click 1");
         Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"2024/10/15\"  \"李主管\"", app.Show());
-        Assert.Equal("GYGYRRRY", Lights(4));    // accepted: stages 4-5 not invoiced, something still to collect
+        Assert.Equal("GYGYRRRY", Lights(app, 4));    // accepted: stages 4-5 not invoiced, something still to collect
     }
 
     [Fact]
@@ -69,7 +61,7 @@ public class 合約執行進度Tests
         Assert.DoesNotContain("HX-TPC", s);
         app.Do("click 2");
         Assert.Contains("row 3: \"HX-FE 20230420-001\"  \"廠房消防管路工程\"  \"未驗收\"", app.Show());
-        Assert.Equal("GYYRRRRR", Lights(3));    // advance invoiced, not collected
+        Assert.Equal("GYYRRRRR", Lights(app, 3));    // advance invoiced, not collected
     }
 
     [Fact]
