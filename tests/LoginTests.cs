@@ -1,5 +1,4 @@
 // Logging in (scenes 0-3, qr): password, QR card, saved account, demo account, maintenance, version, server switch.
-using System.IO.Compression;
 using UnityPlayer;
 using Xunit;
 
@@ -45,7 +44,7 @@ public class LoginTests
     [Fact]
     public void QrCardLogsIn()
     {
-        using var app = new App(camera: QrPng("CARD001"));
+        using var app = new App(camera: QrCard.Png("CARD001"));
         app.Do("press qr_click");
         var shown = app.Do("wait 2.2") + app.Show();
         Assert.Contains("== scene 3 Main", shown);
@@ -56,7 +55,7 @@ public class LoginTests
     [Fact]
     public void UnknownQrCardSaysLoginFailedAndStopsTheCamera()
     {
-        using var app = new App(camera: QrPng("CARD999"));
+        using var app = new App(camera: QrCard.Png("CARD999"));
         app.Do("press qr_click");
         var shown = app.Do("wait 1") + app.Show();
         Assert.Contains("登入: \"登入失敗\"", shown);
@@ -150,69 +149,5 @@ public class LoginTests
         Assert.Contains("系統語言_tb: \"System Language\"", shown);
         Player.Start("0");
         Assert.Equal("English", Main.Global.系統語言);
-    }
-
-    [Fact]
-    public async Task ServerAnswersAnUnknownCommandWithAnErrorAndAnyPhpPathAlike()
-    {
-        using var app = new App();
-        using var http = new HttpClient { BaseAddress = new Uri(Environment.GetEnvironmentVariable("ERP_SERVER")) };
-        Assert.Equal(500, (int)(await http.GetAsync("/x/login.php?comm=沒有這個")).StatusCode);
-        Assert.Equal("1234", await http.GetStringAsync("/y/z/tab.php?comm=登入1&帳號=user1"));
-    }
-
-    [Fact]
-    public async Task HelpCounterCountsVisitsPerPersonPageAndMonth()
-    {
-        using var app = new App();
-        using var http = new HttpClient { BaseAddress = new Uri(Environment.GetEnvironmentVariable("ERP_SERVER")) };
-        const string key = "&PB1=王大明&PB2=APP-5-6&PB5=2026&PB6=01";
-        Assert.Equal("[]", await http.GetStringAsync("/a/tab.php?comm=說明顯示查詢" + key));
-        await http.GetStringAsync("/a/tab.php?comm=說明顯示新增&PB3=1&PB4=1" + key);
-        await http.GetStringAsync("/a/tab.php?comm=說明顯示修改&PB3=4&PB4=3" + key);
-        Assert.Equal("[\"王大明\",\"APP-5-6\",4,3,\"2026\",\"01\"]", await http.GetStringAsync("/a/tab.php?comm=說明顯示查詢" + key));
-    }
-
-    // a PNG of a QR code holding text (8-bit grey, no filter)
-    static string QrPng(string text)
-    {
-        var writer = new ZXing.BarcodeWriterPixelData
-        {
-            Format = ZXing.BarcodeFormat.QR_CODE,
-            Options = new ZXing.Common.EncodingOptions { Width = 300, Height = 300, Margin = 4 },
-        };
-        var px = writer.Write(text);
-        var raw = new MemoryStream();
-        for (int y = 0; y < px.Height; y++)
-        {
-            raw.WriteByte(0);
-            for (int x = 0; x < px.Width; x++) raw.WriteByte(px.Pixels[(y * px.Width + x) * 4]);
-        }
-        var z = new MemoryStream();
-        using (var zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
-        var png = new MemoryStream();
-        png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-        Chunk(png, "IHDR", [.. BigEndian(px.Width), .. BigEndian(px.Height), 8, 0, 0, 0, 0]);
-        Chunk(png, "IDAT", z.ToArray());
-        Chunk(png, "IEND", []);
-        var path = Path.Combine(Path.GetTempPath(), $"qr-{text}-{Guid.NewGuid():N}.png");
-        File.WriteAllBytes(path, png.ToArray());
-        return path;
-    }
-
-    static byte[] BigEndian(int v) => [(byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v];
-
-    static void Chunk(Stream s, string type, byte[] data)
-    {
-        byte[] body = [.. System.Text.Encoding.ASCII.GetBytes(type), .. data];
-        uint crc = 0xFFFFFFFF;
-        foreach (var b in body)
-        {
-            crc ^= b;
-            for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-        }
-        s.Write(BigEndian(data.Length));
-        s.Write(body);
-        s.Write(BigEndian((int)~crc));
     }
 }

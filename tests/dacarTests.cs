@@ -1,4 +1,3 @@
-using System.IO.Compression;
 using Xunit;
 
 // Scenes 6/7: the punch kiosk. The camera keeps seeing the card, so right after a punch the same card is read again.
@@ -98,50 +97,5 @@ public class dacarTests
         Assert.Contains("== scene 6 dacar (1600x1000 LandscapeLeft)", app.Show());
         app.Do("press exit_click");
         Assert.Contains("== scene 3 Main", app.Show());
-    }
-}
-
-// a QR card: ZXing.Net's writer, saved as an 8-bit grey PNG in a temporary file
-static class QrCard
-{
-    public static string Png(string text)
-    {
-        var px = new ZXing.BarcodeWriterPixelData
-        {
-            Format = ZXing.BarcodeFormat.QR_CODE,
-            Options = new ZXing.Common.EncodingOptions { Width = 300, Height = 300, Margin = 4 },
-        }.Write(text);
-        var raw = new MemoryStream();
-        for (int y = 0; y < px.Height; y++)
-        {
-            raw.WriteByte(0);
-            for (int x = 0; x < px.Width; x++) raw.WriteByte(px.Pixels[(y * px.Width + x) * 4]);
-        }
-        var z = new MemoryStream();
-        using (var zs = new ZLibStream(z, CompressionLevel.Fastest, true)) raw.WriteTo(zs);
-        var png = new MemoryStream();
-        png.Write([137, 80, 78, 71, 13, 10, 26, 10]);
-        Chunk(png, "IHDR", [.. Be(px.Width), .. Be(px.Height), 8, 0, 0, 0, 0]);
-        Chunk(png, "IDAT", z.ToArray());
-        Chunk(png, "IEND", []);
-        var path = Path.Combine(Path.GetTempPath(), $"card-{Guid.NewGuid():N}.png");
-        File.WriteAllBytes(path, png.ToArray());
-        return path;
-    }
-
-    static byte[] Be(int v) => [(byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v];
-
-    static void Chunk(Stream s, string type, byte[] data)
-    {
-        byte[] body = [.. System.Text.Encoding.ASCII.GetBytes(type), .. data];
-        uint crc = 0xFFFFFFFF;
-        foreach (var b in body)
-        {
-            crc ^= b;
-            for (int i = 0; i < 8; i++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-        }
-        s.Write(Be(data.Length));
-        s.Write(body);
-        s.Write(Be((int)~crc));
     }
 }
