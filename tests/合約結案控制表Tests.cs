@@ -19,10 +19,11 @@ public class 合約結案控制表Tests
         using var app = Open("業務_合約結案控制表");
         var shown = app.Show();
         Assert.Contains("== scene 25 合約結案控制表", shown);
-        // accepted 2023/07/10 + 12 months: expired, so 0 days; 770,000 less 731,500 collected
-        Assert.Contains("row 3: \"HX-TPC 20230301-001\"  \"變電所配電工程\"  \"770,000\"  \"120\"  \"2023/07/10\"  \"12\"  \"2024/07/10\"  \"0\"  \"38,500\"", shown);
+        // accepted 2023/07/10 + 12 months: expired, so 0 days; 770,000 less 731,500 collected;
+        // lights: billed and collected green, billed and not collected yellow, not billed red
+        Assert.Contains("row 3: \"HX-TPC 20230301-001\"  \"變電所配電工程\"  \"770,000\"  \"120\"  \"2023/07/10\"  \"12\"  \"2024/07/10\"  \"0\"  \"38,500\"  picture 綠燈  picture 綠燈  picture 綠燈  picture 綠燈  picture 黃燈", shown);
         // not accepted yet: the list still loads
-        Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"583,000\"  \"90\"  \"未驗收\"  \"無資料\"  \"408,100\"", shown);
+        Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"583,000\"  \"90\"  \"未驗收\"  \"無資料\"  \"408,100\"  picture 綠燈  picture 黃燈  picture 紅燈  picture 紅燈  picture 紅燈", shown);
     }
 
     [Fact]

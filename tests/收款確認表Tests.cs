@@ -1,5 +1,4 @@
 // Scene 22 收款確認表: a client's open contracts with their instalments; confirming/undoing books the finance voucher.
-using System.Reflection;
 using Xunit;
 
 public class 收款確認表Tests
@@ -14,14 +13,7 @@ public class 收款確認表Tests
         return app;
     }
 
-    // a tap on the popup's 是, whose listener the script adds at run time (the console has no command for it)
-    internal static void Yes(App app)
-    {
-        var script = typeof(UnityPlayer.Player).GetField("script", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        var button = (UnityEngine.UI.Button)script.GetType().GetField("是", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
-        typeof(UnityEngine.Events.UnityEvent).GetMethod("Invoke", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button.onClick, null);
-        app.Do("wait 0.1");
-    }
+    internal static void Yes(App app) => app.Do("press 是");
 
     // on the menu: confirms contract 1's last amount and tax instalments (五) on scene 22, which closes it
     internal static void CloseContract1(App app)
@@ -43,8 +35,8 @@ public class 收款確認表Tests
         using var app = Open();
         var shown = app.Show();
         Assert.Contains("== scene 22 收款確認表", shown);
-        Assert.Contains($"row 3: \"{C1}\"  \"變電所配電工程\"  \"210,000\"  \"140,000\"  \"210,000\"  \"105,000\"  \"35,000\"  \"0\"", shown);
-        Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"159,000\"  \"106,000\"  \"0\"  \"0\"  \"0\"  \"291,500\"", shown);
+        Assert.Contains($"row 3: \"{C1}\"  \"變電所配電工程\"  \"210,000\"  \"140,000\"  \"210,000\"  \"105,000\"  \"35,000\"  \"0\"  picture 盾  picture 盾  picture 盾  picture 盾  picture 火", shown);
+        Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"159,000\"  \"106,000\"  \"0\"  \"0\"  \"0\"  \"291,500\"  picture 盾  picture 火  buttons", shown);   // not billed: no icon
         Assert.Contains($"row 5: \"{C1}\"  \"變電所配電工程\"  \"21,000\"  \"14,000\"  \"21,000\"  \"10,500\"  \"3,500\"  \"0\"", shown);
         Assert.DoesNotContain("跳轉頁面", shown);              // opened from the menu: no way back to 21
     }
