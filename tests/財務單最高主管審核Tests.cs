@@ -30,11 +30,12 @@ public class 財務單最高主管審核Tests
         Assert.Contains("支付對象s: \"大成五金行\"", shown);
         Assert.Contains("銀行支行s: \"內湖分行\"", shown);
         Assert.Contains("核准人s: \"李主管\"", shown);
-        Assert.Contains("shown: 核准紐, 作廢紐, 頁面二", shown);
+        Assert.Matches("shown: 核准紐, 作廢紐, (.*, )?頁面二, ", shown);
         app.Do("press 上一頁");
         shown = app.Show();
         Assert.DoesNotContain("財務單號s:", shown);
-        Assert.Contains("shown: 頁面一", shown);
+        Assert.Matches("shown: (.*, )?頁面一, ", shown);
+        Assert.DoesNotContain("核准紐", shown);
     }
 
     [Fact]
@@ -66,5 +67,52 @@ public class 財務單最高主管審核Tests
         var shown = app.Show();
         Assert.Contains("會計科目s: \"Special Expenses\"", shown);
         Assert.Contains("web view: https://guide.example/2024/01/17/erp-app-54/", shown);
+    }
+    [Fact]
+    public void ATrayRowOpensItsFormOnceAndAnApprovedFormLeavesListAndTray()
+    {
+        using var app = App.LoggedIn();
+        app.Do("press 代辦紐");
+        app.Do("press 支付單未核准");
+        app.Do("click 1");                                   // the tray row opens scene 38 on that form
+        Assert.Contains("財務單號s: \"PAY-業務部-20240105-01\"", app.Show());
+        app.Do("press 上一頁");
+        app.Do("click 2");
+        app.Do("press 審核_click");
+        Assert.Contains("彈跳文字: \"是否核准\"", app.Show());
+        app.Do("press 是");
+        var shown = app.Show();
+        Assert.Contains("彈跳文字: \"放行成功\"", shown);
+        Assert.DoesNotContain("財務單號s:", shown);             // the reloaded list does not open the tray's form again
+        Assert.Contains("row 1: \"PAY-業務部-20240105-01\"", shown);
+        Assert.DoesNotContain("PAY-採購部-20240108-01", shown);
+        Assert.Equal("核准 王大明", app.Sql("SELECT 狀態 || ' ' || 最高主管 FROM 財務單 WHERE 支付單號 = 'OE-20240108-001'"));
+        // CC211 to 陳志明 and SARI (both LINE)
+        Assert.Equal("LINE-TOKEN-0003 財務單 PAY-採購部-20240108-01 已通過審核。",
+            app.Sql("SELECT 對象 || ' ' || 內容 FROM LINE發送紀錄 ORDER BY 編號 LIMIT 1"));
+        Assert.Equal("LINE-TOKEN-0101", app.Sql("SELECT 對象 FROM LINE發送紀錄 ORDER BY 編號 DESC LIMIT 1"));
+        app.Do("press exit_click");
+        Assert.Contains("代辦6: \"財物支付單未核准: 1\"", app.Show());
+    }
+
+    [Fact]
+    public void VoidingAsksFirstAndNoKeepsTheForm()
+    {
+        using var app = Open();
+        app.Do("click 2");
+        app.Do("press 作廢_click");
+        Assert.Contains("彈跳文字: \"是否作廢\"", app.Show());
+        app.Do("press 否");
+        var shown = app.Show();
+        Assert.DoesNotContain("彈跳文字:", shown);
+        Assert.Contains("財務單號s: \"PAY-採購部-20240108-01\"", shown);
+        app.Do("press 作廢_click");
+        app.Do("press 是");
+        shown = app.Show();
+        Assert.Contains("彈跳文字: \"作廢成功\"", shown);
+        Assert.DoesNotContain("PAY-採購部-20240108-01", shown);
+        Assert.Equal("作廢 王大明", app.Sql("SELECT 狀態 || ' ' || 最高主管 FROM 財務單 WHERE 支付單號 = 'OE-20240108-001'"));
+        Assert.Equal("財務單 PAY-採購部-20240108-01 未通過審核，單據做廢。",
+            app.Sql("SELECT 內容 FROM LINE發送紀錄 ORDER BY 編號 LIMIT 1"));
     }
 }
