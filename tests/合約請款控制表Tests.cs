@@ -3,8 +3,6 @@ using Xunit;
 
 public class 合約請款控制表Tests
 {
-    const string Gap = "Player gap: a row prefab here has two zero-width bar Images among its Images; the player makes 24 of width 0 (IndexOutOfRange at the bar lookup)";
-
     static App Open(string filter = "t1")
     {
         var app = App.LoggedIn();
@@ -14,7 +12,7 @@ public class 合約請款控制表Tests
         return app;
     }
 
-    [Fact(Skip = Gap)]
+    [Fact]
     public void ClientShowsBilledAndRemainingPerContractWithTotalsAndStages()
     {
         using var app = Open();
@@ -31,7 +29,7 @@ public class 合約請款控制表Tests
         Assert.Contains("text11: \"405,900\"", shown);
     }
 
-    [Fact(Skip = Gap)]
+    [Fact]
     public void FiltersSplitContractsClosedOnScene22()
     {
         using var app = App.LoggedIn();

@@ -4,8 +4,6 @@ using Xunit;
 
 public class 收款報表Tests
 {
-    const string Gap = "Player gap: a row prefab here has two zero-width bar Images among its Images; the player makes 24 of width 0 (IndexOutOfRange at the bar lookup)";
-
     const string TPC = "\"台灣電力公司\"  \"1,353,000\"  \"965,000\"  \"265,000\"  \"78.46%\"  \"824,000\"  \"141,000\"  \"85.39%\"";
 
     // the number of the first row that starts with these texts
@@ -18,7 +16,7 @@ public class 收款報表Tests
         return app;
     }
 
-    [Fact(Skip = Gap)]
+    [Fact]
     public void OverviewShowsTotalsClientTablesAndChart()
     {
         using var app = Open();
@@ -35,7 +33,7 @@ public class 收款報表Tests
         Assert.Contains("x=[台灣電力公司, 遠東建設] 已請款=[1, 0] 已收款=[1, 0]", app.Show());
     }
 
-    [Fact(Skip = Gap)]
+    [Fact]
     public void ClientRowDrillsIntoItsContracts()
     {
         using var app = Open();
@@ -48,7 +46,7 @@ public class 收款報表Tests
         Assert.DoesNotContain("HX-TPC 20230615-002\"  \"583,000", app.Show());
     }
 
-    [Fact(Skip = Gap)]
+    [Fact]
     public void ChartButtonDrillsIntoTheClientChart()
     {
         using var app = Open();
@@ -59,7 +57,7 @@ public class 收款報表Tests
         Assert.DoesNotContain("HX-FE 20230420-001\"  \"451,000", app.Show());
     }
 
-    [Fact(Skip = Gap)]
+    [Fact]
     public void CollectionConfirmedOnScene22ShowsInTheReport()
     {
         using var app = App.LoggedIn();
