@@ -53,7 +53,6 @@ public class 主管指定沖銷Tests
         app.Do("click 5 0");
         app.Do("click 13");                                  // 王大明
         app.Do("click 5 1");
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains("彈跳面板字: \"儲存成功\"", shown);
         Assert.DoesNotContain("工程慶功宴", shown);
@@ -70,7 +69,6 @@ public class 主管指定沖銷Tests
     {
         using var app = Open();
         app.Do("click 5 1");
-        app.Do("wait 0.5");
         Assert.Contains("彈跳面板字: \"未指定\"", app.Show());
         Assert.Equal(0L, app.Sql("SELECT COUNT(*) FROM 特支費明細表 WHERE 流水號 = 'PC-20240103-001' AND 公帳 = 'True'"));
         Assert.Equal("陳志明", app.Sql("SELECT 指定人 FROM 特支費明細表 WHERE 流水號 = 'PC-20240103-001' AND 項次 = '02'"));

@@ -11,7 +11,6 @@ public class 特支費審核Tests
         var app = App.LoggedIn();
         app.Do("press 特支費審核");
         app.Do("click 1");
-        app.Do("wait 0.5");
         return app;
     }
 
@@ -33,7 +32,6 @@ public class 特支費審核Tests
     {
         using var app = Open();
         app.Do("press 審核通過");
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains("彈跳面板字: \"核准成功\"", shown);
         Assert.DoesNotContain("申請人s:", shown);             // cleared
@@ -50,7 +48,6 @@ public class 特支費審核Tests
     {
         using var app = Open();
         app.Do("press 審核作廢");
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains("彈跳面板字: \"作廢成功\"", shown);
         Assert.DoesNotContain($"\"{Seeded}\"", shown);
@@ -65,13 +62,10 @@ public class 特支費審核Tests
         app.Do("press 特支費申請");
         app.Do("click 1");
         app.Do("click 5");
-        app.Do("wait 0.5");
         app.Do("type 13:0 900");
         app.Do("press 存檔退出");
-        app.Do("wait 0.5");
         app.Do("press 特支費審核");
         app.Do("click 2");
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains($"流水號s: \"PC-{DateTime.Now:yyyyMMdd}-001\"", shown);
         Assert.Contains("申請人s: \"王大明\"", shown);
@@ -83,7 +77,6 @@ public class 特支費審核Tests
     {
         using var app = Open();
         app.Do("press setting_英");
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains("總金額: \"Total Amount\"", shown);
         Assert.Contains("\"01\"  \"台灣電力公司\"  \"Entertainment\"", shown);

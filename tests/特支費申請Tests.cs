@@ -14,7 +14,6 @@ public class 特支費申請Tests
         app.Do("press 關閉彈出視窗");
         app.Do("click 1");
         app.Do("click 5");
-        app.Do("wait 0.5");
         return app;
     }
 
@@ -32,7 +31,6 @@ public class 特支費申請Tests
         Assert.Equal("王大明|B-02-04-29|", app.Sql($"SELECT 申請人 || '|' || 指定會科 || '|' || 審核人 FROM 特支費控制表 WHERE 流水號 = '{No}'"));
         app.Do("click 3");                                  // 遠東建設
         app.Do("click 9");                                  // 禮品費
-        app.Do("wait 0.5");
         Assert.Contains("row 13: \"01\"  \"遠東建設\"  \"禮品費\"  \"SP03\"  input \"0\"", app.Show());
         Assert.Equal("遠東建設|SP03|0.0|", Line(app, "01"));
     }
@@ -45,7 +43,6 @@ public class 特支費申請Tests
         app.Do("type 13:1 客戶餐敘");
         Assert.Contains("總金額s: \"1,500\"", app.Show());
         app.Do("click 13 2");                               // another line with the same client and purpose
-        app.Do("wait 0.5");
         app.Do("type 14:0 300");
         var shown = app.Show();
         Assert.Contains("row 14: \"02\"  \"台灣電力公司\"  \"交際費\"  \"SP01\"  input \"300\"", shown);
@@ -58,18 +55,14 @@ public class 特支費申請Tests
     {
         using var app = Open();
         app.Do("click 13 2");
-        app.Do("wait 0.5");
         app.Do("type 14:0 300");
         app.Do("click 14 0");                               // line 02: client panel, 遠東建設
         app.Do("click 4");
-        app.Do("wait 0.5");
         app.Do("click 13 1");                               // line 01: purpose panel, 餐費
         app.Do("click 12");
-        app.Do("wait 0.5");
         Assert.Equal("台灣電力公司|SP04|0.0|", Line(app, "01"));
         Assert.Equal("遠東建設|SP01|300.0|", Line(app, "02"));
         app.Do("click 13 3");                               // delete line 01
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains("彈跳面板字: \"項次01刪除成功\"", shown);
         Assert.Contains("row 13: \"01\"  \"遠東建設\"  \"交際費\"  \"SP01\"  input \"300\"", shown);
@@ -86,7 +79,6 @@ public class 特支費申請Tests
         app.Do("press exit_click");
         Assert.Contains("彈跳面板字: \"是否儲存?\"", app.Show());
         app.Do("press 按鈕是");
-        app.Do("wait 0.5");
         Assert.Contains("== scene 3 Main", app.Show());
         Assert.Equal("台灣電力公司|SP01|2500.0|", Line(app, "01"));
         // the login reached the Indonesian address first, so CC206 goes to 王大明 (LINE) and CHEN TA WEI (WhatsApp)
@@ -101,7 +93,6 @@ public class 特支費申請Tests
         using var app = Open();
         app.Do("press exit_click");
         app.Do("press 按鈕否");
-        app.Do("wait 0.5");
         Assert.Contains("== scene 3 Main", app.Show());
         Assert.Null(app.Sql($"SELECT 1 FROM 特支費控制表 WHERE 流水號 = '{No}'"));
         Assert.Null(app.Sql($"SELECT 1 FROM 特支費明細表 WHERE 流水號 = '{No}'"));
@@ -116,7 +107,6 @@ public class 特支費申請Tests
         using var app = App.LoggedIn();
         app.Do("press 特支費申請");
         app.Do("press 存檔退出");
-        app.Do("wait 0.5");
         Assert.Contains("== scene 3 Main", app.Show());
         Assert.Equal(1L, app.Sql($"SELECT COUNT(*) FROM 特支費控制表 WHERE 流水號 = '{No}'"));
     }
@@ -129,7 +119,6 @@ public class 特支費申請Tests
         app.Do("press setting_英");
         app.Do("click 1");
         app.Do("click 5");                                  // the purpose buttons keep their language
-        app.Do("wait 0.5");
         var shown = app.Show();
         Assert.Contains("總金額: \"Total Amount\"", shown);
         Assert.Contains("row 9: \"Entertainment\"", shown);  // the purpose panel is asked again
