@@ -787,7 +787,7 @@ public class 倉儲領料出庫 : MonoBehaviour
     }
     public void 彈出面板關閉()
     {
-        if (畫面11.activeSelf) js3[ii][6] = 彈出面板ss.text.ToString();
+        js3[ii][6] = 彈出面板ss.text.ToString();
         彈出面板.SetActive(false);
         ii = 0;
         彈出面板s.text = "";

@@ -17,10 +17,6 @@ public class login1 : MonoBehaviour
         {
             change_Secen(2);
         }
-        else
-        {
-            change_Secen(Screen.width > Screen.height ? 1 : 2);
-        }
     }
 
     public void change_Secen(int _screenNum)
