@@ -15,10 +15,21 @@ namespace UnityEngine.Networking
         public string text => System.Text.Encoding.UTF8.GetString(bytes);
     }
 
+    // answers come in the order the requests went out, so a screen's lists are drawn the same way each time
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
+        internal static UnityWebRequestAsyncOperation last;
         internal Task task;
-        internal override bool done => task.IsCompleted;
+        UnityWebRequestAsyncOperation before = last;
+        internal UnityWebRequestAsyncOperation() { last = this; }
+        internal override bool done
+        {
+            get
+            {
+                if (before != null && before.done) before = null;
+                return before == null && task.IsCompleted;
+            }
+        }
     }
 
     public class UnityWebRequest : IDisposable
@@ -47,6 +58,7 @@ namespace UnityEngine.Networking
 
         async Task Run()
         {
+            int run = Player.run;
             Interlocked.Increment(ref Player.pendingRequests);
             try
             {
@@ -61,7 +73,7 @@ namespace UnityEngine.Networking
                 state = Result.ConnectionError;
                 err = e is TaskCanceledException ? "Request timeout" : "Cannot connect to destination host";
             }
-            finally { Interlocked.Decrement(ref Player.pendingRequests); }
+            finally { if (run == Player.run) Interlocked.Decrement(ref Player.pendingRequests); }
         }
 
         // the scheme, host and port become those of ERP_SERVER

@@ -51,7 +51,7 @@ namespace UnityPlayer
         static long frame;
         static DateTime last;
         static readonly StringBuilder output = new StringBuilder();
-        internal static int pendingRequests;
+        internal static int pendingRequests, run;
         internal static bool quit;
 
         public static string Server => Environment.GetEnvironmentVariable("ERP_SERVER") is string s && s != "" ? s : "http://127.0.0.1:5080";
@@ -80,6 +80,7 @@ namespace UnityPlayer
         {
             foreach (var go in objects.ToArray()) DestroyObject(go);
             coroutines.Clear(); waits.Clear(); rows.Clear(); output.Clear();
+            run++; pendingRequests = 0; UnityWebRequestAsyncOperation.last = null; // what the last run still waits for is not this one's
             ResetStatics();
             var size = (Environment.GetEnvironmentVariable("ERP_SCREEN") ?? "").Split('x');
             Screen.Reset(size.Length == 2 && int.TryParse(size[0], out var w) && int.TryParse(size[1], out var h) ? w : 1600,
@@ -208,7 +209,9 @@ namespace UnityPlayer
         static void RunUntilIdle()
         {
             var until = DateTime.Now.AddSeconds(60);
-            do { Thread.Sleep(2); Frame(); } while (WaitsOnServer() && DateTime.Now < until && !quit);
+            // until nothing has waited on the server for a few frames (an Update may go on from what came last)
+            for (int idle = 0; idle < 3 && DateTime.Now < until && !quit; idle = WaitsOnServer() ? 0 : idle + 1) { Thread.Sleep(2); Frame(); }
+            if (DateTime.Now >= until) Log("still waiting: " + pendingRequests + " requests, " + string.Join(", ", coroutines.Where(c => !c.done).Select(c => c.routine.GetType().Name + " on " + c.routine.Current)));
         }
 
         // one console command, as a user's touch; answers what it printed
@@ -247,7 +250,9 @@ namespace UnityPlayer
             // a button the script wires itself
             if (m == null && arg == null) { Element<UnityEngine.UI.Button>(method).onClick.Invoke(); return; }
             if (m == null) throw new MissingMethodException(script.GetType().Name, method);
-            var args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
+            var type = arg == null ? null : m.GetParameters()[0].ParameterType;
+            var args = arg == null ? null : new[] { typeof(UnityEngine.Object).IsAssignableFrom(type) ? Field(arg, type)
+                : Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture) };
             if (m.Invoke(script, args) is IEnumerator e) script.StartCoroutine(e);
         }
 
@@ -256,9 +261,16 @@ namespace UnityPlayer
         {
             var rc = name.Split(':');
             if (rc.Length == 2 && int.TryParse(rc[0], out var r)) return Visible()[r - 1].GetComponentsInChildren<T>()[int.Parse(rc[1])];
+            return (T)Field(name, typeof(T));
+        }
+
+        // the scene object of a field, as the type asked for (a scene button hands such objects to its method)
+        static object Field(string name, Type type)
+        {
             var f = script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) ?? throw new MissingFieldException(name);
             var v = f.GetValue(script);
-            return v as T ?? (v as GameObject)?.GetComponent<T>() ?? (v as Component)?.GetComponent<T>();
+            var go = v as GameObject ?? (v as Component)?.gameObject;
+            return type.IsInstanceOfType(v) ? v : type == typeof(GameObject) ? go : go.components.FirstOrDefault(type.IsInstanceOfType) ?? go.Add(type);
         }
 
         static void Pick(string name, string value)
