@@ -33,4 +33,40 @@ public class 門禁紀錄表Tests
         Assert.Contains("row 4: \"The card is not registered\"  \"2024/01/08 09:05:02\"  \"Fail\"", shown);
         Assert.Contains("row 5: \"李主管\"  \"2024/01/08 08:57:43\"  \"Turn\"", shown);
     }
+
+    static App People()
+    {
+        var app = App.LoggedIn();
+        app.Do("press 門禁");
+        app.Do("pick t2 on");
+        app.Do("press ToggleClick t2");
+        return app;
+    }
+
+    [Fact]
+    public void APersonsLogListsTheDoorsPassedAndOneToggleStaysOn()
+    {
+        using var app = People();
+        var shown = app.Show();
+        Assert.Contains("t1: toggle off", shown);
+        Assert.Contains("row 1: \"王大明\"  buttons 0", shown);
+        app.Do("click 1");
+        Assert.Contains("row 6: \"公司大門\"  \"2024/01/08 08:52:10\"  \"成功\"", app.Show());
+        app.Do("pick t2 off");
+        app.Do("press ToggleClick t2");
+        Assert.Contains("t2: toggle on", app.Show());
+    }
+
+    [Fact]
+    public void BelowTheTopLevelOnlyHoldersStillEmployedAreListed()
+    {
+        using var app = App.LoggedIn();
+        app.Sql("UPDATE 人員 SET 在職 = 0 WHERE 姓名 = '陳大文'");
+        app.Do("press 門禁");
+        app.Do("pick t2 on");
+        app.Do("press ToggleClick t2");
+        var shown = app.Show();
+        Assert.Contains("row 3: \"陳志明\"  buttons 0", shown);
+        Assert.DoesNotContain("陳大文", shown);
+    }
 }

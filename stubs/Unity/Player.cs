@@ -209,8 +209,7 @@ namespace UnityPlayer
         static void RunUntilIdle()
         {
             var until = DateTime.Now.AddSeconds(60);
-            // until nothing has waited on the server for a few frames (an Update may go on from what came last)
-            for (int idle = 0; idle < 3 && DateTime.Now < until && !quit; idle = WaitsOnServer() ? 0 : idle + 1) { Thread.Sleep(2); Frame(); }
+            do { Thread.Sleep(2); Frame(); } while (WaitsOnServer() && DateTime.Now < until && !quit);
             if (DateTime.Now >= until) Log("still waiting: " + pendingRequests + " requests, " + string.Join(", ", coroutines.Where(c => !c.done).Select(c => c.routine.GetType().Name + " on " + c.routine.Current)));
         }
 
