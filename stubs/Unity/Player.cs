@@ -377,7 +377,6 @@ namespace UnityPlayer
         // an exception as Unity's console shows it: its message and the script line it came from
         static string Brief(Exception e)
         {
-            if (Environment.GetEnvironmentVariable("DBG") == "1") return e.ToString();
             var at = new System.Diagnostics.StackTrace(e, true).GetFrames().FirstOrDefault(f => f.GetFileName()?.Contains("/src/") == true);
             return e.GetType().Name + ": " + e.Message + (at == null ? "" : $" at {at.GetMethod()?.DeclaringType?.Name}.{at.GetMethod()?.Name} ({Path.GetFileName(at.GetFileName())}:{at.GetFileLineNumber()})");
         }

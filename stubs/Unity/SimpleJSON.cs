@@ -39,7 +39,6 @@ namespace SimpleJSON
         public static implicit operator string(JSONNode d) => IsNull(d) ? null : d.Value;
         public static implicit operator JSONNode(string s) => s == null ? new JSONNull() : new JSONString(s);
         public static implicit operator double(JSONNode d) => d is JSONNumber n ? n.value : double.TryParse(d?.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : 0;
-        public static implicit operator JSONNode(double n) => new JSONNumber(n);
 
         // a string node equals an equal string, a number node an equal number, null/missing equals null
         public static bool operator ==(JSONNode a, object b)
