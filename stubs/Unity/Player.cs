@@ -78,8 +78,7 @@ namespace UnityPlayer
         // starts the app afresh on a scene (index or script name), as the phone does on launch
         public static string Start(string scene)
         {
-            foreach (var go in objects.ToArray()) DestroyObject(go);
-            coroutines.Clear(); waits.Clear(); rows.Clear(); output.Clear();
+            output.Clear();
             run++; pendingRequests = 0; UnityWebRequestAsyncOperation.last = null; // what the last run still waits for is not this one's
             ResetStatics();
             var size = (Environment.GetEnvironmentVariable("ERP_SCREEN") ?? "").Split('x');
