@@ -64,6 +64,8 @@ public class 工程材料表Tests
         Assert.Contains("選擇主管s: \"陳志明\"", s);
         Assert.DoesNotContain("選擇主管面板", s);
         Assert.DoesNotContain("HX-TPC", s);
+        app.Do("press buttonPrefab0");                       // the "(none)" entry: every contract again
+        Assert.Contains("\"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"", app.Show());
         app.Do("click 3");                                   // 李主管
         s = app.Show();
         Assert.Contains("\"HX-TPC 20230301-001\"  \"變電所配電工程\"", s);

@@ -39,6 +39,8 @@ namespace UnityPlayer
             ["cowchin.級別1"] = new[] { "", "0", "1", "2", "3", "4", "5" },
         };
         static readonly Dictionary<string, string> sceneCaptions = new Dictionary<string, string> { ["login.系統語言_cb"] = "語言" };
+        // the objects a scene file holds hidden and no script's Start hides
+        static readonly HashSet<string> sceneHidden = new HashSet<string> { "部門聯絡函申請.畫面六" };
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<GameObject> rows = new List<GameObject>();
@@ -85,6 +87,8 @@ namespace UnityPlayer
             Screen.Reset(size.Length == 2 && int.TryParse(size[0], out var w) && int.TryParse(size[1], out var h) ? w : 1600,
                 size.Length == 2 && int.TryParse(size[1], out var h2) ? h2 : 1000);
             quit = false; frame = 0; Time.now = 0; last = DateTime.Now;
+            // a script started by name finds the server as the login screen leaves it when its first server answers
+            if (!int.TryParse(scene, out _)) { global::Main.Global.阿帕契路徑 = Server + "/portalweb/wp-content/themes/twentytwentyone/login.php?"; global::Main.Global.預設伺服器路徑 = "id"; }
             Load(int.TryParse(scene, out var i) ? scenes[i] : scene, int.TryParse(scene, out i) ? i : -1);
             RunUntilIdle();
             return Flush();
@@ -131,6 +135,7 @@ namespace UnityPlayer
                     : typeof(Component).IsAssignableFrom(ft) ? go.Add(ft)
                     : Activator.CreateInstance(ft, ft == typeof(Texture2D) ? new object[] { 2, 2 } : null);
                 ((UnityEngine.Object)value).name = f.Name;
+                if (sceneHidden.Contains(name + "." + f.Name)) go.SetActive(false);
                 if (value is Sprite sprite) sprite.texture.name = f.Name;
                 f.SetValue(script, value);
             }
@@ -246,7 +251,7 @@ namespace UnityPlayer
         {
             var m = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
             // a button the script wires itself
-            if (m == null && arg == null) { Element<UnityEngine.UI.Button>(method).onClick.Invoke(); return; }
+            if (m == null && arg == null) { ((GameObject)Field(method, typeof(GameObject))).GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke(); return; }
             if (m == null) throw new MissingMethodException(script.GetType().Name, method);
             var type = arg == null ? null : m.GetParameters()[0].ParameterType;
             var args = arg == null ? null : new[] { typeof(UnityEngine.Object).IsAssignableFrom(type) ? Field(arg, type)

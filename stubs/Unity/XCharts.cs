@@ -55,7 +55,9 @@ namespace XCharts.Runtime
         }
         public SerieData AddData(int serieIndex, double data, string dataName = null, string dataId = null)
         {
-            if (serieIndex < series.Count) series[serieIndex].data.Add(data);
+            // the series the scene file holds are there to fill: a chart gets the one a script names by index
+            while (serieIndex >= series.Count) series.Add(new Bar { name = series.Count.ToString() });
+            series[serieIndex].data.Add(data);
             return new SerieData();
         }
         public void AddXAxisData(string category, int xAxisIndex = 0) => xLabels.Add(category);
