@@ -19,7 +19,7 @@ public class LoginTests
         var shown = LogIn(app, "user1", "1234");
         Assert.Contains("== scene 3 Main", shown);
         Assert.Equal("王大明", Main.Global.人員);
-        Assert.Equal("1", Main.Global.級別);
+        Assert.Equal("01", Main.Global.級別);
         Assert.Equal(1, Main.Global.部門編號);
         Assert.Contains("採購_cb", shown);          // a category the flags allow is shown
         Assert.Contains("user1", File.ReadAllText(Path.Combine(app.Data, "PlayerPrefs.txt")));
@@ -50,6 +50,14 @@ public class LoginTests
         Assert.Contains("== scene 3 Main", shown);
         Assert.Equal("王大明", Main.Global.人員);
         Assert.False(File.Exists(Path.Combine(app.Data, "PlayerPrefs.txt")) && File.ReadAllText(Path.Combine(app.Data, "PlayerPrefs.txt")).Contains("user1"));
+    }
+
+    [Fact]
+    public void QrScreenStartedByNameLogsTheCardIn()
+    {
+        using var app = new App("qr", camera: QrCard.Png("CARD001"));
+        Assert.Contains("== scene 3 Main", app.Do("wait 1") + app.Show());
+        Assert.Equal("王大明", Main.Global.人員);
     }
 
     [Fact]

@@ -56,6 +56,16 @@ public class 採購單付款確認Tests
     }
 
     [Fact]
+    public void UndoingTheSeededPaidOrderRemovesItsExpense()
+    {
+        using var app = Open();
+        app.Do("click 3 1");                                  // HXI-PO20240502-002, paid 2024/05/10
+        app.Do("wait 1");
+        Assert.Equal(0L, app.Sql("SELECT COUNT(*) FROM 財務收支明細表 WHERE 明細 = 'HXI-PO20240502-002--貨款支出'"));
+        Assert.Equal(0L, app.Sql("SELECT COUNT(*) FROM 財務收支控制表 WHERE 客戶 = ''"));
+    }
+
+    [Fact]
     public void OrderLinesShowTheWeightedAveragePriceAndRemark()
     {
         using var app = Open();

@@ -97,7 +97,7 @@ public class 收款確認表Tests
         app.Do("click 4 2");                                 // contract 2 instalment 三: not billed
         Yes(app);
         Assert.Contains("彈跳頁面s: \"修改成功\"", app.Show());   // instalments 2-5 keep the popup until 否
-        Assert.Equal(10L, app.Sql("SELECT COUNT(*) FROM 財務收支明細表"));
+        Assert.Equal(11L, app.Sql("SELECT COUNT(*) FROM 財務收支明細表"));
         Assert.Equal(10L, app.Sql("SELECT SUM(收款核銷 + 稅額核銷) FROM 請款單"));
     }
 }

@@ -1,14 +1,15 @@
 -- people and login (login, Main)
 -- 人員: one row per person. 姓名 is the name every screen shows and sends (Global.人員, applicants, approvers,
 -- contacts, signers). 帳號/密碼 only for people who log in (NULL otherwise); QR卡號 = the text of the person's QR card.
--- 級別: rank, smaller is higher (0 top; Main hides 供應商管理銀行修改審核 and its tray entry above 2).
+-- 級別: rank as two-digit text, smaller is higher ('00' top: scenes 17/18/36 compare Global.級別 with "00"; Main
+-- int.Parses it and hides 供應商管理銀行修改審核 and its tray entry above 2). Screens show it as a number (CAST).
 -- 部門: starts with its department digit (Main: Global.部門編號 = that digit; 3 = 管理部, the group view of cowchin).
 CREATE TABLE 人員 (
   姓名 TEXT PRIMARY KEY,
   帳號 TEXT UNIQUE,
   密碼 TEXT,
   QR卡號 TEXT UNIQUE,
-  級別 INTEGER NOT NULL DEFAULT 5,
+  級別 TEXT NOT NULL DEFAULT '05',
   部門 TEXT NOT NULL,             -- 部門.部門, e.g. '1業務部'
   職稱 TEXT,
   職稱英 TEXT, 處別 TEXT, 課別 TEXT, 組別 TEXT, -- English title; organisation units (處別/課別/組別 tables, scene 4)

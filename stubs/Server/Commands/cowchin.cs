@@ -13,7 +13,7 @@ static partial class Commands
 
     // [員工名稱, 員工代碼, 員工崗位, 部門名稱]
     [Comm("考勤明細人員讀取")] static string 考勤明細人員讀取(Req q) =>
-        q.Row("SELECT p.姓名, p.QR卡號, p.級別 || '.' || COALESCE(p.職稱, ''), COALESCE(d.部門名稱, p.部門) " +
+        q.Row("SELECT p.姓名, p.QR卡號, CAST(p.級別 AS INTEGER) || '.' || COALESCE(p.職稱, ''), COALESCE(d.部門名稱, p.部門) " +
               "FROM 人員 p LEFT JOIN 部門 d ON d.部門 = p.部門 WHERE p.QR卡號 = @ID");
 
     static string 星期(string day) => $"'星期' || substr('日一二三四五六', CAST(strftime('%w', replace({day}, '/', '-')) AS INTEGER) + 1, 1)";
@@ -21,7 +21,7 @@ static partial class Commands
     // one row a person for the day 日期: [部門, "級別.職稱 English", 姓名, 星期, 日期, slots 1-6, 加班, 假日, 假別,
     // 備註, 員工代碼]; 考勤查找表 by level (級別 '' = all), 考勤查找表1 by group (PA '' = all)
     static string 考勤一日(Req q, string where) => q.Rows(
-        "SELECT COALESCE(d.部門名稱, p.部門), p.級別 || '.' || COALESCE(p.職稱, '') || ' ' || COALESCE(p.職稱英, ''), p.姓名, " +
+        "SELECT COALESCE(d.部門名稱, p.部門), CAST(p.級別 AS INTEGER) || '.' || COALESCE(p.職稱, '') || ' ' || COALESCE(p.職稱英, ''), p.姓名, " +
         星期("@日期") + ", @日期, COALESCE(k.第一, ''), COALESCE(k.第二, ''), COALESCE(k.第三, ''), COALESCE(k.第四, ''), " +
         "COALESCE(k.第五, ''), COALESCE(k.第六, ''), COALESCE(k.加班, 0), EXISTS (SELECT 1 FROM 假日 WHERE 日期 = @日期), " +
         "COALESCE((SELECT 假別 FROM 請假資料 l WHERE l.姓名 = p.姓名 AND @日期 BETWEEN l.開始日期 AND l.結束日期 LIMIT 1), ''), " +
@@ -30,7 +30,7 @@ static partial class Commands
         "WHERE p.在職 = 1 AND p.QR卡號 IS NOT NULL AND " + where + " ORDER BY p.部門, p.級別, p.rowid");
 
     [Comm("考勤查找表")] static string 考勤查找表(Req q) =>
-        考勤一日(q, "(COALESCE(@級別, '') = '' OR p.級別 = CAST(@級別 AS INTEGER))");
+        考勤一日(q, "(COALESCE(@級別, '') = '' OR CAST(p.級別 AS INTEGER) = CAST(@級別 AS INTEGER))");
 
     [Comm("考勤查找表1")] static string 考勤查找表1(Req q) => 考勤一日(q, "(COALESCE(@PA, '') = '' OR p.組別 = @PA)");
 

@@ -5,7 +5,7 @@ static partial class Commands
 {
     // [姓名, "級別.職稱/English title"] of the card's person, [] for an unknown card
     [Comm("打卡人員資料讀取")] static string 打卡人員資料讀取(Req q) =>
-        q.Row("SELECT 姓名, 級別 || '.' || COALESCE(職稱, '') || '/' || COALESCE(職稱英, '') FROM 人員 WHERE QR卡號 = @ID AND 在職 = 1");
+        q.Row("SELECT 姓名, CAST(級別 AS INTEGER) || '.' || COALESCE(職稱, '') || '/' || COALESCE(職稱英, '') FROM 人員 WHERE QR卡號 = @ID AND 在職 = 1");
 
     // the six punch slots of the day ("HH:mm:ss" or ''), [] when the day has no record
     [Comm("打卡人員明細讀取")] static string 打卡人員明細讀取(Req q) =>

@@ -18,13 +18,13 @@ static partial class Commands
     [Comm("組別人員")] static string 組別人員(Req q) =>
         q.Column("SELECT 姓名 FROM 人員 WHERE 組別 = @組 AND 在職 = 1 ORDER BY 級別, rowid");
 
-    // the person's level as text ("" for an unknown name)
-    [Comm("級別")] static string 級別(Req q) => q.Text("SELECT 級別 FROM 人員 WHERE 姓名 = @姓名");
+    // the person's level as a number in text ("1"; shown in person's 等級, int.Parsed by telretra), "" for an unknown name
+    [Comm("級別")] static string 級別(Req q) => q.Text("SELECT CAST(級別 AS INTEGER) FROM 人員 WHERE 姓名 = @姓名");
 
     // the person's supervisors up the chain, nearest first: [姓名, 級別, "級別.職稱/English title"]
     [Comm("主管")] static string 主管(Req q) =>
         q.Fields("WITH RECURSIVE s(姓名, 深) AS (SELECT 主管, 1 FROM 人員 WHERE 姓名 = @姓名 AND 主管 IS NOT NULL " +
                  "UNION ALL SELECT p.主管, s.深 + 1 FROM 人員 p JOIN s ON p.姓名 = s.姓名 WHERE p.主管 IS NOT NULL AND s.深 < 20) " +
-                 "SELECT p.姓名, p.級別, p.級別 || '.' || COALESCE(p.職稱, '') || '/' || COALESCE(p.職稱英, '') AS 職稱 " +
+                 "SELECT p.姓名, CAST(p.級別 AS INTEGER) AS 級別, CAST(p.級別 AS INTEGER) || '.' || COALESCE(p.職稱, '') || '/' || COALESCE(p.職稱英, '') AS 職稱 " +
                  "FROM s JOIN 人員 p ON p.姓名 = s.姓名 ORDER BY s.深");
 }

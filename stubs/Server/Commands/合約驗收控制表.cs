@@ -5,7 +5,7 @@ static partial class Commands
 {
     // Supervisors to assign: [[姓名],..].
     [Comm("執行主管下拉")]
-    static string 執行主管下拉(Req q) => q.Rows("SELECT 姓名 FROM 人員 WHERE 級別 <= 2 AND 在職 = 1 ORDER BY 級別, rowid");
+    static string 執行主管下拉(Req q) => q.Rows("SELECT 姓名 FROM 人員 WHERE 級別 <= '02' AND 在職 = 1 ORDER BY 級別, rowid");
 
     /// <summary>Signed contracts of client PA: [0] 合約號 [1] 工程名稱 [2] 工程名稱英 [3] 合約工期 [4] 立約日期
     /// [5] 驗收開始 [6] 0 (the client's day count) [7] 驗收完成 [8] 驗收結果 [9] 保固月數 [10] 驗收備註
