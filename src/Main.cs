@@ -784,7 +784,7 @@ public class Main : MonoBehaviour
         string se = Global.預設伺服器路徑;
 
         // 建立 URL
-        string url = string.Format(Global.阿帕契路徑 + "comm={0}&帳號={1}&密碼={2}&se={3}", comm1, password1, password2, se);
+        string url = string.Format(Global.阿帕契路徑 + "comm={0}&帳號={1}&密碼={2}&se={3}", comm1, UnityWebRequest.EscapeURL(password1), UnityWebRequest.EscapeURL(password2), se);
 
         // 发送请求并等待回应
         UnityWebRequest request = UnityWebRequest.Get(url);

@@ -66,7 +66,7 @@ public class MainTests
     {
         using var app = new App();
         app.Sql("UPDATE 權限 SET P6 = 0, P34 = 0 WHERE 人員 = '王大明'");
-        app.Sql("UPDATE 人員 SET 級別 = 3 WHERE 姓名 = '王大明'");
+        app.Sql("UPDATE 人員 SET 級別 = '03' WHERE 姓名 = '王大明'");
         app.Do("type 帳號 user1");
         app.Do("type 密碼 1234");
         app.Do("press login_click");
@@ -77,6 +77,20 @@ public class MainTests
         Assert.DoesNotContain("供應商管理銀行修改審核_cb", shown);
         Assert.Contains("請購單申請_cb", shown);
         Assert.Contains("財務_cb", shown);
+    }
+
+    [Fact]
+    public void APasswordWithAPlusSignLoadsTheMenu()
+    {
+        using var app = new App();
+        app.Sql("UPDATE 人員 SET 密碼 = 'p+1' WHERE 帳號 = 'user1'");
+        app.Do("type 帳號 user1");
+        app.Do("type 密碼 p+1");
+        app.Do("press login_click");
+        app.Do("wait 2.2");
+        var shown = Shown(app.Show());
+        Assert.Contains("主畫面", shown);
+        Assert.DoesNotContain("讀取畫面", shown);
     }
 
     [Fact]

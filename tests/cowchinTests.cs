@@ -71,6 +71,23 @@ public class cowchinTests
     }
 
     [Fact]
+    public void GroupViewKeepsItsGroupOnALanguageChange()
+    {
+        using var app = new App();
+        app.Do("type 帳號 user3");
+        app.Do("type 密碼 1234");
+        app.Do("press login_click");
+        app.Do("wait 2.2");
+        Open(app);
+        app.Do("pick 群組 業務A組");
+        app.Do("press 明細查詢");
+        app.Do("press setting_英");
+        var show = app.Show();
+        Assert.NotEqual("", Row(show, "李主管", Today));
+        Assert.Equal("", Row(show, "陳大文", Today));
+    }
+
+    [Fact]
     public void ManagementDepartmentGetsTheGroupViewAndHelpIsShownOnTheFirstVisits()
     {
         using var app = new App();

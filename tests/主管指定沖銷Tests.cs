@@ -65,6 +65,23 @@ public class 主管指定沖銷Tests
     }
 
     [Fact]
+    public void AWriteOffReloadsPaidOutAndBalancesSoTheHolderIsNoLongerOffered()
+    {
+        using var app = App.LoggedIn();
+        app.Sql("UPDATE 特支費額度 SET 額度 = 32000 WHERE 持有人 = '王大明'");
+        app.Do("press 主管指定沖銷");
+        app.Do("click 5 0");
+        app.Do("click 13");                                  // 王大明
+        app.Do("click 5 1");
+        var shown = app.Show();
+        Assert.Contains("\"業務部特支費\"  \"30,000\"", shown);
+        Assert.Contains("\"業務部特支費\"  \"32,000\"  \"2,000\"  \"王大明\"", shown);
+        Assert.Single(shown.Split('\n'), l => l.Contains("\"管理部特支費\""));   // each row drawn once
+        app.Do("click 14 0");                                // the 5,000 line: 王大明 has 2,000 left
+        Assert.DoesNotContain("\"王大明\"  buttons 0", app.Show());
+    }
+
+    [Fact]
     public void SavingALineWithoutHolderWritesNothingOff()
     {
         using var app = Open();

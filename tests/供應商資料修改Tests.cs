@@ -57,6 +57,19 @@ public class 供應商資料修改Tests
     }
 
     [Fact]
+    public void AfterRejectingAnotherChangeTheTraysChangeIsNotFilledInAgain()
+    {
+        using var app = App.LoggedIn();
+        app.Do("press 供應商修改未核准");
+        app.Do("click 2");                                    // the tray opens S003's change
+        app.Do("click 1");
+        app.Do("press 作廢_click");
+        app.Do("press 是");
+        Assert.Equal("否決", app.Sql("SELECT 狀態 FROM 供應商資料修改 WHERE 供應商編號 = 'S002'"));
+        Assert.DoesNotContain("新支付對象s: \"順發五金有限公司\"", app.Show());
+    }
+
+    [Fact]
     public void NothingChosenAsksForAChoice()
     {
         using var app = Open();

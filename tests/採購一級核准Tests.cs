@@ -45,7 +45,7 @@ public class 採購一級核准Tests
     {
         using var app = Open("240510_HX-TPC 20230301-001");
         app.Do("click 5 0");
-        Assert.Contains("bar: chart '' x=[永信管材公司, 大同電料行]", app.Show());   // every supplier's price of P0004
+        Assert.Contains("bar: chart '' x=[永信管材公司, 大同電料行] 0=[88, 80]", app.Show());   // every supplier's price of P0004
         app.Do("press 彈出面板關閉1");
         app.Do("click 5 1");
         Assert.Contains("備註s: \"主幹線用\"", app.Show());
@@ -134,6 +134,21 @@ public class 採購一級核准Tests
         Assert.Equal("作廢|王大明", State(app, PO2, "狀態||'|'||作廢人"));
         app.Do("press 回首頁");
         Assert.Contains("代辦4: \"採購單未進行一級審核: 1\"", app.Show());
+    }
+
+    [Fact]
+    public void AfterVoidingAnotherOrderTheTraysOrderIsNotOpenedAgain()
+    {
+        using var app = App.LoggedIn();
+        app.Do("press 採購單一未核准");
+        app.Do("click 2");                                    // the tray opens PO2
+        app.Do("wait 0.5");
+        app.Do("press 上一頁");
+        app.Do("click " + Row(app, "240510_HX-TPC 20230301-001"));
+        app.Do("wait 0.5");
+        app.Do("press 作廢");
+        app.Do("wait 0.5");
+        Assert.DoesNotContain("採購單號s: \"" + PO2 + "\"", app.Show());
     }
 
     [Fact]

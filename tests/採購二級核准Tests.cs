@@ -25,6 +25,8 @@ public class 採購二級核准Tests
         Assert.Contains("row 4: \"01\"  \"HX-FE 20230420-001\"  \"自攻螺絲\"  \"M4x20、不鏽鋼、100\"  \"40\"  \"1,800\"  \"72,000\"  \"1,780\"  \"1 % ↗\"  \"不鏽鋼\"", shown);
         Assert.Contains("總金額s: \"79,920\"", shown);
         Assert.Contains("供應商s: \"順發五金\"", shown);
+        app.Do("click 4 0");
+        Assert.Contains("bar: chart '' x=[順發五金] 0=[1700]", app.Show());   // every supplier's price of P0006
     }
 
     [Fact]
@@ -59,6 +61,22 @@ public class 採購二級核准Tests
         app.Do("press 核准");
         Assert.DoesNotContain("核准成功", app.Show());
         Assert.Equal("二級未核准", app.Sql($"SELECT 狀態 FROM 採購單控制表 WHERE 採購單號 = '{PO}'"));
+    }
+
+    [Fact]
+    public void AfterVoidingAnotherOrderTheTraysOrderIsNotOpenedAgain()
+    {
+        using var app = App.LoggedIn();
+        app.Sql("UPDATE 採購單控制表 SET 狀態 = '二級未核准', 一級簽名 = '王大明' WHERE 採購單號 = 'PGS-PO20240512-002'");
+        app.Do("press 採購單二未核准");
+        app.Do("click 1");                                    // the tray opens PO
+        app.Do("wait 0.5");
+        app.Do("press 上一頁");
+        app.Do("click " + 採購一級核准Tests.Row(app, "PGS-PO20240512-002"));
+        app.Do("wait 0.5");
+        app.Do("press 作廢");
+        app.Do("wait 0.5");
+        Assert.DoesNotContain("採購單號s: \"" + PO + "\"", app.Show());
     }
 
     [Fact]

@@ -55,6 +55,18 @@ public class 部門聯絡函申請Tests
     }
 
     [Fact]
+    public void BackFromAWrittenLetterOnAFreshScreenAsksToSaveIt()
+    {
+        using var app = Open();
+        app.Do("press 新增");
+        app.Do("type 主題 請採購電線");
+        app.Do("type 事項 需要CV電纜100米");
+        app.Do("press 上一頁");
+        Assert.Contains("本文彈跳文字: \"讀取到有內容是否儲存\"", app.Show());
+        Assert.Equal(1L, Letter(app, "COUNT(*)"));
+    }
+
+    [Fact]
     public void EmptySubjectOrBodyIsNotSavedAndAbandonedLettersAreDeleted()
     {
         using var app = Open();
@@ -156,6 +168,17 @@ public class 部門聯絡函申請Tests
         Assert.Equal("外出|台電總部|1|IB00000001",
             app.Sql($"SELECT 類別 || '|' || 地點 || '|' || 審核 || '|' || 編號 FROM 人員外出明細 WHERE 聯絡函單號 = '{No}'"));
         Assert.Equal("王大明", Letter(app, "審核人"));
+    }
+
+    [Fact]
+    public void ExitFromTheGoingOutFormDeletesItsReservedLetter()
+    {
+        using var app = Open();
+        app.Do("press 外出");
+        Assert.Equal(1L, Letter(app, "COUNT(*)"));
+        app.Do("press exit_click");
+        Assert.Contains("== scene 3 Main", app.Show());
+        Assert.Equal(0L, Letter(app, "COUNT(*)"));
     }
 
     [Fact]

@@ -409,6 +409,7 @@ public class 採購二級核准 : MonoBehaviour
                         讀取面板.SetActive(true);
                     }
                 }
+                Main.Global.跳轉 = false;
             }
             讀取面板.SetActive(false);
         }

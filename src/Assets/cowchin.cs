@@ -4598,7 +4598,7 @@ public class cowchin : MonoBehaviour
 
             string 級別 = 級別1.options[級別1.value].text;
 
-            StartCoroutine(考勤查找表(級別, Main.Global.查詢日期));
+            StartCoroutine(Main.Global.部門編號 == 3 ? 考勤查找表1(群組.options[群組.value].text, Main.Global.查詢日期) : 考勤查找表(級別, Main.Global.查詢日期));
         }
 
     }
@@ -4654,7 +4654,7 @@ public class cowchin : MonoBehaviour
 
             string 級別 = 級別1.options[級別1.value].text;
 
-            StartCoroutine(考勤查找表(級別, Main.Global.查詢日期));
+            StartCoroutine(Main.Global.部門編號 == 3 ? 考勤查找表1(群組.options[群組.value].text, Main.Global.查詢日期) : 考勤查找表(級別, Main.Global.查詢日期));
         }
     }
 
@@ -4709,7 +4709,7 @@ public class cowchin : MonoBehaviour
 
             string 級別 = 級別1.options[級別1.value].text;
 
-            StartCoroutine(考勤查找表(級別, Main.Global.查詢日期));
+            StartCoroutine(Main.Global.部門編號 == 3 ? 考勤查找表1(群組.options[群組.value].text, Main.Global.查詢日期) : 考勤查找表(級別, Main.Global.查詢日期));
         }
     }
 
@@ -4764,7 +4764,7 @@ public class cowchin : MonoBehaviour
 
             string 級別 = 級別1.options[級別1.value].text;
 
-            StartCoroutine(考勤查找表(級別, Main.Global.查詢日期));
+            StartCoroutine(Main.Global.部門編號 == 3 ? 考勤查找表1(群組.options[群組.value].text, Main.Global.查詢日期) : 考勤查找表(級別, Main.Global.查詢日期));
         }
     }
 

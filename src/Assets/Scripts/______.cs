@@ -386,6 +386,7 @@ public class 採購一級核准 : MonoBehaviour
                     讀取面板.SetActive(true);
                 }
             }
+            Main.Global.跳轉 = false;
         }
         讀取面板.SetActive(false);
     }

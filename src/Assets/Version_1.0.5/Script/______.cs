@@ -478,8 +478,10 @@ public class 主管指定沖銷 : MonoBehaviour
         {
             DeletetextCopy2();
         }
+        copy.ForEach(Destroy); copy1.ForEach(Destroy);
+        copy.Clear(); copy1.Clear(); 表3.Clear();
 
-        yield return StartCoroutine(高特支費明細());
+        yield return StartCoroutine(已出納());
 
     }
 

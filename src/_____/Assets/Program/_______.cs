@@ -301,6 +301,7 @@ public class 供應商資料修改 : MonoBehaviour
                     供應商編碼s.text = 回傳[i][0].ToString().Trim('"');
                 }
             }
+            Main.Global.跳轉 = false;
         }
         buttonceneter.GetComponent<RectTransform>().sizeDelta = new Vector2(buttonceneter.GetComponent<RectTransform>().sizeDelta.x, height);
 

@@ -1949,7 +1949,7 @@ public class 部門聯絡函申請 : MonoBehaviour
             回首 = true;
             StartCoroutine(部門聯絡函刪除());
         }
-        else if (畫面四.activeSelf)
+        else if (畫面四.activeSelf || 畫面六.activeSelf)
         {
             回首 = true;
             StartCoroutine(部門聯絡函刪除());
