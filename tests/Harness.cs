@@ -35,11 +35,17 @@ public sealed class App : IDisposable
     public static App LoggedIn()
     {
         var app = new App();
-        app.Do("type 帳號 user1");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user1", "1234");
         return app;
+    }
+
+    // logs in on the login screen; answers what it printed and the scene then shown
+    public string LogIn(string account, string password)
+    {
+        Do("type 帳號 " + account);
+        Do("type 密碼 " + password);
+        Do("press login_click");
+        return Do("wait 2.2") + Show();
     }
 
     public string Do(string command) => Player.Do(command);

@@ -4,19 +4,11 @@ using Xunit;
 
 public class LoginTests
 {
-    static string LogIn(App app, string account, string password)
-    {
-        app.Do("type 帳號 " + account);
-        app.Do("type 密碼 " + password);
-        app.Do("press login_click");
-        return app.Do("wait 2.2") + app.Show();
-    }
-
     [Fact]
     public void RightPasswordOpensTheMenuWithThePermissionsAndSavesTheAccount()
     {
         using var app = new App();
-        var shown = LogIn(app, "user1", "1234");
+        var shown = app.LogIn("user1", "1234");
         Assert.Contains("== scene 3 Main", shown);
         Assert.Equal("王大明", Main.Global.人員);
         Assert.Equal("01", Main.Global.級別);
@@ -29,7 +21,7 @@ public class LoginTests
     public void WrongPasswordSaysSoAndStays()
     {
         using var app = new App();
-        var shown = LogIn(app, "user1", "9999");
+        var shown = app.LogIn("user1", "9999");
         Assert.Contains("== scene 1 login", shown);
         Assert.Contains("錯誤: \"密碼錯誤\"", shown);
     }
@@ -38,7 +30,7 @@ public class LoginTests
     public void UnknownAccountSaysSo()
     {
         using var app = new App();
-        Assert.Contains("錯誤: \"帳號錯誤\"", LogIn(app, "nobody", "1234"));
+        Assert.Contains("錯誤: \"帳號錯誤\"", app.LogIn("nobody", "1234"));
     }
 
     [Fact]
@@ -75,7 +67,7 @@ public class LoginTests
     public void SavedAccountGoesStraightToTheMenuNextTimeAndDeleteAccountForgetsIt()
     {
         using var app = new App();
-        LogIn(app, "user1", "1234");
+        app.LogIn("user1", "1234");
         Assert.Contains("== scene 3 Main", Player.Start("0") + app.Do("wait 2.2") + app.Show());   // next start
         Assert.True(Main.Global.快速登入);
 
@@ -93,7 +85,7 @@ public class LoginTests
         app.Sql("UPDATE 系統設定 SET 維護 = 1");
         Player.Start("0");
         Assert.Null(Main.Global.版本號比對);
-        Assert.Contains("登入: \"版本不符合 無法登入\"", LogIn(app, "user1", "1234"));
+        Assert.Contains("登入: \"版本不符合 無法登入\"", app.LogIn("user1", "1234"));
     }
 
     [Fact]
@@ -104,7 +96,7 @@ public class LoginTests
         var shown = Player.Start("0") + app.Do("wait 1.5") + app.Show();
         Assert.Contains("資料庫號: \"2.0.0\"", shown);
         Assert.True(File.Exists(Path.Combine(app.Data, "client-app.apk")));
-        Assert.Contains("登入: \"版本不符合 無法登入\"", LogIn(app, "user1", "1234"));
+        Assert.Contains("登入: \"版本不符合 無法登入\"", app.LogIn("user1", "1234"));
     }
 
     [Fact]
@@ -144,7 +136,7 @@ public class LoginTests
         app.Do("press switch_click");
         Assert.Equal("tw", Main.Global.預設伺服器路徑);
         Assert.EndsWith("event-star/tab.php?", Main.Global.阿帕契路徑);
-        Assert.Contains("== scene 3 Main", LogIn(app, "user1", "1234"));
+        Assert.Contains("== scene 3 Main", app.LogIn("user1", "1234"));
     }
 
     [Fact]

@@ -67,10 +67,7 @@ public class MainTests
         using var app = new App();
         app.Sql("UPDATE 權限 SET P6 = 0, P34 = 0 WHERE 人員 = '王大明'");
         app.Sql("UPDATE 人員 SET 級別 = '03' WHERE 姓名 = '王大明'");
-        app.Do("type 帳號 user1");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user1", "1234");
         var shown = Shown(app.Show());
         Assert.DoesNotContain("採購_cb", shown);
         Assert.DoesNotContain("請購單核准_cb", shown);
@@ -84,10 +81,7 @@ public class MainTests
     {
         using var app = new App();
         app.Sql("UPDATE 人員 SET 密碼 = 'p+1' WHERE 帳號 = 'user1'");
-        app.Do("type 帳號 user1");
-        app.Do("type 密碼 p+1");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user1", "p+1");
         var shown = Shown(app.Show());
         Assert.Contains("主畫面", shown);
         Assert.DoesNotContain("讀取畫面", shown);

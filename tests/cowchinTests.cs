@@ -57,10 +57,7 @@ public class cowchinTests
         var app = new App();
         app.Do("pick 系統語言_cb 1");
         app.Do("press 切換系統語言");
-        app.Do("type 帳號 user1");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user1", "1234");
         using (app)
         {
             Open(app);
@@ -74,10 +71,7 @@ public class cowchinTests
     public void GroupViewKeepsItsGroupOnALanguageChange()
     {
         using var app = new App();
-        app.Do("type 帳號 user3");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user3", "1234");
         Open(app);
         app.Do("pick 群組 業務A組");
         app.Do("press 明細查詢");
@@ -91,10 +85,7 @@ public class cowchinTests
     public void ManagementDepartmentGetsTheGroupViewAndHelpIsShownOnTheFirstVisits()
     {
         using var app = new App();
-        app.Do("type 帳號 user3");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user3", "1234");
         var show = Open(app).Show();
         Assert.Contains("下拉字: \"GRUP\"", show);
         Assert.Contains("群組: dropdown [0] of  | 業務A組 | 採購組 | 行政組", show);

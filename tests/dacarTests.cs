@@ -9,10 +9,7 @@ public class dacarTests
     internal static App WithCard(string text, string punches = null)
     {
         var app = new App(camera: QrCard.Png(text));
-        app.Do("type 帳號 user1");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user1", "1234");
         if (punches != null) app.Sql($"INSERT INTO 打卡紀錄 (ID, 日期, 第一, 第二, 第三, 第四, 第五, 第六) VALUES ('{text}', '{Today}', {punches})");
         return app;
     }

@@ -27,10 +27,7 @@ public class 投訴信箱Tests
         using var app = new App();
         app.Do("pick 系統語言_cb English");
         app.Do("press 切換系統語言");
-        app.Do("type 帳號 user1");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user1", "1234");
         app.Do("press 投訴信");
         Assert.Contains("web view: https://complaints.example/form/id/ (shown)", app.Show());
     }

@@ -77,10 +77,7 @@ public class 門禁紀錄表Tests
         app.Sql("UPDATE 人員 SET 帳號 = 'user0', 密碼 = '1234' WHERE 姓名 = '陳志明'");   // 級別 '00', 總經理
         app.Sql("UPDATE 權限 SET 人員 = '陳志明' WHERE 人員 = '李主管'");
         app.Sql("UPDATE 人員 SET 在職 = 0 WHERE 姓名 = '陳大文'");
-        app.Do("type 帳號 user0");
-        app.Do("type 密碼 1234");
-        app.Do("press login_click");
-        app.Do("wait 2.2");
+        app.LogIn("user0", "1234");
         app.Do("press 門禁");
         app.Do("pick t2 on");
         app.Do("press ToggleClick t2");

@@ -87,9 +87,10 @@ namespace UnityPlayer
             Screen.Reset(size.Length == 2 && int.TryParse(size[0], out var w) && int.TryParse(size[1], out var h) ? w : 1600,
                 size.Length == 2 && int.TryParse(size[1], out var h2) ? h2 : 1000);
             quit = false; frame = 0; Time.now = 0; last = DateTime.Now;
+            bool byName = !int.TryParse(scene, out var i);
             // a script started by name finds the server as the login screen leaves it when its first server answers
-            if (!int.TryParse(scene, out _)) { global::Main.Global.阿帕契路徑 = Server + "/portalweb/wp-content/themes/twentytwentyone/login.php?"; global::Main.Global.預設伺服器路徑 = "id"; }
-            Load(int.TryParse(scene, out var i) ? scenes[i] : scene, int.TryParse(scene, out i) ? i : -1);
+            if (byName) { global::Main.Global.阿帕契路徑 = Server + "/portalweb/wp-content/themes/twentytwentyone/login.php?"; global::Main.Global.預設伺服器路徑 = "id"; }
+            Load(byName ? scene : scenes[i], byName ? -1 : i);
             RunUntilIdle();
             return Flush();
         }
