@@ -48,8 +48,15 @@ public class LoginTests
     public void QrScreenStartedByNameLogsTheCardIn()
     {
         using var app = new App("qr", camera: QrCard.Png("CARD001"));
-        Assert.Contains("== scene 3 Main", app.Do("wait 1") + app.Show());
+        var show = app.Do("wait 2.5") + app.Show();
+        Assert.Contains("== scene 3 Main", show);
         Assert.Equal("王大明", Main.Global.人員);
+        // the language as login leaves it: the menu loads in 繁體中文 with its captions
+        Assert.DoesNotContain("Exception", show);
+        Assert.Contains("採購: \"採購\"", show);
+        Assert.Contains("代辦1: \"供應商銀行資料修改 - 未審核: 2\"", show);
+        Assert.Matches("shown: .* 主畫面,", show);
+        Assert.DoesNotContain(" 讀取畫面,", show);
     }
 
     [Fact]

@@ -88,8 +88,16 @@ namespace UnityPlayer
                 size.Length == 2 && int.TryParse(size[1], out var h2) ? h2 : 1000);
             quit = false; frame = 0; Time.now = 0; last = DateTime.Now;
             bool byName = !int.TryParse(scene, out var i);
-            // a script started by name finds the server as the login screen leaves it when its first server answers
-            if (byName) { global::Main.Global.阿帕契路徑 = Server + "/portalweb/wp-content/themes/twentytwentyone/login.php?"; global::Main.Global.預設伺服器路徑 = "id"; }
+            // a script started by name finds the server as the login screen leaves it when its first server answers,
+            // and the language as its 初始化系統語言 and dropdown leave it (the saved choice, else 繁體中文)
+            if (byName)
+            {
+                global::Main.Global.阿帕契路徑 = Server + "/portalweb/wp-content/themes/twentytwentyone/login.php?"; global::Main.Global.預設伺服器路徑 = "id";
+                global::Main.Global.系統語言資料 = (Resources.Load("Tran") as TextAsset).text.Split('\n');
+                foreach (var l in global::Main.Global.系統語言資料.Skip(1).Where(l => l.Length >= 10))
+                    global::Main.Global.系統語言字典.TryAdd(l.Substring(0, 3) + l.Substring(4, 2) + l.Substring(7, 2), l.Substring(10));
+                global::Main.Global.系統語言 = sceneOptions["login.系統語言_cb"][PlayerPrefs.HasKey("SelectedValue") ? PlayerPrefs.GetInt("SelectedValue") : 0];
+            }
             Load(byName ? scene : scenes[i], byName ? -1 : i);
             RunUntilIdle();
             return Flush();
