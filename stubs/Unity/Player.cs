@@ -93,9 +93,8 @@ namespace UnityPlayer
             if (byName)
             {
                 global::Main.Global.阿帕契路徑 = Server + "/portalweb/wp-content/themes/twentytwentyone/login.php?"; global::Main.Global.預設伺服器路徑 = "id";
-                global::Main.Global.系統語言資料 = (Resources.Load("Tran") as TextAsset).text.Split('\n');
-                foreach (var l in global::Main.Global.系統語言資料.Skip(1).Where(l => l.Length >= 10))
-                    global::Main.Global.系統語言字典.TryAdd(l.Substring(0, 3) + l.Substring(4, 2) + l.Substring(7, 2), l.Substring(10));
+                typeof(login).GetMethod("初始化系統語言", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(login)), null);
                 global::Main.Global.系統語言 = sceneOptions["login.系統語言_cb"][PlayerPrefs.HasKey("SelectedValue") ? PlayerPrefs.GetInt("SelectedValue") : 0];
             }
             Load(byName ? scene : scenes[i], byName ? -1 : i);
