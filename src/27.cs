@@ -259,7 +259,10 @@ public class 財務單最高主管審核 : MonoBehaviour
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
+        {
+            讀取面板.SetActive(false);
             yield break;
+        }
 
         var json = JSON.Parse(request.downloadHandler.text);
 
