@@ -52,6 +52,18 @@ public class 合約執行進度Tests
     }
 
     [Fact]
+    public void AcceptanceWithoutWarrantyMonthsExpiresOnTheAcceptanceDay()
+    {
+        using var app = App.LoggedIn();
+        app.Sql("UPDATE 合約 SET 保固月數 = NULL WHERE 合約號 = 'HX-TPC 20230301-001'");
+        app.Do("press 合約進度查詢");
+        app.Do("click 1");
+        var s = app.Show();
+        Assert.Contains("row 3: \"HX-TPC 20230301-001\"  \"變電所配電工程\"  \"2023/07/10\"", s);
+        Assert.Contains("row 4: \"HX-TPC 20230615-002\"", s);
+    }
+
+    [Fact]
     public void BackClearsTheBoardForAnotherClient()
     {
         using var app = Open(1);

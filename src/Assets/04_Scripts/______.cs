@@ -243,7 +243,10 @@ public class 合約執行進度 : MonoBehaviour
         yield return request1.SendWebRequest();
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
+        {
+            讀取面板.SetActive(false);
             yield break;
+        }
 
         JSONNode getStr1 = JSON.Parse(request1.downloadHandler.text.ToString());
 
@@ -272,7 +275,7 @@ public class 合約執行進度 : MonoBehaviour
             {
                 // 取出 p32轉成日期格式, p33轉成數值
                 string startDateStr = getStr1[i][31].ToString().Trim('\"');
-                int monthsToAdd = (int)Math.Round(double.Parse(getStr1[i][32]));
+                int monthsToAdd = getStr1[i][32] == "" ? 0 : (int)Math.Round(double.Parse(getStr1[i][32]));
 
                 // 將起始日期解析為 DateTime 格式
                 DateTime startDate = DateTime.ParseExact(startDateStr, "yyyy/MM/dd", CultureInfo.InvariantCulture);
