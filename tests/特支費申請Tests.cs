@@ -51,6 +51,16 @@ public class 特支費申請Tests
     }
 
     [Fact]
+    public void RemarkIsStoredAsTyped()
+    {
+        using var app = Open();
+        app.Do("type 13:0 1500");
+        app.Do("type 13:1 餐敘&交通 #2");
+        app.Do("click 13 2");                               // the lines are stored before the next is added
+        Assert.Equal("台灣電力公司|SP01|1500.0|餐敘&交通 #2", Line(app, "01"));
+    }
+
+    [Fact]
     public void ClientAndPurposeOfALineChangeAndDeletingRenumbersTheRest()
     {
         using var app = Open();

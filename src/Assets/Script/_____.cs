@@ -588,7 +588,7 @@ public class 特支費申請 : MonoBehaviour
         string aaa = "特支費明細表金額備註更換";
         string bbb = Main.Global.預設伺服器路徑;
         string ccc = 流水號s.text;
-        string uri = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA20={2}&PA21={3}&PA14={4}&PA15={5}", aaa, bbb, a2, a3, ccc, a1);
+        string uri = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA20={2}&PA21={3}&PA14={4}&PA15={5}", aaa, bbb, UnityWebRequest.EscapeURL(a2), UnityWebRequest.EscapeURL(a3), ccc, a1);
         Debug.Log(uri);
         UnityWebRequest request1 = UnityWebRequest.Get(uri);
         yield return request1.SendWebRequest();
