@@ -37,6 +37,18 @@ public class 合約驗收控制表Tests
     }
 
     [Fact]
+    public void DayPastTheEndOfANewlyPickedMonthBecomesItsLastDay()
+    {
+        using var app = Open("業務_合約驗收控制表", "t2");
+        app.Do("click 6");
+        app.Do("press 選擇日期面板開啟");
+        app.Do("pick 年 2023"); app.Do("pick 月 10"); app.Do("press UpdateDayDropdown"); app.Do("pick 日 31");
+        app.Do("pick 月 11"); app.Do("press UpdateDayDropdown");   // the month's change event
+        app.Do("press 選擇日期面板確認");
+        Assert.Contains("驗收完成s: \"2023/11/30\"", app.Show());
+    }
+
+    [Fact]
     public void SalesChecksContractStartDateAndWarranty()
     {
         using var app = Open("業務_合約驗收控制表", client: 5);   // 遠東建設: acceptance not started

@@ -253,6 +253,7 @@ public class 合約驗收控制表 : MonoBehaviour
             }
         }
         日.AddOptions(day_options);
+        日.value = Mathf.Min(日.value, daysInMonth - 1);
     }
     //讀取字樣
     IEnumerator AnimateText()
@@ -1067,7 +1068,8 @@ public class 合約驗收控制表 : MonoBehaviour
         驗收完成s.text = year + "/" + month + "/" + day;
         string start = 驗收開始s.text;
         string end = 驗收完成s.text;
-        DateTime startDate = DateTime.ParseExact(start, "yyyy/MM/dd", null);
+        DateTime startDate;
+        DateTime.TryParseExact(start, "yyyy/MM/dd", null, System.Globalization.DateTimeStyles.None, out startDate);
         DateTime endDate = DateTime.ParseExact(end, "yyyy/MM/dd", null);
         if (endDate.CompareTo(startDate) > 0)//如果完成日期大於開始日期就通過
         {
