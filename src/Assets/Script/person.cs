@@ -590,6 +590,7 @@ public class person : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         
@@ -683,6 +684,7 @@ public class person : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         
