@@ -9,6 +9,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using UnityEngine.Android;
 using System;
+using System.Globalization;
 using SimpleJSON;
 using static Main;
 using ZXing;
@@ -224,6 +225,7 @@ public class 採購 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -280,6 +282,7 @@ public class 採購 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -334,6 +337,7 @@ public class 採購 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode Json1 = JSON.Parse((request1.downloadHandler.text).ToString());
@@ -363,13 +367,13 @@ public class 採購 : MonoBehaviour
             texts1[2].text = (string)Json1[i][3];
             texts1[3].text = (string)Json1[i][4];
             texts1[6].text = (string)Json1[i][5];
-            int zxx = (int)Math.Round(double.Parse((string)Json1[i][6]));
+            int zxx = (int)Math.Round(double.Parse((string)Json1[i][6], CultureInfo.InvariantCulture));
             texts1[4].text = zxx.ToString();
-            int price = (int)Math.Round(double.Parse((string)Json1[i][8]));
+            int price = (int)Math.Round(double.Parse((string)Json1[i][8], CultureInfo.InvariantCulture));
             texts1[5].text = price.ToString("#,##0");
 
 
-            double dd1 = double.Parse((string)Json1[i][9]);
+            double dd1 = double.Parse((string)Json1[i][9], CultureInfo.InvariantCulture);
             sumt = sumt + dd1;
 
 
@@ -407,8 +411,8 @@ public class 採購 : MonoBehaviour
             copy1.Add(newObject);
         }
 
-        double dd = double.Parse(折扣s.text);
-        double dd3 = double.Parse(PPNs.text);
+        double dd = double.Parse(折扣s.text, CultureInfo.InvariantCulture);
+        double dd3 = double.Parse(PPNs.text, CultureInfo.InvariantCulture);
         double dd4 = dd * sumt;
         double dd5 = 0;
         折扣ss.text = dd4.ToString("#,##0");
