@@ -1927,7 +1927,7 @@ public class 盤營盤損申請 : MonoBehaviour
         string se = Main.Global.預設伺服器路徑;
         string url = string.Format(
            Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA={2}&PA1={3}",
-           comm, se, pa, pa1);
+           comm, se, pa, UnityWebRequest.EscapeURL(pa1));
 
         UnityWebRequest request1 = UnityWebRequest.Get(url);
 
