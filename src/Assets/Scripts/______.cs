@@ -1020,6 +1020,7 @@ public class 採購一級核准 : MonoBehaviour
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
             Debug.Log(request.error);
+            ((TMP_Text)備註s).text = request.error;
             yield break;
         }
         畫面一.SetActive(true);
