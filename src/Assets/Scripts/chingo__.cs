@@ -373,6 +373,8 @@ public class chingo核准 : MonoBehaviour
         else
         {
             資料(0);
+            左.SetActive(false);
+            右.SetActive(json.Count > 1);
         }
     }
 
@@ -391,10 +393,16 @@ public class chingo核准 : MonoBehaviour
         {
 
             Debug.Log(request1.error);
+            彈跳面板字.text = request1.error;
+            彈跳面板.SetActive(true);
             yield break;
         }
         else
         {
+            if (彈跳面板字.text != "")
+            {
+                彈跳面板.SetActive(true);
+            }
             nd = 1;
             if (加)
             {
@@ -744,7 +752,6 @@ public class chingo核准 : MonoBehaviour
 
     public void 核准()
     {
-        彈跳面板.SetActive(true);
         if (Main.Global.系統語言== "繁體中文")
         {
             彈跳面板字.text = "請購單核准成功";
