@@ -880,8 +880,8 @@ public class welnetro1 : MonoBehaviour
                 !(報價內容[i][1].ToString().Trim('"') == "$")
                 )
             {
-                  if (報價內容[i][4] == System.DBNull.Value) 報價內容[i][4] = "0";
-                if (報價內容[i][5] == System.DBNull.Value) 報價內容[i][5] = "0";
+                  if (報價內容[i][4] == null) 報價內容[i][4] = "0";
+                if (報價內容[i][5] == null) 報價內容[i][5] = "0";
                 double A = Double.Parse((string)報價內容[i][4]);
                 double B = Double.Parse((string)報價內容[i][5]);
                 報價內容[i][6] = (A * B).ToString();
