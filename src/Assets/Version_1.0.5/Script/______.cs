@@ -226,7 +226,7 @@ public class 主管指定沖銷 : MonoBehaviour
             texts1[0].text = json1[i][0];
             texts1[3].text = json1[i][9];
             double pot9 = double.Parse(json1[i][4].ToString().Trim('"'));
-            long pot10 = long.Parse(pot9.ToString());
+            long pot10 = (long)Math.Round(pot9);
             texts1[1].text = pot10.ToString("#,##0");
             double pot19 = double.Parse(json1[i][8].ToString().Trim('"'));
             long pot20 = long.Parse(pot19.ToString());
