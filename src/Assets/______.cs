@@ -870,7 +870,6 @@ public class 採購二級核准 : MonoBehaviour
             }
             string auth = QQW[11] + "2" + QQW[9] + "7" + QQW[7] + "0" + QQW[5] + QQW[4] + "1" + QQW[6] + "3" + QQW[8] + "9" + QQW[10] + I.ToString();
             Debug.Log(auth);
-            彈出面板.SetActive(true);
             if (Main.Global.系統語言 == "繁體中文")
             {
                 備註s.text = "核准成功";
@@ -904,9 +903,12 @@ public class 採購二級核准 : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            備註s.text = www.error;
+            彈出面板.SetActive(true);
         }
         else
         {
+            彈出面板.SetActive(true);
             畫面一.SetActive(true);
             畫面二.SetActive(false);
             DeletetextCopy1();
