@@ -384,6 +384,8 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
+            yield return StartCoroutine(倉儲領料申請單據1());
             yield break;
         }
 
@@ -513,6 +515,7 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -710,6 +713,8 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            js1 = 空白規格();
+            js2 = 空白規格();
             yield break;
         }
 
@@ -732,6 +737,7 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            js2 = 空白規格();
             yield break;
         }
 
@@ -740,6 +746,16 @@ public class 倉儲領料審核 : MonoBehaviour
 
         Debug.Log(js2);
 
+    }
+
+    private JSONNode 空白規格()
+    {
+        JSONArray arr = new JSONArray();
+        for (int k = 0; k < 9; k++)
+        {
+            arr.Add("");
+        }
+        return arr;
     }
 
 
