@@ -52,6 +52,17 @@ public class cowchinTests
     }
 
     [Fact]
+    public void APunchInBetweenNoonAndHalfPastIsShownInTheMonth()
+    {
+        using var app = App.LoggedIn();
+        app.Sql($"INSERT INTO 打卡紀錄 (ID, 日期, 第一, 第二) VALUES ('CARD001', '{Today}', '12:10:00', '17:00:00')");
+        app.Do("press 人事_考情明細");
+        app.Do("click " + Row(app.Show(), "王大明", Today).Split(':')[0].Substring(4));
+        var month = app.Show().Split('\n').Where(l => !l.Contains("王大明"));   // the day's list stays under the month
+        Assert.NotEqual("", Row(string.Join("\n", month), Today, "12:10:00", "17:00:00"));
+    }
+
+    [Fact]
     public void SimplifiedChineseShowsChineseLeaveNamesInTheMonth()
     {
         var app = new App();
