@@ -93,7 +93,7 @@ public class qr : MonoBehaviour
         string url1 = string.Format(Main.Global.阿帕契路徑 + "comm={0}&ID={1}&se={2}", F1, F2, F3);
         UnityWebRequest request1 = UnityWebRequest.Get(url1);
         yield return request1.SendWebRequest();
-        if (request1.result == UnityWebRequest.Result.ConnectionError)
+        if (request1.result != UnityWebRequest.Result.Success)
         {
             yield break;
         }
@@ -121,7 +121,7 @@ public class qr : MonoBehaviour
         string url1 = string.Format(Main.Global.阿帕契路徑 + "comm={0}&帳號={1}&se={2}", F1, F2, F3);
         UnityWebRequest request1 = UnityWebRequest.Get(url1);
         yield return request1.SendWebRequest();
-        if (request1.result == UnityWebRequest.Result.ConnectionError)
+        if (request1.result != UnityWebRequest.Result.Success)
         {
             yield break;
         }
@@ -147,7 +147,7 @@ public class qr : MonoBehaviour
 
     public void change_Secen(int _screenNum)
     {
-        myCam.Stop();
+        if (myCam != null) myCam.Stop();
         SceneManager.LoadScene(_screenNum);
     }
 
