@@ -790,7 +790,7 @@ public class Main : MonoBehaviour
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
 
-        if (request.result == UnityWebRequest.Result.ConnectionError)
+        if (request.result != UnityWebRequest.Result.Success)
         {
             Debug.Log(request.error);
             讀取失敗畫面.SetActive(true);
