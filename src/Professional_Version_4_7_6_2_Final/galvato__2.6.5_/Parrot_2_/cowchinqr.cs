@@ -189,7 +189,7 @@ public class cowchinqr : MonoBehaviour
             // 超过无操作时间阈值时关闭鏡頭
             if (timeSinceLastInteraction > idleTime)
             {
-                myCam.Stop();
+                if (myCam != null) myCam.Stop();
                 myCam = null;
                 Main.Global.鏡頭啟動 = false;
                 rowImage.texture = Texture2D.blackTexture;
@@ -250,8 +250,10 @@ public class cowchinqr : MonoBehaviour
 			UnityWebRequest request2 = UnityWebRequest.Get(url2);
 			yield return request2.SendWebRequest();
 
-			if (request2.result == UnityWebRequest.Result.ConnectionError)
+			if (request2.result != UnityWebRequest.Result.Success)
 			{
+				Main.Global.讀取完畢 = false;
+				讀取面板.SetActive(false);
 				yield break;
 			}
             if (request2.downloadHandler.text == "登入失敗"){
@@ -381,7 +383,7 @@ public class cowchinqr : MonoBehaviour
 
     public void exit_click()
     {
-        myCam.Stop();
+        if (myCam != null) myCam.Stop();
         myCam = null;
         Main.Global.鏡頭啟動 = false;
         rowImage.texture = Texture2D.blackTexture;
