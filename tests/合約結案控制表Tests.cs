@@ -27,6 +27,17 @@ public class 合約結案控制表Tests
     }
 
     [Fact]
+    public void EmptyAcceptanceDateAndAdjustmentReadAsNone()
+    {
+        using var app = App.LoggedIn();
+        app.Sql("UPDATE 合約 SET 驗收完成 = '', 追加減 = '' WHERE 合約號 = 'HX-TPC 20230615-002'");
+        app.Do("press 業務_合約結案控制表");
+        app.Do("pick t1 on");
+        app.Do("click 1");
+        Assert.Contains("row 4: \"HX-TPC 20230615-002\"  \"辦公大樓照明改善工程\"  \"583,000\"  \"90\"  \"未驗收\"  \"無資料\"  \"408,100\"", app.Show());
+    }
+
+    [Fact]
     public void EngineeringListHasNoRemainingPayment()
     {
         using var app = Open("工程_合約結案控制表");

@@ -9,6 +9,7 @@ using System.Linq;
 using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 using System;
+using System.Globalization;
 public class 合約結案控制表 : MonoBehaviour
 {
     public GameObject buttonPrefab;
@@ -266,22 +267,22 @@ public class 合約結案控制表 : MonoBehaviour
         for (int i = 0; i < json.Count; i++)
         {
             //判斷不為空值
-            if (json[i][28] == null || json[i][28].ToString() == "")
+            if (json[i][28] == null || json[i][28].Value == "")
             {
                 json[i][28] = "0";
             }
             //判斷不為空值
-            if (json[i][30] == null || json[i][30].ToString() == "")
+            if (json[i][30] == null || json[i][30].Value == "")
             {
                 json[i][30] = "0";
             }
             //計算總剩餘款
-            double A = double.Parse(json[i][27]);
-            double B = double.Parse(json[i][28]);
+            double A = double.Parse(json[i][27], CultureInfo.InvariantCulture);
+            double B = double.Parse(json[i][28], CultureInfo.InvariantCulture);
             double C = A + B;
             json[i][29] = C.ToString();
             //計算剩餘款
-            double D = double.Parse(json[i][30]);
+            double D = double.Parse(json[i][30], CultureInfo.InvariantCulture);
             double E = C - D;
             //避免剩餘款為負數
             if (E < 0)
@@ -293,7 +294,7 @@ public class 合約結案控制表 : MonoBehaviour
                 json[i][24] = E.ToString();
             }
             //計算驗收保固與保固剩餘
-            if (json[i][20] == null || json[i][20].ToString() == "")
+            if (json[i][20] == null || json[i][20].Value == "")
             {
                 if (Main.Global.系統語言 == "繁體中文")
                 {
@@ -581,24 +582,6 @@ public class 合約結案控制表 : MonoBehaviour
     }
     public void 備註修()
     {
-        string idclick = 合約編號s.text;
-        彈出面板.SetActive(true);
-        if (Main.Global.系統語言 == "繁體中文")
-        {
-            彈出面板s.text = idclick + "\n備註修改成功!!";
-        }
-        else if (Main.Global.系統語言 == "簡體中文")
-        {
-            彈出面板s.text = idclick + "\n备注修改成功!!";
-        }
-        else if (Main.Global.系統語言 == "English")
-        {
-            彈出面板s.text = idclick + "\nRemarks modified successfully!!";
-        }
-        else
-        {
-            彈出面板s.text = idclick + "\nCatatan berhasil diubah!!";
-        }
         json[數字][25] = 備註s.text;
         StartCoroutine(合約結案修改());
     }
@@ -619,6 +602,28 @@ public class 合約結案控制表 : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             yield break;
+        }
+
+        if (request1.result == UnityWebRequest.Result.Success)
+        {
+            string idclick = PA1;
+            彈出面板.SetActive(true);
+            if (Main.Global.系統語言 == "繁體中文")
+            {
+                彈出面板s.text = idclick + "\n備註修改成功!!";
+            }
+            else if (Main.Global.系統語言 == "簡體中文")
+            {
+                彈出面板s.text = idclick + "\n备注修改成功!!";
+            }
+            else if (Main.Global.系統語言 == "English")
+            {
+                彈出面板s.text = idclick + "\nRemarks modified successfully!!";
+            }
+            else
+            {
+                彈出面板s.text = idclick + "\nCatatan berhasil diubah!!";
+            }
         }
 
         //連線資料庫刷新
