@@ -15,8 +15,21 @@ public class UniWebViewEmbeddedToolbar
     public void SetGoForwardButtonText(string text) { }
 }
 
+public class UniWebViewNativeResultPayload
+{
+    public string resultCode;
+    public string data;
+}
+
 public class UniWebView : MonoBehaviour
 {
+    // No page is fetched: it never finishes loading, and no script runs in it.
+#pragma warning disable CS0067
+    public event Action<UniWebView, int, string> OnPageFinished;
+#pragma warning restore CS0067
+    public void EvaluateJavaScript(string jsString, Action<UniWebViewNativeResultPayload> completionHandler = null) =>
+        completionHandler?.Invoke(new UniWebViewNativeResultPayload { resultCode = "-1", data = "" });
+
     internal string url;
     internal bool shown;
     internal Rect frame;

@@ -18,6 +18,7 @@ public class 投訴信箱 : MonoBehaviour
 	private float ybar;
 	private RectTransform panelRectTransform;
 	private bool 中;
+	private bool 檢查中;
 	void Start()
 	{
 		// 強制橫向顯示
@@ -60,9 +61,22 @@ public class 投訴信箱 : MonoBehaviour
 			else
 			{
 				timeSinceLastInteraction += Time.deltaTime;
-				if (timeSinceLastInteraction > idleTime)
+				if (timeSinceLastInteraction > idleTime && !檢查中)
 				{
-					change_Secen(1);  // 切换到场景1
+					檢查中 = true;
+					webView.EvaluateJavaScript("String(Date.now() - (window.__lastInput || 0))", (payload) =>
+					{
+						檢查中 = false;
+						float ms;
+						if (payload.resultCode == "0" && float.TryParse(payload.data, out ms) && ms / 1000f < idleTime)
+						{
+							timeSinceLastInteraction = ms / 1000f;
+						}
+						else
+						{
+							change_Secen(1);  // 切换到场景1
+						}
+					});
 				}
 			}
 		}
@@ -79,6 +93,10 @@ public class 投訴信箱 : MonoBehaviour
 			-panelRectTransform.anchoredPosition.y * scale + ybar,
 			 panelRectTransform.sizeDelta.x * scale,
 			 panelRectTransform.sizeDelta.y * scale);
+		webView.OnPageFinished += (view, statusCode, url) =>
+		{
+			view.EvaluateJavaScript("(function(){if(window.__idleHook)return;window.__idleHook=true;window.__lastInput=Date.now();var f=function(){window.__lastInput=Date.now();};['input','keydown','touchstart','mousedown','scroll'].forEach(function(e){document.addEventListener(e,f,true);});})();", null);
+		};
 
 		if (Global.系統語言 == "繁體中文" || Global.系統語言 == "簡體中文")
         {
