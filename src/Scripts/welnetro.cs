@@ -237,6 +237,7 @@ public class welnetro : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         合約清單 = JSON.Parse(www.downloadHandler.text);
@@ -434,6 +435,10 @@ public class welnetro : MonoBehaviour
             inputField.text = double.Parse((string)調整係數[i][1]).ToString("#.####");
             inputField.onSubmit.AddListener(inputText =>
             {
+                if (!double.TryParse(inputText, out _))
+                {
+                    return;
+                }
                 讀取面板.SetActive(true);
                 for (int k = 0; k < 報價係數.Count; k++)
                 {
@@ -879,11 +884,11 @@ public class welnetro : MonoBehaviour
         {
             if (報價內容[i][1].ToString().Trim('"') != "*" && 報價內容[i][1].ToString().Trim('"') != "" && 報價內容[i][1].ToString().Trim('"') != "@" && 報價內容[i][1].ToString().Trim('"') != "^" && 報價內容[i][1].ToString().Trim('"') != "$")
             {
-                if (System.DBNull.Value.Equals(報價內容[i][4]))
+                if (報價內容[i][4] == null)
                 {
                     報價內容[i][4] = "0";
                 }
-                if (System.DBNull.Value.Equals(報價內容[i][5]))
+                if (報價內容[i][5] == null)
                 {
                     報價內容[i][5] = "0";
                 }
@@ -1340,7 +1345,6 @@ public class welnetro : MonoBehaviour
         彈跳叉.gameObject.SetActive(true);
         是.gameObject.SetActive(false);
         否.gameObject.SetActive(false);
-        彈跳文字.text = "放行成功";
     }
     void 作廢是()
     {
@@ -1381,11 +1385,13 @@ public class welnetro : MonoBehaviour
         string url = Main.Global.阿帕契路徑 + string.Format("comm={0}&se={1}&編號={2}", comm, se, 編號);
         UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
-        if (www.result == UnityWebRequest.Result.ConnectionError)
+        if (www.result != UnityWebRequest.Result.Success)
         {
             Debug.Log(www.error);
+            彈跳文字.text = www.error;
             yield break;
         }
+        彈跳文字.text = "放行成功";
         for (int i = 0; i < 報價係數.Count; i++)
         {
             for (int j = 0; j < 初始係數.Count; j++)
