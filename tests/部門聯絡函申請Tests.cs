@@ -55,6 +55,19 @@ public class 部門聯絡函申請Tests
     }
 
     [Fact]
+    public void SubjectAndItemsAreStoredAsTyped()
+    {
+        using var app = Open();
+        app.Do("press 新增");
+        app.Do("pick 部門下拉 2採購部");
+        app.Do("press 部門改變");
+        app.Do("type 主題 電線&電纜 #1");
+        app.Do("type 事項 100% 需要");
+        Save(app);
+        Assert.Equal("電線&電纜 #1|100% 需要", Letter(app, "主題 || '|' || 聯絡事項"));
+    }
+
+    [Fact]
     public void BackFromAWrittenLetterOnAFreshScreenAsksToSaveIt()
     {
         using var app = Open();

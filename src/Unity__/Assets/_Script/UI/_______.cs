@@ -919,7 +919,7 @@ public class 部門聯絡函申請 : MonoBehaviour
         string input = text.text;
         if (input != "")
         {
-            string formattedInput = input.Replace("\n", "\\n");
+            string formattedInput = UnityWebRequest.EscapeURL(input.Replace("\n", "\\n"));
             string 路徑 = "http://203.0.113.26/erpweb/wp-content/themes/twentytwentyone/py.php?";
             string 路徑1 = "http://203.0.113.26/erpweb/wp-content/themes/twentytwentyone/py1.php?";
             // 發送第一個請求
@@ -1077,8 +1077,8 @@ public class 部門聯絡函申請 : MonoBehaviour
         string PA1 = 部門下拉.options[部門下拉.value].text;
         string PA2 = 部門下拉.options[部門下拉.value].text;
         string PA3 = 人員下拉.options[人員下拉.value].text;
-        string PA4 = 主題.text.Replace("\r\n", Environment.NewLine);
-        string PA5 = 事項.text.Replace("\r\n", Environment.NewLine);
+        string PA4 = UnityWebRequest.EscapeURL(主題.text.Replace("\r\n", Environment.NewLine));
+        string PA5 = UnityWebRequest.EscapeURL(事項.text.Replace("\r\n", Environment.NewLine));
         string url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA={2}&PA1={3}&PA2={4}&PA3={5}&PA4={6}&PA5={7}", comm, se, PA, PA1, PA2, PA3, PA4, PA5);
         UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
@@ -1086,6 +1086,8 @@ public class 部門聯絡函申請 : MonoBehaviour
         if (www.result != UnityWebRequest.Result.Success)
         {
             Debug.LogError(www.error);
+            讀取面板.SetActive(false);
+            yield break;
         }
         if (SK == "派車申請")
         {
@@ -1190,6 +1192,7 @@ public class 部門聯絡函申請 : MonoBehaviour
         if (www.result != UnityWebRequest.Result.Success)
         {
             Debug.LogError(www.error);
+            yield break;
         }
 
         string N = www.downloadHandler.text.ToString();
@@ -1244,6 +1247,7 @@ public class 部門聯絡函申請 : MonoBehaviour
         if (www.result != UnityWebRequest.Result.Success)
         {
             Debug.LogError(www.error);
+            yield break;
         }
 
         string N = www.downloadHandler.text.ToString();
