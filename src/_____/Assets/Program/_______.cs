@@ -245,6 +245,7 @@ public class 供應商資料修改 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -356,37 +357,15 @@ public class 供應商資料修改 : MonoBehaviour
     void 審核是()
     {
         StartCoroutine(報價放行());
-        叉.gameObject.SetActive(true);
         是.gameObject.SetActive(false);
         否.gameObject.SetActive(false);
-        彈跳文字.text = "審核完成";
-        舊支付對象s.text = "";
-        舊銀行名稱s.text = "";
-        舊銀行支行s.text = "";
-        舊銀行帳號s.text = "";
-        新支付對象s.text = "";
-        新銀行名稱s.text = "";
-        新銀行支行s.text = "";
-        新銀行帳號s.text = "";
-        供應商編碼s.text = "";
     }
     void 作廢是()
     {
         
         StartCoroutine(報價作廢());
-        叉.gameObject.SetActive(true);
         是.gameObject.SetActive(false);
         否.gameObject.SetActive(false);
-        彈跳文字.text = "否決成功";
-        舊支付對象s.text = "";
-        舊銀行名稱s.text = "";
-        舊銀行支行s.text = "";
-        舊銀行帳號s.text = "";
-        新支付對象s.text = "";
-        新銀行名稱s.text = "";
-        新銀行支行s.text = "";
-        新銀行帳號s.text = "";
-        供應商編碼s.text = "";
     }
     public void 兩者否()
     {
@@ -408,11 +387,23 @@ public class 供應商資料修改 : MonoBehaviour
         UnityWebRequest request1 = UnityWebRequest.Get(URL);
 
         yield return request1.SendWebRequest();
+        叉.gameObject.SetActive(true);
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             Debug.Log(request1.error);
+            彈跳文字.text = request1.error;
             yield break;
         }
+        彈跳文字.text = "否決成功";
+        舊支付對象s.text = "";
+        舊銀行名稱s.text = "";
+        舊銀行支行s.text = "";
+        舊銀行帳號s.text = "";
+        新支付對象s.text = "";
+        新銀行名稱s.text = "";
+        新銀行支行s.text = "";
+        新銀行帳號s.text = "";
+        供應商編碼s.text = "";
 
 
         yield return StartCoroutine(供應商資料主管審核清單());
@@ -434,11 +425,23 @@ public class 供應商資料修改 : MonoBehaviour
         UnityWebRequest request1 = UnityWebRequest.Get(URL);
 
         yield return request1.SendWebRequest();
-        if (request1.result == UnityWebRequest.Result.ConnectionError)
+        叉.gameObject.SetActive(true);
+        if (request1.result != UnityWebRequest.Result.Success)
         {
             Debug.Log(request1.error);
+            彈跳文字.text = request1.error;
             yield break;
         }
+        彈跳文字.text = "審核完成";
+        舊支付對象s.text = "";
+        舊銀行名稱s.text = "";
+        舊銀行支行s.text = "";
+        舊銀行帳號s.text = "";
+        新支付對象s.text = "";
+        新銀行名稱s.text = "";
+        新銀行支行s.text = "";
+        新銀行帳號s.text = "";
+        供應商編碼s.text = "";
 
 
         yield return StartCoroutine(供應商資料主管審核清單());
