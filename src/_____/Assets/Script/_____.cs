@@ -203,6 +203,7 @@ public class 門禁紀錄表 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         string raw = request1.downloadHandler.text.ToString();
@@ -283,6 +284,7 @@ public class 門禁紀錄表 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         string raw = request1.downloadHandler.text.ToString();
@@ -325,6 +327,7 @@ public class 門禁紀錄表 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         string raw = request1.downloadHandler.text.ToString();
@@ -395,6 +398,7 @@ public class 門禁紀錄表 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         string raw = request1.downloadHandler.text.ToString();
