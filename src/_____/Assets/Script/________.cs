@@ -238,14 +238,20 @@ public class 倉儲單據狀態看板 : MonoBehaviour
         using (UnityWebRequest request = UnityWebRequest.Get(apache_url))
         {
             yield return request.SendWebRequest();  // 发送请求
-            if (request.result == UnityWebRequest.Result.ConnectionError)
+            if (request.result != UnityWebRequest.Result.Success)
             {
                 Debug.Log(request.error);
+                讀取面板.SetActive(false);
                 yield break;
             }
             else
             {
                 JSONNode json = JSON.Parse(request.downloadHandler.text);
+                if (json == null)
+                {
+                    讀取面板.SetActive(false);
+                    yield break;
+                }
 
                 int height = 3;
                 for (int i = 0; i < json.Count; i++)
