@@ -376,6 +376,8 @@ public class 倉儲領料出庫 : MonoBehaviour
             Debug.Log(pa2);
             yield return StartCoroutine(規格庫抬頭讀取1(pa2));
             string b = "";
+            if (js1 != null && js2 != null)
+            {
             if (js2[1].ToString().Trim('\"') != "")
             {
                 b = js1[1].ToString().Trim('\"') + "=" + js2[1].ToString().Trim('\"');
@@ -407,6 +409,7 @@ public class 倉儲領料出庫 : MonoBehaviour
             if (js2[8].ToString().Trim('\"') != "")
             {
                 b = b + "、" + js1[8].ToString().Trim('\"') + "=" + js2[8].ToString().Trim('\"');
+            }
             }
             texts[1].text = b;
             if(b.Length > 30)
@@ -488,6 +491,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            js1 = null;
             yield break;
         }
         js1 = JSON.Parse(request1.downloadHandler.text);
@@ -503,6 +507,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            js2 = null;
             yield break;
         }
         js2 = JSON.Parse(request1.downloadHandler.text);
@@ -787,7 +792,10 @@ public class 倉儲領料出庫 : MonoBehaviour
     }
     public void 彈出面板關閉()
     {
-        js3[ii][6] = 彈出面板ss.text.ToString();
+        if (畫面11.activeSelf)
+        {
+            js3[ii][6] = 彈出面板ss.text.ToString();
+        }
         彈出面板.SetActive(false);
         ii = 0;
         彈出面板s.text = "";
