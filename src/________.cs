@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using TMPro;
@@ -462,9 +463,9 @@ public class 採購付款狀態報表 : MonoBehaviour
     {
         for (int a = 0; a < 未付款清單.Count; a++)
         {
-            double d1 = double.Parse((string)未付款清單[a][5]);
-            double d2 = double.Parse((string)未付款清單[a][2]);
-            double d3 = double.Parse((string)未付款清單[a][3]);
+            double d1 = double.Parse((string)未付款清單[a][5], CultureInfo.InvariantCulture);
+            double d2 = double.Parse((string)未付款清單[a][2], CultureInfo.InvariantCulture);
+            double d3 = double.Parse((string)未付款清單[a][3], CultureInfo.InvariantCulture);
             double d4 = d1 / 100 * d2;
             double d5 = (d1 - d4) / 100 * d3;
             未付款清單[a][6] = d4.ToString();
@@ -783,7 +784,7 @@ public class 採購付款狀態報表 : MonoBehaviour
         
 
         //無合約號採購
-        num12 = num21 / num2 * 100;
+        num12 = (num2 == 0) ? 0 : num21 / num2 * 100;
         if ((num5 == 0) && (num6 > 0))
         {
             num14 = 100;
