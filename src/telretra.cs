@@ -243,11 +243,17 @@ public class telretra : MonoBehaviour
                 if (timeSinceLastInteraction > idleTime)
                 {
                     var 單號 = 請購單號s.text;
-                    StartCoroutine(刪除請購單(單號));
-                    change_Secen(1);
+                    timeSinceLastInteraction = 0f;
+                    StartCoroutine(待機刪單(單號));
                 }
             }
         }
+    }
+
+    private IEnumerator 待機刪單(string 單號)
+    {
+        yield return StartCoroutine(刪除請購單(單號));
+        change_Secen(1);
     }
 
     private IEnumerator 判斷更新()
@@ -270,7 +276,7 @@ public class telretra : MonoBehaviour
         if (qwe == "系統更新")
         {
             var 單號 = 請購單號s.text;
-            StartCoroutine(刪除請購單(單號));
+            yield return StartCoroutine(刪除請購單(單號));
             change_Secen(1);
         }
     }
@@ -1944,6 +1950,11 @@ public class telretra : MonoBehaviour
                 yield return StartCoroutine(項次修改(q, w));
 
             }
+            if (copy5 != null)
+            {
+                DeletetextCopy5();
+            }
+            yield return StartCoroutine(明細表清單());
         }
         else
         {
@@ -1973,11 +1984,6 @@ public class telretra : MonoBehaviour
             yield break;
         }
 
-        if (copy5 != null)
-        {
-            DeletetextCopy5();
-        }
-        StartCoroutine(明細表清單());
     }
     //網頁
     public void 網頁(RectTransform panelRectTransform, float scale, float xbar, float ybar)
@@ -2176,7 +2182,7 @@ public class telretra : MonoBehaviour
         string a = "控制表備註修改";
         string se = Main.Global.預設伺服器路徑;
         var pa = 請購單號s.text;
-        var PA3 = 備註s.text;
+        var PA3 = UnityWebRequest.EscapeURL(備註s.text);
         string url = Main.Global.阿帕契路徑 +
                      string.Format("comm={0}&se={1}&PA={2}&PA3={3}", a, se, pa, PA3);
         UnityWebRequest request1 = UnityWebRequest.Get(url);

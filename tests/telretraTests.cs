@@ -182,6 +182,16 @@ public class telretraTests
     }
 
     [Fact]
+    public void UpdateNoticeDeletesTheRequisitionAndItsLinesBeforeLeaving()
+    {
+        using var app = WithLine();
+        app.Sql("UPDATE 系統設定 SET 維護 = 1");
+        app.Do("wait 61");                                  // the update check runs each minute
+        Assert.Contains("== scene 1 login", app.Show());
+        Assert.Equal(0L, app.Sql($"SELECT COUNT(*) FROM 請購單明細 WHERE 請購單號 = '{No}'"));
+    }
+
+    [Fact]
     public void LanguageRelabelsAndNamesMaterialsInIt()
     {
         using var app = Open();

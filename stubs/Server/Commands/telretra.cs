@@ -36,10 +36,7 @@ static partial class Commands
 
     [Comm("需求日期修改")] static string 需求日期修改(Req q) => q.Exec("UPDATE 請購單 SET 需求日期 = @PA27 WHERE 請購單號 = @PA28");
 
-    // Abandoning a requisition removes its lines with it: the client's separate 刪除請購單明細 is not sent when it
-    // leaves the scene right after this (idle timeout, 系統更新).
-    [Comm("刪除請購單")] static string 刪除請購單(Req q) =>
-        q.Exec("DELETE FROM 請購單 WHERE 請購單號 = @PA; DELETE FROM 請購單明細 WHERE 請購單號 = @PA");
+    [Comm("刪除請購單")] static string 刪除請購單(Req q) => q.Exec("DELETE FROM 請購單 WHERE 請購單號 = @PA");
 
     [Comm("刪除請購單明細")] static string 刪除請購單明細(Req q) => q.Exec("DELETE FROM 請購單明細 WHERE 請購單號 = @PA");
 
