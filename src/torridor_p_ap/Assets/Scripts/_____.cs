@@ -178,6 +178,7 @@ public class 特支費審核 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         var json = JSONNode.Parse(request.downloadHandler.text);
@@ -276,7 +277,6 @@ public class 特支費審核 : MonoBehaviour
     {
         re = true;
         string pa1 = Global.人員;
-        彈跳面板.SetActive(true);
 
         if (Global.系統語言 == "繁體中文")
         {
@@ -301,7 +301,6 @@ public class 特支費審核 : MonoBehaviour
     {
         re = false;
         string pa1 = "作廢-" + Global.人員;
-        彈跳面板.SetActive(true);
 
         if (Global.系統語言 == "繁體中文")
         {
@@ -339,6 +338,10 @@ public class 特支費審核 : MonoBehaviour
         {
             Debug.Log(request.error);
             yield break;
+        }
+        if (request.result == UnityWebRequest.Result.Success)
+        {
+            彈跳面板.SetActive(true);
         }
 
         if (Global.登入位置 && re == true)
