@@ -1,6 +1,6 @@
 using Xunit;
 
-// Scenes 6/7: the punch kiosk. The camera keeps seeing the card, so right after a punch the same card is read again.
+// Scenes 6/7: the punch kiosk. The camera keeps seeing the card, so 2 seconds after a punch the same card is read again.
 public class dacarTests
 {
     static readonly string Today = DateTime.Now.ToString("yyyy/MM/dd");
@@ -33,7 +33,9 @@ public class dacarTests
         var first = (string)Slot(app, "CARD001", "第一");
         Assert.Matches(@"^\d\d:\d\d:\d\d$", first);
         Assert.Contains($"上午上班_時間: \"{first}\"", show);
-        Assert.Contains("test: \"40分鐘內已打過卡\"", show);
+        Assert.Contains("test: \"打卡成功\"", show);              // the punch's own result is not overwritten at once
+        app.Do("wait 2");
+        Assert.Contains("test: \"40分鐘內已打過卡\"", app.Show());
         Assert.Equal("", Slot(app, "CARD001", "第二"));
     }
 

@@ -257,7 +257,8 @@ public class dacar : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
-
+            讀取面板.SetActive(false);
+            Global.讀取完畢 = false;
             yield break;
         }
         var N_JSON = JSON.Parse(request.downloadHandler.text);
@@ -351,6 +352,7 @@ public class dacar : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            Global.讀取完畢 = false;
             yield break;
         }
         var N_JSON = JSON.Parse(request.downloadHandler.text);
@@ -689,6 +691,7 @@ public class dacar : MonoBehaviour
         }
 
         clearCoroutine = StartCoroutine(ClearQRCodeText());
+        yield return new WaitForSeconds(2);
         Global.讀取完畢 = false;
     }
     IEnumerator 判斷更新()
