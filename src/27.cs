@@ -417,7 +417,10 @@ public class 財務單最高主管審核 : MonoBehaviour
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
+        {
+            彈跳文字.text = request.error;
             yield break;
+        }
         StartCoroutine(財務單最高主管審核清單());
 
         Debug.Log(request.downloadHandler.text);
@@ -440,7 +443,10 @@ public class 財務單最高主管審核 : MonoBehaviour
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
+        {
+            彈跳文字.text = request.error;
             yield break;
+        }
         StartCoroutine(財務單最高主管審核清單());
 
         if (Main.Global.登入位置)
