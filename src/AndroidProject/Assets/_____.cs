@@ -362,6 +362,7 @@ public class 工程材料表 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
