@@ -199,7 +199,10 @@ public class 合約執行進度 : MonoBehaviour
         yield return request1.SendWebRequest();
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
+        {
+            讀取面板.SetActive(false);
             yield break;
+        }
 
         JSONNode getStr1 = JSON.Parse(request1.downloadHandler.text.ToString());
         
