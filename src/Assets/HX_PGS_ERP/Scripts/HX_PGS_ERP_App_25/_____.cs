@@ -281,6 +281,7 @@ public class 收款確認表 : MonoBehaviour
             yield return request1.SendWebRequest();
             if (request1.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             JSONNode json = JSON.Parse(request1.downloadHandler.text);
@@ -332,6 +333,7 @@ public class 收款確認表 : MonoBehaviour
             yield return request.SendWebRequest();
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             json1 = JSON.Parse(request.downloadHandler.text);
@@ -370,6 +372,7 @@ public class 收款確認表 : MonoBehaviour
             yield return request1.SendWebRequest();
             if (request1.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             JSONNode json = JSON.Parse(request1.downloadHandler.text);
