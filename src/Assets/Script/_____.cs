@@ -195,6 +195,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -282,6 +283,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -337,6 +339,7 @@ public class 特支費申請 : MonoBehaviour
             yield return request.SendWebRequest();
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             else
@@ -368,6 +371,7 @@ public class 特支費申請 : MonoBehaviour
         if (request.result != UnityWebRequest.Result.Success)
         {
             Debug.LogError(request.error);
+            讀取面板.SetActive(false);
         }
         else
         {
@@ -402,6 +406,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -449,6 +454,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request2.SendWebRequest();
         if (request2.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -479,6 +485,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -624,6 +631,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -1118,6 +1126,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈跳面板字.text = request1.error;
             yield break;
         }
         else
@@ -1136,6 +1145,7 @@ public class 特支費申請 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈跳面板字.text = request1.error;
             yield break;
         }
         else
