@@ -382,6 +382,7 @@ public class 合約驗收控制表 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json = JSON.Parse(request1.downloadHandler.text);
@@ -435,6 +436,7 @@ public class 合約驗收控制表 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json = JSON.Parse(request1.downloadHandler.text);
@@ -900,6 +902,7 @@ public class 合約驗收控制表 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
             yield break;
         }
         if (copy1 != null)
@@ -920,6 +923,7 @@ public class 合約驗收控制表 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
             yield break;
         }
         if (copy1 != null)
