@@ -623,6 +623,7 @@ public class person : MonoBehaviour
 
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             
@@ -665,6 +666,7 @@ public class person : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         Debug.Log(request.downloadHandler.text);
