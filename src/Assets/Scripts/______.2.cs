@@ -331,6 +331,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -347,6 +348,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -417,6 +419,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -457,6 +460,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1007,6 +1011,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1067,6 +1072,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1138,6 +1144,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1176,6 +1183,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1232,6 +1240,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1287,7 +1296,7 @@ public class 盤營盤損申請 : MonoBehaviour
         料號s.text = a[0].ToString().Trim('"');
         double qq3 = double.Parse((string)a[1]);
         最大庫存量s.text = qq3.ToString("N0");
-        if(a[2] == null || a[2].ToString() == "")
+        if(a[2] == null || a[2].Value == "")
         {
             qq = 0;
         }
@@ -1295,7 +1304,7 @@ public class 盤營盤損申請 : MonoBehaviour
         {
             qq = double.Parse((string)a[2]);
         }
-        if(a[3] == null || a[3].ToString() == "")
+        if(a[3] == null || a[3].Value == "")
         {
             qq1 = 0;
         }
@@ -1752,6 +1761,7 @@ public class 盤營盤損申請 : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
