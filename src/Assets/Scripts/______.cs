@@ -292,6 +292,7 @@ public class 採購一級核准 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         var responseJson = SimpleJSON.JSON.Parse(request.downloadHandler.text);
@@ -447,6 +448,7 @@ public class 採購一級核准 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }        
         jsond = SimpleJSON.JSON.Parse(request.downloadHandler.text);
@@ -983,6 +985,7 @@ public class 採購一級核准 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            ((TMP_Text)備註s).text = request.error;
             yield break;
         }
         畫面一.SetActive(true);
@@ -1236,6 +1239,7 @@ public class 採購一級核准 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            ((TMP_Text)備註s).text = request.error;
             yield break;
         }
         畫面一.SetActive(true);
