@@ -240,6 +240,7 @@ public class chingo核准 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json = JSON.Parse(request1.downloadHandler.text);
@@ -333,6 +334,7 @@ public class chingo核准 : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             Debug.Log(request1.error);
+            讀取面板.SetActive(false);
             yield break;
         }
         json = JSON.Parse(request1.downloadHandler.text);
@@ -468,6 +470,7 @@ public class chingo核准 : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             Debug.Log(request1.error);
+            彈跳面板字.text = request1.error;
             yield break;
         }
         else
