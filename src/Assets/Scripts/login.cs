@@ -408,6 +408,7 @@ public class login : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -487,6 +488,7 @@ public class login : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -516,6 +518,7 @@ public class login : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         else
@@ -538,6 +541,7 @@ public class login : MonoBehaviour
         yield return webRequest.SendWebRequest();
         if (webRequest.result == UnityWebRequest.Result.ConnectionError)//判斷是否有缺陷
         {
+            讀取面板.SetActive(false);
             yield break; //停止程序
         }
         資料庫號.text = webRequest.downloadHandler.text.ToString();
