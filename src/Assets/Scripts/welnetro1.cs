@@ -210,6 +210,7 @@ public class welnetro1 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json = JSON.Parse(request.downloadHandler.text);
@@ -282,6 +283,7 @@ public class welnetro1 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -318,6 +320,7 @@ public class welnetro1 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         報價係數 = JSON.Parse(request.downloadHandler.text);
@@ -336,6 +339,7 @@ public class welnetro1 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         報價內容 = JSON.Parse(request.downloadHandler.text);
@@ -357,6 +361,7 @@ public class welnetro1 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         報價明細 = JSON.Parse(request.downloadHandler.text);
@@ -1071,6 +1076,7 @@ public class welnetro1 : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json = JSON.Parse(request.downloadHandler.text);
