@@ -193,7 +193,10 @@ public class 主管指定沖銷 : MonoBehaviour
         UnityWebRequest request1 = UnityWebRequest.Get(url1);
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
+        {
+            讀取面板.SetActive(false);
             yield break;
+        }
 
         json1 = JSON.Parse(request1.downloadHandler.text);
         for (int i = 0; i < json1.Count; i++)
@@ -229,7 +232,7 @@ public class 主管指定沖銷 : MonoBehaviour
             long pot10 = (long)Math.Round(pot9);
             texts1[1].text = pot10.ToString("#,##0");
             double pot19 = double.Parse(json1[i][8].ToString().Trim('"'));
-            long pot20 = long.Parse(pot19.ToString());
+            long pot20 = (long)Math.Round(pot19);
             texts1[2].text = pot20.ToString("#,##0");
             value1 += 50;
             copy1.Add(textCopy);
@@ -272,7 +275,10 @@ public class 主管指定沖銷 : MonoBehaviour
         UnityWebRequest request1 = UnityWebRequest.Get(url);
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
+        {
+            讀取面板.SetActive(false);
             yield break;
+        }
 
         json = JSON.Parse(request1.downloadHandler.text);
         int value = 3;
@@ -312,7 +318,10 @@ public class 主管指定沖銷 : MonoBehaviour
         UnityWebRequest request2 = UnityWebRequest.Get(url2);
         yield return request2.SendWebRequest();
         if (request2.result == UnityWebRequest.Result.ConnectionError)
+        {
+            讀取面板.SetActive(false);
             yield break;
+        }
         json2 = JSON.Parse(request2.downloadHandler.text);
         表1.Clear();
         int value2 = 3;
@@ -473,7 +482,10 @@ public class 主管指定沖銷 : MonoBehaviour
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
+        {
+            彈跳面板字.text = request.error;
             yield break;
+        }
         if (copy2 != null)
         {
             DeletetextCopy2();
