@@ -418,6 +418,7 @@ public class 收款報表 : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //不顯示報錯視窗
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -460,6 +461,7 @@ public class 收款報表 : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //不顯示報錯視窗
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -590,6 +592,7 @@ public class 收款報表 : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //不顯示報錯視窗
+            讀取面板.SetActive(false);
             yield break;
         }
 
