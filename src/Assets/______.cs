@@ -325,6 +325,7 @@ public class 採購二級核准 : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
         }
         else
         {
@@ -477,6 +478,7 @@ public class 採購二級核准 : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
         }
         else
         {
@@ -1125,6 +1127,7 @@ public class 採購二級核准 : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            備註s.text = www.error;
         }
         else
         {
