@@ -270,6 +270,7 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -326,6 +327,7 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -450,6 +452,7 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -777,6 +780,8 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
+            彈出面板.SetActive(true);
             yield break;
         }
 
@@ -803,6 +808,8 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
+            彈出面板.SetActive(true);
             yield break;
         }
 
@@ -858,6 +865,8 @@ public class 倉儲領料審核 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
+            彈出面板.SetActive(true);
             yield break;
         }
         StartCoroutine(倉儲領料申請單據());
