@@ -713,6 +713,7 @@ public class cowchin : MonoBehaviour
 
         if (request0.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1645,6 +1646,7 @@ public class cowchin : MonoBehaviour
 
         if (request0.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -2588,6 +2590,7 @@ public class cowchin : MonoBehaviour
 
         if (request0.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
