@@ -190,6 +190,7 @@ public class 合約結案控制表 : MonoBehaviour
         //網路連線錯誤檢查
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         //拆分字串    
@@ -256,6 +257,7 @@ public class 合約結案控制表 : MonoBehaviour
         //網路連線錯誤檢查
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         //拆分字串    
@@ -337,7 +339,7 @@ public class 合約結案控制表 : MonoBehaviour
                 json[i][22] = newDate.ToString("yyyy/MM/dd");
                 json[i][23] = daysRemaining.ToString();
             }
-            if (json[i][23] == null || json[i][23].ToString() == "")
+            if (json[i][23] == null || json[i][23].Value == "")
             {
                 if (Main.Global.系統語言 == "繁體中文")
                 {
@@ -372,7 +374,7 @@ public class 合約結案控制表 : MonoBehaviour
             //篩選不為空值
             for (int j = 5; j < 15; j++)
             {
-                if (json[i][j] == null || json[i][j].ToString() == "")
+                if (json[i][j] == null || json[i][j].Value == "")
                 {
                     json[i][j] = "0.0000";
                 }
