@@ -310,6 +310,7 @@ public class welnetro : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         合約內容 = JSON.Parse(www.downloadHandler.text);
@@ -345,6 +346,7 @@ public class welnetro : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         報價係數 = JSON.Parse(www.downloadHandler.text);
@@ -364,6 +366,7 @@ public class welnetro : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         報價內容 = JSON.Parse(www.downloadHandler.text);
@@ -383,6 +386,7 @@ public class welnetro : MonoBehaviour
         yield return www.SendWebRequest();
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         報價明細 = JSON.Parse(www.downloadHandler.text);
@@ -1373,6 +1377,7 @@ public class welnetro : MonoBehaviour
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
             Debug.Log(www.error);
+            彈跳文字.text = www.error;
             yield break;
         }
         yield return StartCoroutine(審核清單());
