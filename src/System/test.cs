@@ -299,6 +299,7 @@ public class test : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -338,6 +339,7 @@ public class test : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         //---
@@ -376,6 +378,7 @@ public class test : MonoBehaviour
 
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json = JSON.Parse(request1.downloadHandler.text);
@@ -389,6 +392,7 @@ public class test : MonoBehaviour
 
         if (request2.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -764,6 +768,7 @@ public class test : MonoBehaviour
 
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         //---
