@@ -771,6 +771,7 @@ public class 部門聯絡函申請 : MonoBehaviour
 
         if (www.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -868,6 +869,7 @@ public class 部門聯絡函申請 : MonoBehaviour
 
             if (www.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
 
@@ -899,6 +901,7 @@ public class 部門聯絡函申請 : MonoBehaviour
         if (www.result != UnityWebRequest.Result.Success)
         {
             Debug.LogError(www.error);
+            讀取面板.SetActive(false);
         }
         else
         {
@@ -1217,7 +1220,7 @@ public class 部門聯絡函申請 : MonoBehaviour
         string comm = "車輛外出明細新增";
         string se = Main.Global.預設伺服器路徑;
         string PA = 流水;
-        string PA1 = 地點s.text;
+        string PA1 = UnityWebRequest.EscapeURL(地點s.text);
         string PA2 = 車開年.text + 車開月.text + 車開日.text + 車開時.text + 車開分.text + 車開秒.text;
         string PA3 = 車結年.text + 車結月.text + 車結日.text + 車結時.text + 車結分.text + 車結秒.text;
         string PA4 = 車輛下拉.options[車輛下拉.value].text.Substring(0, 4);
@@ -1284,7 +1287,7 @@ public class 部門聯絡函申請 : MonoBehaviour
             PA3 = 出結年.text + 出結月.text + 出結日.text + 出結時.text + 出結分.text + 出結秒.text;
             PA4 = "外出";
             PA5 = 聯絡函單號s.text;
-            PA6 = 地點ss.text;
+            PA6 = UnityWebRequest.EscapeURL(地點ss.text);
         }
         else
         {
@@ -1422,7 +1425,7 @@ public class 部門聯絡函申請 : MonoBehaviour
         DateTime currentDate = DateTime.Now;
         string PA1 = currentDate.ToString("yyyy/MM/dd");
         string PA2 = people;
-        string PA3 = 建議.text;
+        string PA3 = UnityWebRequest.EscapeURL(建議.text);
         string url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA={2}&PA1={3}&PA2={4}&PA3={5}", comm, se, PA, PA2, PA1, PA3);
         UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
