@@ -223,6 +223,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json1 = JSON.Parse(request1.downloadHandler.text);
@@ -263,6 +264,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json1 = JSON.Parse(request1.downloadHandler.text);
@@ -304,6 +306,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json1 = JSON.Parse(request1.downloadHandler.text);
@@ -346,6 +349,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         js3 = JSON.Parse(request1.downloadHandler.text);
@@ -473,6 +477,7 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         JSONNode json1 = JSON.Parse(request1.downloadHandler.text);
@@ -526,6 +531,8 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
+            彈出面板.SetActive(true);
             yield break;
         }
         yield return StartCoroutine(倉儲明細表審核2());
@@ -544,6 +551,8 @@ public class 倉儲領料出庫 : MonoBehaviour
         yield return request1.SendWebRequest();
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
+            彈出面板s.text = request1.error;
+            彈出面板.SetActive(true);
             yield break;
         }
         領料單號s.text = "";
