@@ -288,6 +288,7 @@ public class 採購付款狀態報表 : MonoBehaviour
             yield return request1.SendWebRequest();     // 等待傳輸完成
             if (request1.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
 
@@ -416,6 +417,7 @@ public class 採購付款狀態報表 : MonoBehaviour
             yield return request.SendWebRequest();           // 等待傳輸完成
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             未付款清單 = JSON.Parse(request.downloadHandler.text);
@@ -427,6 +429,7 @@ public class 採購付款狀態報表 : MonoBehaviour
             yield return request.SendWebRequest();           // 等待傳輸完成
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             已付款清單 = JSON.Parse(request.downloadHandler.text);
@@ -439,6 +442,7 @@ public class 採購付款狀態報表 : MonoBehaviour
             yield return request.SendWebRequest();           // 等待傳輸完成
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             彙總1 = JSON.Parse(request.downloadHandler.text);
@@ -450,6 +454,7 @@ public class 採購付款狀態報表 : MonoBehaviour
             yield return request.SendWebRequest();           // 等待傳輸完成
             if (request.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             彙總3 = JSON.Parse(request.downloadHandler.text);
@@ -1599,6 +1604,7 @@ public class 採購付款狀態報表 : MonoBehaviour
             yield return request1.SendWebRequest();           // 等待傳輸完成
             if (request1.result == UnityWebRequest.Result.ConnectionError)
             {
+                讀取面板.SetActive(false);
                 yield break;
             }
             jsond = JSON.Parse(request1.downloadHandler.text);
