@@ -296,6 +296,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -343,6 +344,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -382,6 +384,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1195,6 +1198,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1259,6 +1263,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1335,6 +1340,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1379,6 +1385,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1440,6 +1447,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
         jsonData = SimpleJSON.JSON.Parse(request1.downloadHandler.text);
@@ -1729,6 +1737,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            讀取面板.SetActive(false);
             yield break;
         }
 
@@ -1856,7 +1865,7 @@ public class telretra : MonoBehaviour
         var pa = 請購單號s.text;
         var PA3 = a1;
         var PA4 = a2;
-        var PA5 = a3;
+        var PA5 = UnityWebRequest.EscapeURL(a3);
         string url = Main.Global.阿帕契路徑 +
                      string.Format("comm={0}&se={1}&PA23={2}&PA24={3}&PA25={4}&PA30={5}", a, se, PA3, pa, PA4, PA5);
         UnityWebRequest request1 = UnityWebRequest.Get(url);
@@ -2191,6 +2200,7 @@ public class telretra : MonoBehaviour
         if (request1.result == UnityWebRequest.Result.ConnectionError)
         {
             //發生錯誤處理
+            彈出s.text = request1.error;
             yield break;
         }
     }
