@@ -243,6 +243,7 @@ public class 特支費審核 : MonoBehaviour
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
+            讀取面板.SetActive(false);
             yield break;
         }
         var json = JSONNode.Parse(request.downloadHandler.text);
