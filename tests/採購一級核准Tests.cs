@@ -107,6 +107,19 @@ public class 採購一級核准Tests
     }
 
     [Fact]
+    public void PhoneInIndonesianReadsTheServersDecimals()
+    {
+        var phone = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("id-ID");   // ',' decimals, '.' groups
+        try
+        {
+            using var app = Open(PO2);
+            Assert.Contains("總金額s: \"68,970\"", app.Show());       // the 0.05 discount read as 5 %
+        }
+        finally { System.Globalization.CultureInfo.CurrentCulture = phone; }
+    }
+
+    [Fact]
     public void ThresholdIsInclusiveAndAManualNumberIsRequired()
     {
         using var app = App.LoggedIn();

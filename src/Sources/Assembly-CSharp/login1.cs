@@ -6,6 +6,7 @@ public class login1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
         Main.Global.首次登入 = true;
 
