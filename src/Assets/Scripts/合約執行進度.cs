@@ -119,7 +119,7 @@ public class 合約執行進度 : MonoBehaviour
 
     private IEnumerator AnimateText()
     {
-        string baseText = ((TMP_Text)讀取).text.ToString();
+        string baseText = 讀取.text.ToString();
 
         while (true)
         {
@@ -134,7 +134,7 @@ public class 合約執行進度 : MonoBehaviour
                 loadingText = "";
                 dotCount = 0;
             }
-            ((TMP_Text)讀取).text = baseText + loadingText;
+            讀取.text = baseText + loadingText;
         }
     }
 

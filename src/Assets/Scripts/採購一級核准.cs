@@ -168,7 +168,7 @@ public class 採購一級核准 : MonoBehaviour
     }
     private IEnumerator AnimateText()
     {
-        string currentText = ((TMP_Text)讀取).text.ToString();
+        string currentText = 讀取.text.ToString();
         while (true)
         {
             yield return new WaitForSeconds(0.5f);
@@ -182,7 +182,7 @@ public class 採購一級核准 : MonoBehaviour
                 loadingText = "";
                 dotCount = 0;
             }
-            ((TMP_Text)讀取).text = currentText + loadingText;
+            讀取.text = currentText + loadingText;
         }
     }
     private IEnumerator 簽名檔清單()
@@ -201,7 +201,7 @@ public class 採購一級核准 : MonoBehaviour
         {
             rowImage.texture = Texture2D.blackTexture;
             string 姓名 = responseJson[0][0].ToString().Trim('\"');
-            ((TMP_Text)簽名檔s).text = 姓名;
+            簽名檔s.text = 姓名;
             StartCoroutine(簽名檔圖片(姓名));
         }
         else
@@ -217,7 +217,7 @@ public class 採購一級核准 : MonoBehaviour
                     if (人員 == 電話)
                 {
                     string 姓名 = responseJson[i][0].ToString().Trim('\"');
-                    ((TMP_Text)簽名檔s).text = 姓名;
+                    簽名檔s.text = 姓名;
                     StartCoroutine(簽名檔圖片(姓名));
                 }
             }
@@ -231,13 +231,13 @@ public class 採購一級核准 : MonoBehaviour
             Button bt = button.GetComponentInChildren<Button>();
             TextMeshProUGUI texts = button.GetComponentInChildren<TextMeshProUGUI>();
             string 姓名 = responseJson[i][0].ToString().Trim('\"');
-            ((TMP_Text)texts).text = 姓名;
+            texts.text = 姓名;
             int index = i;
             bt.onClick.AddListener(() =>
             {
                 rowImage.texture = Texture2D.blackTexture;
                 string 姓名 = responseJson[index][0].ToString().Trim('\"');
-                ((TMP_Text)簽名檔s).text = 姓名;
+                簽名檔s.text = 姓名;
                 StartCoroutine(簽名檔圖片(姓名));
                 return;
             }
@@ -313,11 +313,11 @@ public class 採購一級核准 : MonoBehaviour
             string 合約號 = responseJson[i][20].ToString().Trim('\"');
             if (合約號!="")
             {
-                ((TMP_Text)texts).text = 採購單號.Substring(8, 6)+ "_" + 合約號;
+                texts.text = 採購單號.Substring(8, 6)+ "_" + 合約號;
             }
             else
             {
-                ((TMP_Text)texts).text = 採購單號;
+                texts.text = 採購單號;
             }
             
             int index = i;
@@ -327,19 +327,19 @@ public class 採購一級核准 : MonoBehaviour
                 double result = double.Parse(responseJson[index][19].ToString().Trim('\"'));
                 單據總價 = (long)Math.Floor(result);
                 Debug.Log(單據總價);
-                ((TMP_Text)採購單號s).text = (string)responseJson[index][0];
-                ((TMP_Text)需求日期s).text = (string)responseJson[index][2];
-                ((TMP_Text)使用地點s).text = (string)responseJson[index][3];
-                ((TMP_Text)折扣s).text = (string)responseJson[index][13];
-                ((TMP_Text)PPNs).text = (string)responseJson[index][15];
+                採購單號s.text = (string)responseJson[index][0];
+                需求日期s.text = (string)responseJson[index][2];
+                使用地點s.text = (string)responseJson[index][3];
+                折扣s.text = (string)responseJson[index][13];
+                PPNs.text = (string)responseJson[index][15];
                 string 公司 = responseJson[index][0].ToString().Trim('\"');
                 if (公司.Substring(0, 3) == "PGS")
                 {
-                    ((TMP_Text)選擇公司s).text = "ALPHA SUPPLY COMPANY";
+                    選擇公司s.text = "ALPHA SUPPLY COMPANY";
                 }
                 else
                 {
-                    ((TMP_Text)選擇公司s).text = "BETA MANUFACTURING COMPANY";
+                    選擇公司s.text = "BETA MANUFACTURING COMPANY";
                 }
                 string pa = responseJson[index][1].ToString().Trim('\"');
                 供應商編號 = pa;
@@ -364,19 +364,19 @@ public class 採購一級核准 : MonoBehaviour
                     double result = double.Parse(responseJson[i][19].ToString().Trim('\"'));
                     單據總價 = (long)Math.Floor(result);
                     Debug.Log(單據總價);
-                    ((TMP_Text)採購單號s).text = (string)responseJson[i][0];
-                    ((TMP_Text)需求日期s).text = (string)responseJson[i][2];
-                    ((TMP_Text)使用地點s).text = (string)responseJson[i][3];
-                    ((TMP_Text)折扣s).text = (string)responseJson[i][13];
-                    ((TMP_Text)PPNs).text = (string)responseJson[i][15];
+                    採購單號s.text = (string)responseJson[i][0];
+                    需求日期s.text = (string)responseJson[i][2];
+                    使用地點s.text = (string)responseJson[i][3];
+                    折扣s.text = (string)responseJson[i][13];
+                    PPNs.text = (string)responseJson[i][15];
                     string 公司 = responseJson[i][0].ToString().Trim('\"');
                     if (公司.Substring(0, 3) == "PGS")
                     {
-                        ((TMP_Text)選擇公司s).text = "ALPHA SUPPLY COMPANY";
+                        選擇公司s.text = "ALPHA SUPPLY COMPANY";
                     }
                     else
                     {
-                        ((TMP_Text)選擇公司s).text = "BETA MANUFACTURING COMPANY";
+                        選擇公司s.text = "BETA MANUFACTURING COMPANY";
                     }
                     string pa = responseJson[i][1].ToString().Trim('\"');
                     供應商編號 = pa;
@@ -476,30 +476,30 @@ public class 採購一級核准 : MonoBehaviour
             texts1 = button.GetComponentsInChildren<TextMeshProUGUI>();
             if (i < 9)
             {
-                ((TMP_Text)texts1[0]).text = "0" + (i + 1).ToString();
+                texts1[0].text = "0" + (i + 1).ToString();
             }
             else
             {
-                ((TMP_Text)texts1[0]).text = (i + 1).ToString();
+                texts1[0].text = (i + 1).ToString();
             }
-            ((TMP_Text)texts1[1]).text = (string)jsond[i][2];
-            ((TMP_Text)texts1[2]).text = (string)jsond[i][3];
-            ((TMP_Text)texts1[3]).text = (string)jsond[i][4];
-            ((TMP_Text)texts1[9]).text = (string)jsond[i][5];
+            texts1[1].text = (string)jsond[i][2];
+            texts1[2].text = (string)jsond[i][3];
+            texts1[3].text = (string)jsond[i][4];
+            texts1[9].text = (string)jsond[i][5];
             int 數量 = (int)Math.Round(double.Parse((string)jsond[i][6]));
-            ((TMP_Text)texts1[4]).text = 數量.ToString();
+            texts1[4].text = 數量.ToString();
             double 單價 = double.Parse((string)jsond[i][8]);
             int 採購單價 = (int)Math.Round(單價);
-            ((TMP_Text)texts1[5]).text = 採購單價.ToString("#,##0");
+            texts1[5].text = 採購單價.ToString("#,##0");
             double c = double.Parse((string)jsond[i][9]);
             int 金額 = (int)Math.Round(c);
-            ((TMP_Text)texts1[6]).text = 金額.ToString("#,##0"); ;
+            texts1[6].text = 金額.ToString("#,##0"); ;
             double a = double.Parse((string)jsond[i][24]);
             int qwq = (int)Math.Round(a);
-            ((TMP_Text)texts1[7]).text = qwq.ToString("#,##0");
+            texts1[7].text = qwq.ToString("#,##0");
             if (採購單價 == 0)
             {
-                ((TMP_Text)texts1[8]).text = "0 % →";
+                texts1[8].text = "0 % →";
             }
             else
             {
@@ -507,15 +507,15 @@ public class 採購一級核准 : MonoBehaviour
                 int qqq = Math.Abs(qqp);
                 if (qqp > 0)
                 {
-                    ((TMP_Text)texts1[8]).text = qqp.ToString() + " % ↗";
+                    texts1[8].text = qqp.ToString() + " % ↗";
                 }
                 else if (qqp < 0)
                 {
-                    ((TMP_Text)texts1[8]).text = qqp.ToString() + " % ↘";
+                    texts1[8].text = qqp.ToString() + " % ↘";
                 }
                 else if (qqp == 0)
                 {
-                    ((TMP_Text)texts1[8]).text = "0 % →";
+                    texts1[8].text = "0 % →";
                 }
                 if (qqq >= 5 && qqq < 15)
                 {
@@ -585,37 +585,37 @@ public class 採購一級核准 : MonoBehaviour
             bt[1].onClick.AddListener(() =>
             {
                 彈出面板.SetActive(true);
-                ((TMP_Text)備註s).text = ((TMP_Text)nineText).text;
+                備註s.text = nineText.text;
                 return;
             }
             );
             sum += 100;
             copy1.Add(button);
         }        
-        double a1 = double.Parse(((TMP_Text)折扣s).text);
-        double zk = double.Parse(((TMP_Text)PPNs).text);
+        double a1 = double.Parse(折扣s.text);
+        double zk = double.Parse(PPNs.text);
         double zk1 = a1 * total;
         double zk2 = 0;
-        ((TMP_Text)折扣ss).text = zk1.ToString("#,##0");
-        if (((TMP_Text)PPNs).text!= "0")
+        折扣ss.text = zk1.ToString("#,##0");
+        if (PPNs.text!= "0")
         {
-            if (((TMP_Text)折扣s).text == "0")
+            if (折扣s.text == "0")
             {
                 zk2 = total * zk / 100;
-                ((TMP_Text)PPNss).text = zk2.ToString("#,##0");
+                PPNss.text = zk2.ToString("#,##0");
             }
             else
             {
                 zk2 = (total - zk1) * zk / 100;                
-                ((TMP_Text)PPNss).text = zk2.ToString("#,##0");
+                PPNss.text = zk2.ToString("#,##0");
             }
         }
         else
         {
-            ((TMP_Text)PPNss).text = "0";
+            PPNss.text = "0";
         }
         total = total - zk1 + zk2;
-        ((TMP_Text)總金額s).text = total.ToString("#,##0");
+        總金額s.text = total.ToString("#,##0");
         buttonceneter1.GetComponent<RectTransform>().sizeDelta = new Vector2(buttonceneter1.GetComponent<RectTransform>().sizeDelta.x, sum);
           讀取面板.SetActive(false);
     }
@@ -666,28 +666,28 @@ public class 採購一級核准 : MonoBehaviour
             yield break;
         }
         var responseJson = SimpleJSON.JSON.Parse(request.downloadHandler.text);
-        ((TMP_Text)供應商s).text = (string)responseJson[0];
-        ((TMP_Text)地址s).text = (string)responseJson[1];
-        ((TMP_Text)電話s).text = (string)responseJson[2];
-        ((TMP_Text)傳真s).text = (string)responseJson[3];
-        ((TMP_Text)郵件s).text = (string)responseJson[4];
+        供應商s.text = (string)responseJson[0];
+        地址s.text = (string)responseJson[1];
+        電話s.text = (string)responseJson[2];
+        傳真s.text = (string)responseJson[3];
+        郵件s.text = (string)responseJson[4];
     }
     public void 上一頁()
     {
-        ((TMP_Text)選擇公司s).text = "";
-        ((TMP_Text)需求日期s).text = "";
-        ((TMP_Text)採購單號s).text = "";
-        ((TMP_Text)使用地點s).text = "";
-        ((TMP_Text)折扣s).text = "";
-        ((TMP_Text)折扣ss).text = "";
-        ((TMP_Text)PPNs).text = "";
-        ((TMP_Text)PPNss).text = "";
-        ((TMP_Text)總金額s).text = "";
-        ((TMP_Text)供應商s).text = "";
-        ((TMP_Text)電話s).text = "";
-        ((TMP_Text)傳真s).text = "";
-        ((TMP_Text)郵件s).text = "";
-        ((TMP_Text)地址s).text = "";
+        選擇公司s.text = "";
+        需求日期s.text = "";
+        採購單號s.text = "";
+        使用地點s.text = "";
+        折扣s.text = "";
+        折扣ss.text = "";
+        PPNs.text = "";
+        PPNss.text = "";
+        總金額s.text = "";
+        供應商s.text = "";
+        電話s.text = "";
+        傳真s.text = "";
+        郵件s.text = "";
+        地址s.text = "";
         供應商編號 = "";
         單據總價 = 0;
         手動單號.text = "";
@@ -718,7 +718,7 @@ public class 採購一級核准 : MonoBehaviour
                 {
                     DeletetextCopy1();
                 }
-                string pa = ((TMP_Text)採購單號s).text;
+                string pa = 採購單號s.text;
                 StartCoroutine(採購一級明細表(pa));
             }
         }
@@ -740,7 +740,7 @@ public class 採購一級核准 : MonoBehaviour
                 {
                     DeletetextCopy1();
                 }
-                string pa = ((TMP_Text)採購單號s).text;
+                string pa = 採購單號s.text;
                 StartCoroutine(採購一級明細表(pa));
             }
         }
@@ -790,7 +790,7 @@ public class 採購一級核准 : MonoBehaviour
     {        
         if (手動單號.text !="")
         {
-            string qqq = ((TMP_Text)簽名檔s).text;
+            string qqq = 簽名檔s.text;
             Debug.Log(qqq);
             Debug.Log(單據總價);
             if (單據總價!=0)
@@ -850,19 +850,19 @@ public class 採購一級核准 : MonoBehaviour
                     彈出面板.SetActive(true);
                     if (Main.Global.系統語言 == "繁體中文")
                     {
-                        ((TMP_Text)備註s).text = "核准成功";
+                        備註s.text = "核准成功";
                     }
                     else if (Main.Global.系統語言 == "簡體中文")
                     {
-                        ((TMP_Text)備註s).text = "核准成功";
+                        備註s.text = "核准成功";
                     }
                     else if (Main.Global.系統語言 == "English")
                     {
-                        ((TMP_Text)備註s).text = "Approval Successful";
+                        備註s.text = "Approval Successful";
                     }
                     else
                     {
-                        ((TMP_Text)備註s).text = "Persetujuan Berhasil";
+                        備註s.text = "Persetujuan Berhasil";
                     }
                     StartCoroutine(採購單一級核准不需二級(qqw));
                 }
@@ -870,19 +870,19 @@ public class 採購一級核准 : MonoBehaviour
                 {
                     if (Main.Global.系統語言 == "繁體中文")
                     {
-                        ((TMP_Text)備註s).text = "核准成功";
+                        備註s.text = "核准成功";
                     }
                     else if (Main.Global.系統語言 == "簡體中文")
                     {
-                        ((TMP_Text)備註s).text = "核准成功";
+                        備註s.text = "核准成功";
                     }
                     else if (Main.Global.系統語言 == "English")
                     {
-                        ((TMP_Text)備註s).text = "Approval Successful";
+                        備註s.text = "Approval Successful";
                     }
                     else
                     {
-                        ((TMP_Text)備註s).text = "Persetujuan Berhasil";
+                        備註s.text = "Persetujuan Berhasil";
                     }
                     彈出面板.SetActive(true);
                     StartCoroutine(採購單一級核准需二級());
@@ -894,19 +894,19 @@ public class 採購一級核准 : MonoBehaviour
             彈出面板.SetActive(true);
             if (Main.Global.系統語言 == "繁體中文")
             {
-                ((TMP_Text)備註s).text = "請輸入手工單號";
+                備註s.text = "請輸入手工單號";
             }
             else if (Main.Global.系統語言 == "簡體中文")
             {
-                ((TMP_Text)備註s).text = "请输入手工单号";
+                備註s.text = "请输入手工单号";
             }
             else if (Main.Global.系統語言 == "English")
             {
-                ((TMP_Text)備註s).text = "Please enter the manual order number";
+                備註s.text = "Please enter the manual order number";
             }
             else
             {
-                ((TMP_Text)備註s).text = "Silakan masukkan nomor pesanan manual";
+                備註s.text = "Silakan masukkan nomor pesanan manual";
             }
         }
     }
@@ -943,7 +943,7 @@ public class 採購一級核准 : MonoBehaviour
         string PA10 = 供應商編號;
         string PA11 = pa1;
         string PA12 = pa2;
-        string url = ((TMP_Text)採購單號s).text;
+        string url = 採購單號s.text;
         string PA13 = url.Substring(6, 8);
         string _url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA10={2}&PA11={3}&PA12={4}&PA13={5}", comm, se, PA10, PA11, PA12, PA13);
         UnityWebRequest request = UnityWebRequest.Get(_url);
@@ -960,7 +960,7 @@ public class 採購一級核准 : MonoBehaviour
         string PA10 = 供應商編號;
         string PA11 = pa1;
         string PA12 = pa2;
-        string url = ((TMP_Text)採購單號s).text;
+        string url = 採購單號s.text;
         string PA13 = url.Substring(6, 8);
         string _url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA10={2}&PA11={3}&PA12={4}&PA13={5}", comm, se, PA10, PA11, PA12, PA13);
         Debug.Log(_url);
@@ -975,17 +975,17 @@ public class 採購一級核准 : MonoBehaviour
     {
         string comm = "採購單一級核准需二級";
         string se = Main.Global.預設伺服器路徑;
-        string PA1 = ((TMP_Text)採購單號s).text;
+        string PA1 = 採購單號s.text;
         string PA7 = Main.Global.人員;
         string PA8 = System.DateTime.Now.ToString("yyyy/MM/dd");
-        string PA9 = ((TMP_Text)簽名檔s).text;
+        string PA9 = 簽名檔s.text;
         string PA10 = 手動單號.text;
         string url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA1={2}&PA7={3}&PA8={4}&PA9={5}&PA10={6}", comm, se, PA1,PA7, PA8,PA9, PA10);
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
-            ((TMP_Text)備註s).text = request.error;
+            備註s.text = request.error;
             yield break;
         }
         畫面一.SetActive(true);
@@ -1011,10 +1011,10 @@ public class 採購一級核准 : MonoBehaviour
     {
         string comm = "採購單一級核准不需二級";
         string se = Main.Global.預設伺服器路徑;
-        string PA1 = ((TMP_Text)採購單號s).text;
+        string PA1 = 採購單號s.text;
         string PA7 = Main.Global.人員;
         string PA8 = System.DateTime.Now.ToString("yyyy/MM/dd");
-        string PA9 = ((TMP_Text)簽名檔s).text;
+        string PA9 = 簽名檔s.text;
         string PA10 = 手動單號.text;
         string url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA1={2}&PA7={3}&PA8={4}&PA9={5}&PA10={6}&PA11={7}", comm, se, PA1,PA7, PA8,PA9, pa4,PA10);
         Debug.Log(url);
@@ -1023,7 +1023,7 @@ public class 採購一級核准 : MonoBehaviour
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
             Debug.Log(request.error);
-            ((TMP_Text)備註s).text = request.error;
+            備註s.text = request.error;
             yield break;
         }
         畫面一.SetActive(true);
@@ -1079,7 +1079,7 @@ public class 採購一級核准 : MonoBehaviour
             string 內容 = "";
             if (v[1].ToString().Trim('\"') == "A+X+B")
             {
-                var k = ((TMP_Text)採購單號s).text.ToString();
+                var k = 採購單號s.text.ToString();
                 內容=v[2].ToString().Trim('\"') + k + v[3].ToString().Trim('\"');
             }
             if (h[6]==1)
@@ -1211,19 +1211,19 @@ public class 採購一級核准 : MonoBehaviour
     {
         if (Main.Global.系統語言 == "繁體中文")
         {
-            ((TMP_Text)備註s).text = "作廢成功";
+            備註s.text = "作廢成功";
         }
         else if (Main.Global.系統語言 == "簡體中文")
         {
-            ((TMP_Text)備註s).text = "作废成功";
+            備註s.text = "作废成功";
         }
         else if (Main.Global.系統語言 == "English")
         {
-            ((TMP_Text)備註s).text = "Cancellation Successful";
+            備註s.text = "Cancellation Successful";
         }
         else
         {
-            ((TMP_Text)備註s).text = "Pembatalan Berhasil";
+            備註s.text = "Pembatalan Berhasil";
         }
         彈出面板.SetActive(true);
         StartCoroutine(採購單控制表作廢());
@@ -1232,14 +1232,14 @@ public class 採購一級核准 : MonoBehaviour
     {
         string comm = "採購單控制表作廢";
         string se = Main.Global.預設伺服器路徑;
-        string PA1 = ((TMP_Text)採購單號s).text;
+        string PA1 = 採購單號s.text;
         string PA6 = Main.Global.人員;
         string url = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA1={2}&PA6={3}", comm, se, PA1,PA6);
         UnityWebRequest request = UnityWebRequest.Get(url);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
-            ((TMP_Text)備註s).text = request.error;
+            備註s.text = request.error;
             yield break;
         }
         畫面一.SetActive(true);
@@ -1396,7 +1396,7 @@ public class 採購一級核准 : MonoBehaviour
     }
     public void 彈出面板關閉()
     {
-        ((TMP_Text)備註s).text = "";
+        備註s.text = "";
         彈出面板.SetActive(false);
     }
     public void 彈出面板關閉1()
@@ -1517,119 +1517,119 @@ public class 採購一級核准 : MonoBehaviour
         var string1 = "H08";
         if (Main.Global.系統語言 == "繁體中文")
         {
-            ((TMP_Text)中).text = Main.Global.系統語言字典[string1 + "00CH"];
-            ((TMP_Text)英).text = Main.Global.系統語言字典[string1 + "01CH"];
-            ((TMP_Text)印).text = Main.Global.系統語言字典[string1 + "02CH"];
-            ((TMP_Text)簡).text = Main.Global.系統語言字典[string1 + "04CH"];
-            ((TMP_Text)選擇語言).text = Main.Global.系統語言字典[string1 + "03CH"];
-            ((TMP_Text)採購單號).text = Main.Global.系統語言字典[string1 + "06CH"];
-            ((TMP_Text)選擇公司).text = Main.Global.系統語言字典[string1 + "07CH"];
-            ((TMP_Text)需求日期).text = Main.Global.系統語言字典[string1 + "08CH"];
-            ((TMP_Text)使用地點).text = Main.Global.系統語言字典[string1 + "10CH"];
-            ((TMP_Text)總金額).text = Main.Global.系統語言字典[string1 + "11CH"];
-            ((TMP_Text)電話).text = Main.Global.系統語言字典[string1 + "12CH"];
-            ((TMP_Text)傳真).text = Main.Global.系統語言字典[string1 + "13CH"];
-            ((TMP_Text)郵件).text = Main.Global.系統語言字典[string1 + "14CH"];
-            ((TMP_Text)地址).text = Main.Global.系統語言字典[string1 + "15CH"];
-            ((TMP_Text)項次).text = Main.Global.系統語言字典[string1 + "17CH"];
-            ((TMP_Text)合約號).text = Main.Global.系統語言字典[string1 + "23CH"];
-            ((TMP_Text)品名).text = Main.Global.系統語言字典[string1 + "18CH"];
-            ((TMP_Text)規格).text = Main.Global.系統語言字典[string1 + "19CH"];
-            ((TMP_Text)數量).text = Main.Global.系統語言字典[string1 + "20CH"];
-            ((TMP_Text)單價).text = Main.Global.系統語言字典[string1 + "21CH"];
-            ((TMP_Text)圖片).text = Main.Global.系統語言字典[string1 + "22CH"];
-            ((TMP_Text)備註).text = Main.Global.系統語言字典[string1 + "16CH"];
-            ((TMP_Text)金額).text = Main.Global.系統語言字典[string1 + "24CH"];
+            中.text = Main.Global.系統語言字典[string1 + "00CH"];
+            英.text = Main.Global.系統語言字典[string1 + "01CH"];
+            印.text = Main.Global.系統語言字典[string1 + "02CH"];
+            簡.text = Main.Global.系統語言字典[string1 + "04CH"];
+            選擇語言.text = Main.Global.系統語言字典[string1 + "03CH"];
+            採購單號.text = Main.Global.系統語言字典[string1 + "06CH"];
+            選擇公司.text = Main.Global.系統語言字典[string1 + "07CH"];
+            需求日期.text = Main.Global.系統語言字典[string1 + "08CH"];
+            使用地點.text = Main.Global.系統語言字典[string1 + "10CH"];
+            總金額.text = Main.Global.系統語言字典[string1 + "11CH"];
+            電話.text = Main.Global.系統語言字典[string1 + "12CH"];
+            傳真.text = Main.Global.系統語言字典[string1 + "13CH"];
+            郵件.text = Main.Global.系統語言字典[string1 + "14CH"];
+            地址.text = Main.Global.系統語言字典[string1 + "15CH"];
+            項次.text = Main.Global.系統語言字典[string1 + "17CH"];
+            合約號.text = Main.Global.系統語言字典[string1 + "23CH"];
+            品名.text = Main.Global.系統語言字典[string1 + "18CH"];
+            規格.text = Main.Global.系統語言字典[string1 + "19CH"];
+            數量.text = Main.Global.系統語言字典[string1 + "20CH"];
+            單價.text = Main.Global.系統語言字典[string1 + "21CH"];
+            圖片.text = Main.Global.系統語言字典[string1 + "22CH"];
+            備註.text = Main.Global.系統語言字典[string1 + "16CH"];
+            金額.text = Main.Global.系統語言字典[string1 + "24CH"];
             平均單價.text = Main.Global.系統語言字典[string1 + "25CH"];
             上一次購買日期.text = Main.Global.系統語言字典[string1 + "26CH"];
-            ((TMP_Text)圖檔編號).text = Main.Global.系統語言字典[string1 + "27CH"];
+            圖檔編號.text = Main.Global.系統語言字典[string1 + "27CH"];
         }
         else if (Main.Global.系統語言 == "簡體中文")
         {
-            ((TMP_Text)中).text = Main.Global.系統語言字典[string1 + "00CS"];
-            ((TMP_Text)英).text = Main.Global.系統語言字典[string1 + "01CS"];
-            ((TMP_Text)印).text = Main.Global.系統語言字典[string1 + "02CS"];
-            ((TMP_Text)簡).text = Main.Global.系統語言字典[string1 + "04CS"];
-            ((TMP_Text)選擇語言).text = Main.Global.系統語言字典[string1 + "03CS"];
-            ((TMP_Text)採購單號).text = Main.Global.系統語言字典[string1 + "06CS"];
-            ((TMP_Text)選擇公司).text = Main.Global.系統語言字典[string1 + "07CS"];
-            ((TMP_Text)需求日期).text = Main.Global.系統語言字典[string1 + "08CS"];
-            ((TMP_Text)使用地點).text = Main.Global.系統語言字典[string1 + "10CS"];
-            ((TMP_Text)總金額).text = Main.Global.系統語言字典[string1 + "11CS"];
-            ((TMP_Text)電話).text = Main.Global.系統語言字典[string1 + "12CS"];
-            ((TMP_Text)傳真).text = Main.Global.系統語言字典[string1 + "13CS"];
-            ((TMP_Text)郵件).text = Main.Global.系統語言字典[string1 + "14CS"];
-            ((TMP_Text)地址).text = Main.Global.系統語言字典[string1 + "15CS"];
-            ((TMP_Text)項次).text = Main.Global.系統語言字典[string1 + "17CS"];
-            ((TMP_Text)合約號).text = Main.Global.系統語言字典[string1 + "23CS"];
-            ((TMP_Text)品名).text = Main.Global.系統語言字典[string1 + "18CS"];
-            ((TMP_Text)規格).text = Main.Global.系統語言字典[string1 + "19CS"];
-            ((TMP_Text)數量).text = Main.Global.系統語言字典[string1 + "20CS"];
-            ((TMP_Text)單價).text = Main.Global.系統語言字典[string1 + "21CS"];
-            ((TMP_Text)圖片).text = Main.Global.系統語言字典[string1 + "22CS"];
-            ((TMP_Text)備註).text = Main.Global.系統語言字典[string1 + "16CS"];
-            ((TMP_Text)金額).text = Main.Global.系統語言字典[string1 + "24CS"];
+            中.text = Main.Global.系統語言字典[string1 + "00CS"];
+            英.text = Main.Global.系統語言字典[string1 + "01CS"];
+            印.text = Main.Global.系統語言字典[string1 + "02CS"];
+            簡.text = Main.Global.系統語言字典[string1 + "04CS"];
+            選擇語言.text = Main.Global.系統語言字典[string1 + "03CS"];
+            採購單號.text = Main.Global.系統語言字典[string1 + "06CS"];
+            選擇公司.text = Main.Global.系統語言字典[string1 + "07CS"];
+            需求日期.text = Main.Global.系統語言字典[string1 + "08CS"];
+            使用地點.text = Main.Global.系統語言字典[string1 + "10CS"];
+            總金額.text = Main.Global.系統語言字典[string1 + "11CS"];
+            電話.text = Main.Global.系統語言字典[string1 + "12CS"];
+            傳真.text = Main.Global.系統語言字典[string1 + "13CS"];
+            郵件.text = Main.Global.系統語言字典[string1 + "14CS"];
+            地址.text = Main.Global.系統語言字典[string1 + "15CS"];
+            項次.text = Main.Global.系統語言字典[string1 + "17CS"];
+            合約號.text = Main.Global.系統語言字典[string1 + "23CS"];
+            品名.text = Main.Global.系統語言字典[string1 + "18CS"];
+            規格.text = Main.Global.系統語言字典[string1 + "19CS"];
+            數量.text = Main.Global.系統語言字典[string1 + "20CS"];
+            單價.text = Main.Global.系統語言字典[string1 + "21CS"];
+            圖片.text = Main.Global.系統語言字典[string1 + "22CS"];
+            備註.text = Main.Global.系統語言字典[string1 + "16CS"];
+            金額.text = Main.Global.系統語言字典[string1 + "24CS"];
             平均單價.text = Main.Global.系統語言字典[string1 + "25CS"];
             上一次購買日期.text = Main.Global.系統語言字典[string1 + "26CS"];
-            ((TMP_Text)圖檔編號).text = Main.Global.系統語言字典[string1 + "27CS"];
+            圖檔編號.text = Main.Global.系統語言字典[string1 + "27CS"];
         }
         else if (Main.Global.系統語言 == "English")
         {
-            ((TMP_Text)中).text = Main.Global.系統語言字典[string1 + "00EN"];
-            ((TMP_Text)英).text = Main.Global.系統語言字典[string1 + "01EN"];
-            ((TMP_Text)印).text = Main.Global.系統語言字典[string1 + "02EN"];
-            ((TMP_Text)簡).text = Main.Global.系統語言字典[string1 + "04EN"];
-            ((TMP_Text)選擇語言).text = Main.Global.系統語言字典[string1 + "03EN"];
-            ((TMP_Text)採購單號).text = Main.Global.系統語言字典[string1 + "06EN"];
-            ((TMP_Text)選擇公司).text = Main.Global.系統語言字典[string1 + "07EN"];
-            ((TMP_Text)需求日期).text = Main.Global.系統語言字典[string1 + "08EN"];
-            ((TMP_Text)使用地點).text = Main.Global.系統語言字典[string1 + "10EN"];
-            ((TMP_Text)總金額).text = Main.Global.系統語言字典[string1 + "11EN"];
-            ((TMP_Text)電話).text = Main.Global.系統語言字典[string1 + "12EN"];
-            ((TMP_Text)傳真).text = Main.Global.系統語言字典[string1 + "13EN"];
-            ((TMP_Text)郵件).text = Main.Global.系統語言字典[string1 + "14EN"];
-            ((TMP_Text)地址).text = Main.Global.系統語言字典[string1 + "15EN"];
-            ((TMP_Text)項次).text = Main.Global.系統語言字典[string1 + "17EN"];
-            ((TMP_Text)合約號).text = Main.Global.系統語言字典[string1 + "23EN"];
-            ((TMP_Text)品名).text = Main.Global.系統語言字典[string1 + "18EN"];
-            ((TMP_Text)規格).text = Main.Global.系統語言字典[string1 + "19EN"];
-            ((TMP_Text)數量).text = Main.Global.系統語言字典[string1 + "20EN"];
-            ((TMP_Text)單價).text = Main.Global.系統語言字典[string1 + "21EN"];
-            ((TMP_Text)圖片).text = Main.Global.系統語言字典[string1 + "22EN"];
-            ((TMP_Text)備註).text = Main.Global.系統語言字典[string1 + "16EN"];
-            ((TMP_Text)金額).text = Main.Global.系統語言字典[string1 + "24EN"];
+            中.text = Main.Global.系統語言字典[string1 + "00EN"];
+            英.text = Main.Global.系統語言字典[string1 + "01EN"];
+            印.text = Main.Global.系統語言字典[string1 + "02EN"];
+            簡.text = Main.Global.系統語言字典[string1 + "04EN"];
+            選擇語言.text = Main.Global.系統語言字典[string1 + "03EN"];
+            採購單號.text = Main.Global.系統語言字典[string1 + "06EN"];
+            選擇公司.text = Main.Global.系統語言字典[string1 + "07EN"];
+            需求日期.text = Main.Global.系統語言字典[string1 + "08EN"];
+            使用地點.text = Main.Global.系統語言字典[string1 + "10EN"];
+            總金額.text = Main.Global.系統語言字典[string1 + "11EN"];
+            電話.text = Main.Global.系統語言字典[string1 + "12EN"];
+            傳真.text = Main.Global.系統語言字典[string1 + "13EN"];
+            郵件.text = Main.Global.系統語言字典[string1 + "14EN"];
+            地址.text = Main.Global.系統語言字典[string1 + "15EN"];
+            項次.text = Main.Global.系統語言字典[string1 + "17EN"];
+            合約號.text = Main.Global.系統語言字典[string1 + "23EN"];
+            品名.text = Main.Global.系統語言字典[string1 + "18EN"];
+            規格.text = Main.Global.系統語言字典[string1 + "19EN"];
+            數量.text = Main.Global.系統語言字典[string1 + "20EN"];
+            單價.text = Main.Global.系統語言字典[string1 + "21EN"];
+            圖片.text = Main.Global.系統語言字典[string1 + "22EN"];
+            備註.text = Main.Global.系統語言字典[string1 + "16EN"];
+            金額.text = Main.Global.系統語言字典[string1 + "24EN"];
             平均單價.text = Main.Global.系統語言字典[string1 + "25EN"];
             上一次購買日期.text = Main.Global.系統語言字典[string1 + "26EN"];
-            ((TMP_Text)圖檔編號).text = Main.Global.系統語言字典[string1 + "27EN"];
+            圖檔編號.text = Main.Global.系統語言字典[string1 + "27EN"];
         }
         else
         {
-            ((TMP_Text)中).text = Main.Global.系統語言字典[string1 + "00ID"];
-            ((TMP_Text)英).text = Main.Global.系統語言字典[string1 + "01ID"];
-            ((TMP_Text)印).text = Main.Global.系統語言字典[string1 + "02ID"];
-            ((TMP_Text)簡).text = Main.Global.系統語言字典[string1 + "04ID"];
-            ((TMP_Text)選擇語言).text = Main.Global.系統語言字典[string1 + "03ID"];
-            ((TMP_Text)採購單號).text = Main.Global.系統語言字典[string1 + "06ID"];
-            ((TMP_Text)選擇公司).text = Main.Global.系統語言字典[string1 + "07ID"];
-            ((TMP_Text)需求日期).text = Main.Global.系統語言字典[string1 + "08ID"];
-            ((TMP_Text)使用地點).text = Main.Global.系統語言字典[string1 + "10ID"];
-            ((TMP_Text)總金額).text = Main.Global.系統語言字典[string1 + "11ID"];
-            ((TMP_Text)電話).text = Main.Global.系統語言字典[string1 + "12ID"];
-            ((TMP_Text)傳真).text = Main.Global.系統語言字典[string1 + "13ID"];
-            ((TMP_Text)郵件).text = Main.Global.系統語言字典[string1 + "14ID"];
-            ((TMP_Text)地址).text = Main.Global.系統語言字典[string1 + "15ID"];
-            ((TMP_Text)項次).text = Main.Global.系統語言字典[string1 + "17ID"];
-            ((TMP_Text)合約號).text = Main.Global.系統語言字典[string1 + "23ID"];
-            ((TMP_Text)品名).text = Main.Global.系統語言字典[string1 + "18ID"];
-            ((TMP_Text)規格).text = Main.Global.系統語言字典[string1 + "19ID"];
-            ((TMP_Text)數量).text = Main.Global.系統語言字典[string1 + "20ID"];
-            ((TMP_Text)單價).text = Main.Global.系統語言字典[string1 + "21ID"];
-            ((TMP_Text)圖片).text = Main.Global.系統語言字典[string1 + "22ID"];
-            ((TMP_Text)備註).text = Main.Global.系統語言字典[string1 + "16ID"];
-            ((TMP_Text)金額).text = Main.Global.系統語言字典[string1 + "24ID"];
+            中.text = Main.Global.系統語言字典[string1 + "00ID"];
+            英.text = Main.Global.系統語言字典[string1 + "01ID"];
+            印.text = Main.Global.系統語言字典[string1 + "02ID"];
+            簡.text = Main.Global.系統語言字典[string1 + "04ID"];
+            選擇語言.text = Main.Global.系統語言字典[string1 + "03ID"];
+            採購單號.text = Main.Global.系統語言字典[string1 + "06ID"];
+            選擇公司.text = Main.Global.系統語言字典[string1 + "07ID"];
+            需求日期.text = Main.Global.系統語言字典[string1 + "08ID"];
+            使用地點.text = Main.Global.系統語言字典[string1 + "10ID"];
+            總金額.text = Main.Global.系統語言字典[string1 + "11ID"];
+            電話.text = Main.Global.系統語言字典[string1 + "12ID"];
+            傳真.text = Main.Global.系統語言字典[string1 + "13ID"];
+            郵件.text = Main.Global.系統語言字典[string1 + "14ID"];
+            地址.text = Main.Global.系統語言字典[string1 + "15ID"];
+            項次.text = Main.Global.系統語言字典[string1 + "17ID"];
+            合約號.text = Main.Global.系統語言字典[string1 + "23ID"];
+            品名.text = Main.Global.系統語言字典[string1 + "18ID"];
+            規格.text = Main.Global.系統語言字典[string1 + "19ID"];
+            數量.text = Main.Global.系統語言字典[string1 + "20ID"];
+            單價.text = Main.Global.系統語言字典[string1 + "21ID"];
+            圖片.text = Main.Global.系統語言字典[string1 + "22ID"];
+            備註.text = Main.Global.系統語言字典[string1 + "16ID"];
+            金額.text = Main.Global.系統語言字典[string1 + "24ID"];
             平均單價.text = Main.Global.系統語言字典[string1 + "25ID"];
             上一次購買日期.text = Main.Global.系統語言字典[string1 + "26ID"];
-            ((TMP_Text)圖檔編號).text = Main.Global.系統語言字典[string1 + "27ID"];
+            圖檔編號.text = Main.Global.系統語言字典[string1 + "27ID"];
         }
     }
     void 初始化系統語言()

@@ -101,7 +101,7 @@ public class 特支費審核 : MonoBehaviour
 
     IEnumerator AnimateText()
     {
-        String zzz = ((TMP_Text)讀取).text.ToString();
+        String zzz = 讀取.text.ToString();
         while (true)
         {
             yield return new WaitForSeconds(0.5f);
