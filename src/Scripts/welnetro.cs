@@ -511,7 +511,7 @@ public class welnetro : MonoBehaviour
             報價明細[i][10] = (基本數量 * 基本報價).ToString();
             if (報價明細[i][33] == 0) //判斷是否需要計算
             {
-                if (報價明細[i][60] == (object)"")
+                if (報價明細[i][60] == "")
                 {
                     報價明細[i][11] = (基本報價 * 工資利潤 / 100).ToString();
                 }

@@ -954,7 +954,7 @@ public class 特支費申請 : MonoBehaviour
                         內容 = data3s[2].ToString().Trim('"') + 申請人 + data3s[3].ToString().Trim('"') + 流水號 + data3s[4].ToString().Trim('"');
                     }
                     bool 判斷1, 判斷2, 判斷3;
-                    if(qq[6] == (object)1)
+                    if(qq[6] == 1)
                     {
                         判斷1 = true;
                     }
@@ -962,7 +962,7 @@ public class 特支費申請 : MonoBehaviour
                     {
                         判斷1 = false;
                     }
-                    if(qq[7] == (object)1)
+                    if(qq[7] == 1)
                     {
                         判斷2 = true;
                     }
@@ -970,7 +970,7 @@ public class 特支費申請 : MonoBehaviour
                     {
                         判斷2 = false;
                     }
-                    if(qq[8] == (object)1)
+                    if(qq[8] == 1)
                     {
                         判斷3 = true;
                     }
