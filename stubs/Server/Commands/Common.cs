@@ -1,4 +1,6 @@
 // Commands that many screens call: maintenance flag, version, help-page counter, LINE/WhatsApp notices.
+using System.Text.RegularExpressions;
+
 namespace Server;
 
 static partial class Commands
@@ -31,4 +33,25 @@ static partial class Commands
     // Stand-in of the LINE/WhatsApp/Message sender: stores the message, sends nothing.
     [Comm("LINE_發送內容")] static string LINE_發送內容(Req q) =>
         q.Exec("INSERT INTO LINE發送紀錄 (對象, 內容, 代碼, 語言, 管道) VALUES (@PA4, @PA5, @PA6, @PA7, @PA8)");
+
+    // One condition of a list screen's filter: [WHERE|AND|OR] (( column [NOT] LIKE N'value' )).
+    static readonly Regex FilterPart = new(@"\G\s*(WHERE|AND|OR)?\s*(\(*)\s*([\p{L}\p{N}_.]+)\s+(NOT\s+)?LIKE\s+N?'((?:[^']|'')*)'\s*(\)*)",
+        RegexOptions.IgnoreCase);
+
+    // The filter a screen sends (PA), read as conditions on the named columns only, each value bound as @F0, @F1…,
+    // so no SQL of the caller's runs; anything else is refused.
+    static (string Sql, (string, object)[] Values) Filter(string filter, params string[] columns)
+    {
+        var sql = new System.Text.StringBuilder();
+        var values = new List<(string, object)>();
+        int end = 0;
+        for (var m = FilterPart.Match(filter ?? ""); m.Success; end = m.Index + m.Length, m = m.NextMatch())
+        {
+            if (!columns.Contains(m.Groups[3].Value)) throw new ArgumentException("PA filters an unknown column");
+            values.Add(($"F{values.Count}", m.Groups[5].Value.Replace("''", "'")));
+            sql.Append($" {m.Groups[1].Value} {m.Groups[2].Value}{m.Groups[3].Value} {m.Groups[4].Value}LIKE @F{values.Count - 1}{m.Groups[6].Value}");
+        }
+        if ((filter ?? "").Substring(end).Trim() != "") throw new ArgumentException("PA is not a filter");
+        return (sql.ToString(), values.ToArray());
+    }
 }

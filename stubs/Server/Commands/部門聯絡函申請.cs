@@ -21,14 +21,12 @@ static partial class Commands
     [Comm("人員下拉")] static string 人員下拉(Req q) =>
         q.Column("SELECT 姓名 FROM 人員 WHERE 部門 = @PA AND 在職 = 1 ORDER BY 級別, rowid");
 
-    // PA: "" or the screen's WHERE fragment (SQL Server N'..' literals; the builders drop the N), placed as it is
+    // PA: "" or the screen's WHERE filter (SQL Server N'..' literals), read on its columns only
     [Comm("部門聯絡函清單")] static string 部門聯絡函清單(Req q)
     {
-        var where = (q["PA"] ?? "").Trim();
-        if (where != "" && (!where.StartsWith("WHERE", StringComparison.OrdinalIgnoreCase) || where.Contains(';')))
-            throw new ArgumentException("PA is not a WHERE clause");
+        var where = Filter(q["PA"], "主題", "聯絡事項", "審核人", "申請核准", "申請部門");
         return q.Rows("SELECT 聯絡函單號, 申請部門, 申請人, 申請日期, 聯絡部門, 聯絡人, 主題, 聯絡事項, 擬辦, 建議 FROM 部門聯絡函 " +
-                      where + " ORDER BY 聯絡函單號 DESC");
+                      where.Sql + " ORDER BY 聯絡函單號 DESC", where.Values);
     }
 
     [Comm("部門聯絡函單號驗證")] static string 部門聯絡函單號驗證(Req q) =>
