@@ -24,6 +24,9 @@ public class LoginTests
         var shown = app.LogIn("user1", "9999");
         Assert.Contains("== scene 1 login", shown);
         Assert.Contains("錯誤: \"密碼錯誤\"", shown);
+        // the answer to that check, asked with the account alone, is not the stored password
+        var server = Environment.GetEnvironmentVariable("ERP_SERVER");
+        Assert.Equal("密碼錯誤", new HttpClient().GetStringAsync(server + "/tab.php?comm=登入1&帳號=user1&se=tw").Result);
     }
 
     [Fact]

@@ -118,7 +118,7 @@ public class qr : MonoBehaviour
         string F2 = UnityWebRequest.EscapeURL(Main.Global.PA);
         string F3 = Main.Global.預設伺服器路徑;
 
-        string url1 = string.Format(Main.Global.阿帕契路徑 + "comm={0}&帳號={1}&se={2}", F1, F2, F3);
+        string url1 = string.Format(Main.Global.阿帕契路徑 + "comm={0}&帳號={1}&se={2}&ID={3}", F1, F2, F3, UnityWebRequest.EscapeURL(Main.Global.PI));
         UnityWebRequest request1 = UnityWebRequest.Get(url1);
         yield return request1.SendWebRequest();
         if (request1.result != UnityWebRequest.Result.Success)

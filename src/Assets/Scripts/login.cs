@@ -513,7 +513,7 @@ public class login : MonoBehaviour
         string GET_URL = "登入1";
         string POST_FROM = Main.Global.PA;
         string se = Main.Global.預設伺服器路徑;
-        string POST_TEXT = string.Format(Main.Global.阿帕契路徑 + "comm={0}&帳號={1}&se={2}", GET_URL, UnityWebRequest.EscapeURL(POST_FROM), se);
+        string POST_TEXT = string.Format(Main.Global.阿帕契路徑 + "comm={0}&帳號={1}&se={2}&ID={3}", GET_URL, UnityWebRequest.EscapeURL(POST_FROM), se, UnityWebRequest.EscapeURL(Main.Global.PI));
         UnityWebRequest request = UnityWebRequest.Get(POST_TEXT);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)

@@ -7,9 +7,10 @@ static partial class Commands
     [Comm("登入")] static string 登入(Req q) =>
         q.Text("SELECT COALESCE((SELECT '登入成功' FROM 人員 WHERE 帳號 = @帳號 AND 密碼 = @密碼 AND 在職 = 1), '登入失敗')");
 
-    // The account's stored password (the client compares it, and the QR path sends it to 讀取), or "帳號錯誤".
+    // "帳號錯誤", or for the QR path (ID = the account's own card) the stored password that it sends to 讀取; else
+    // "密碼錯誤" (the client shows that when the answer is not the typed password).
     [Comm("登入1")] static string 登入1(Req q) =>
-        q.Text("SELECT COALESCE((SELECT 密碼 FROM 人員 WHERE 帳號 = @帳號 AND 在職 = 1), '帳號錯誤')");
+        q.Text("SELECT COALESCE((SELECT CASE WHEN QR卡號 = @ID THEN 密碼 ELSE '密碼錯誤' END FROM 人員 WHERE 帳號 = @帳號 AND 在職 = 1), '帳號錯誤')");
 
     // A QR card's text ID → its account, or "登入失敗".
     [Comm("QR")] static string QR(Req q) =>
