@@ -81,14 +81,16 @@ public class chingo核准Tests
     }
 
     [Fact]
-    public void TheUrgentRemarkBoxMustBeFilledBeforeItApproves()
+    public void TheUrgentRemarkBoxMustBeFilledBeforeItApprovesUrgentlyWithTheRemark()
     {
         using var app = Open();
         app.Do("press 備註加急上傳");
         Assert.Equal("|0", State(app, "CR-20240510-001"));
         app.Do("type 備註輸入 今日須到貨");
         app.Do("press 備註加急上傳");
-        Assert.Equal("王大明|0", State(app, "CR-20240510-001"));
+        app.Do("wait 0.5");
+        Assert.Equal("王大明|1", State(app, "CR-20240510-001"));
+        Assert.Equal("今日須到貨", app.Sql("SELECT 加急備註 FROM 請購單 WHERE 請購單號 = 'CR-20240510-001'"));
         Assert.DoesNotContain("加急上傳", app.Show());
     }
 

@@ -365,7 +365,8 @@ CREATE TABLE 請購單 (
   需求日期 TEXT DEFAULT '',   -- yyyy/MM/dd
   倉庫 TEXT DEFAULT '',       -- 倉庫.倉名 set on submit (倉儲修改)
   備註 TEXT DEFAULT '',
-  加急 INTEGER DEFAULT 0      -- 1 = urgent approval (加急核准)
+  加急 INTEGER DEFAULT 0,     -- 1 = urgent approval (加急核准)
+  加急備註 TEXT DEFAULT ''    -- the approver's urgent remark (加急存檔)
 );
 -- 請購單明細: requisition lines (明細表新增 / 明細表修改; scene 12 請購單審核明細表).
 CREATE TABLE 請購單明細 (

@@ -433,7 +433,7 @@ public class chingo核准 : MonoBehaviour
         }
         string comm1 = "加急存檔";
 
-        string url1 = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA={2}", comm1, se, PA);
+        string url1 = string.Format(Main.Global.阿帕契路徑 + "comm={0}&se={1}&PA={2}&PA3={3}", comm1, se, PA, UnityWebRequest.EscapeURL(備註輸入.text));
         UnityWebRequest request = UnityWebRequest.Get(url1);
         yield return request.SendWebRequest();
         if (request.result == UnityWebRequest.Result.ConnectionError)
@@ -826,6 +826,7 @@ public class chingo核准 : MonoBehaviour
             備註輸入.gameObject.SetActive(false);
             加急上傳.SetActive(false);
             提示.gameObject.SetActive(false);
+            加 = true;
             StartCoroutine(請購單核准());
         }
     }

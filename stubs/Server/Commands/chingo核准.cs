@@ -23,8 +23,9 @@ static partial class Commands
     [Comm("請購單核准")] static string 請購單核准(Req q) =>
         q.Exec("UPDATE 請購單 SET 審核人 = @PA1, 審核日期 = @PA2 WHERE 請購單號 = @PA");
 
-    // Urgent approval: flags the requisition; 加急存檔 keeps that state (the flag stays once set).
+    // Urgent approval: flags the requisition; 加急存檔 keeps that state (the flag stays once set) and the urgent remark PA3.
     [Comm("加急核准")] static string 加急核准(Req q) => q.Exec("UPDATE 請購單 SET 加急 = 1 WHERE 請購單號 = @PA");
 
-    [Comm("加急存檔")] static string 加急存檔(Req q) => q.Exec("UPDATE 請購單 SET 加急 = 1 WHERE 請購單號 = @PA AND 審核人 <> ''");
+    [Comm("加急存檔")] static string 加急存檔(Req q) =>
+        q.Exec("UPDATE 請購單 SET 加急 = 1, 加急備註 = COALESCE(@PA3, '') WHERE 請購單號 = @PA AND 審核人 <> ''");
 }
