@@ -16,6 +16,10 @@ public class 門禁紀錄表Tests
         shown = app.Show();
         Assert.Contains("row 4: \"沒有授權的卡片\"  \"2024/01/08 09:05:02\"  \"失敗\"", shown);
         Assert.Contains("row 6: \"王大明\"  \"2024/01/08 08:52:10\"  \"成功\"", shown);
+        app.Do("press 網頁面板開啟");
+        Assert.Contains("web view:  (shown)", app.Show());
+        app.Do("press 網頁面板關閉");
+        Assert.Contains("web view:  (hidden)", app.Show());
     }
 
     [Fact]

@@ -87,6 +87,8 @@ public class 門禁紀錄表 : MonoBehaviour
             ybar = 0;
         }
         panelRectTransform = panel.GetComponent<RectTransform>();
+        webView = new GameObject("UniWebView").AddComponent<UniWebView>();
+        webView.Frame = new Rect(panelRectTransform.anchoredPosition.x * scale + xbar, -panelRectTransform.anchoredPosition.y * scale + ybar, panelRectTransform.sizeDelta.x * scale, panelRectTransform.sizeDelta.y * scale);
 
         系統語言轉換();
         語言選擇按鈕();
