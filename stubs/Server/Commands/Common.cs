@@ -42,16 +42,18 @@ static partial class Commands
     // so no SQL of the caller's runs; anything else is refused.
     static (string Sql, (string, object)[] Values) Filter(string filter, params string[] columns)
     {
+        filter ??= "";
         var sql = new System.Text.StringBuilder();
         var values = new List<(string, object)>();
         int end = 0;
-        for (var m = FilterPart.Match(filter ?? ""); m.Success; end = m.Index + m.Length, m = m.NextMatch())
+        for (var m = FilterPart.Match(filter); m.Success; end = m.Index + m.Length, m = m.NextMatch())
         {
             if (!columns.Contains(m.Groups[3].Value)) throw new ArgumentException("PA filters an unknown column");
-            values.Add(($"F{values.Count}", m.Groups[5].Value.Replace("''", "'")));
-            sql.Append($" {m.Groups[1].Value} {m.Groups[2].Value}{m.Groups[3].Value} {m.Groups[4].Value}LIKE @F{values.Count - 1}{m.Groups[6].Value}");
+            var name = $"F{values.Count}";
+            values.Add((name, m.Groups[5].Value.Replace("''", "'")));
+            sql.Append($" {m.Groups[1].Value} {m.Groups[2].Value}{m.Groups[3].Value} {m.Groups[4].Value}LIKE @{name}{m.Groups[6].Value}");
         }
-        if ((filter ?? "").Substring(end).Trim() != "") throw new ArgumentException("PA is not a filter");
+        if (filter.Substring(end).Trim() != "") throw new ArgumentException("PA is not a filter");
         return (sql.ToString(), values.ToArray());
     }
 }
